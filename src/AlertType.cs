@@ -1,0 +1,7 @@
+/// <summary>
+/// Normal is 0, so it is the default value.
+/// </summary>
+public enum AlertType{
+	Normal,
+	Achieve
+}

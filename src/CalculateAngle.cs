@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class CalculateAngle : MonoBehaviour {
+	
+	/// <summary>
+	/// Angle of the line from form to to, in degrees within (-90, 90); it cannot tell left from
+	/// right.
+	/// </summary>
+	public static float GetAngle(Vector3 form, Vector3 to)
+	{
+		Vector3 v_temp = Vector3.zero;
+		v_temp.x = to.x;
+		v_temp.y = form.y;
+		float sin = to.y - v_temp.y;
+		float cos = v_temp.x - form.x;
+		
+		// Equal x values divide by zero, giving ±90 or NaN.
+		float tan = sin/cos;
+		return RadToDegree(Mathf.Atan(tan));
+	}
+	
+	public static float RadToDegree(float radius)
+	{
+		return (radius * 180)/(3.1415927f);
+	} 
+	
+	
+}

@@ -1,0 +1,7 @@
+public enum ColliderType {
+	/// <summary>
+	/// Hurt is 0, so it is the default value.
+	/// </summary>
+	Hurt = 0,
+	Death = 1
+}

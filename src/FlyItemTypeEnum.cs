@@ -4,5 +4,6 @@ public enum FlyItemTypeEnum{
 	/// </summary>
 	GoldCoin = 0,
 	GoldBox,
-	RedBag
+	RedBag,
+	Null
 }

@@ -3,5 +3,6 @@ public enum HeroLiveStatus {
 	/// Die is 0, so an unset status reads as Die.
 	/// </summary>
 	Die = 0,
-	Live = 1
+	Live = 1,
+	TryNow = 2
 }

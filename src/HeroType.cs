@@ -6,5 +6,6 @@ public enum HeroType {
 	/// Hero is 0 and Boss is 1, matching GameTypeEnum by number.
 	/// </summary>
 	Hero = 0,
-	Boss = 1
+	Boss = 1,
+	USER = 2
 }

@@ -1,11 +1,6 @@
 using UnityEngine;
 // 该脚本用来练习进行最基本的Tween移动动画
 
-public enum MoveType{ //枚举定义物体的运动类型
-	once,
-	loop,
-	pingpong
-}
 /// <summary>
 /// Moves toward targetPoint while isMove is set, spinning heroObject, and hides itself on arrival.
 /// </summary>

@@ -4,5 +4,6 @@ public enum OpenGoldBoxSence{
 	/// </summary>
 	MainMenu = 0,
 	GamePlay = 1,
-	Free = 2
+	Free = 2,
+	LuckDraw = 3
 }

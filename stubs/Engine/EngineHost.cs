@@ -114,9 +114,14 @@ namespace UnityEngine
 			Application.internetReachability = reachable ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 		}
 
-		/// <summary>A click on the object, as NGUI's camera delivers it: the OnClick message to its scripts.</summary>
+		/// <summary>
+		/// A click on the object, as NGUI's camera delivers it: the OnClick message to its scripts. An
+		/// inactive object, or one whose collider is off, can't be hit.
+		/// </summary>
 		public static void Click(GameObject target)
 		{
+			Collider collider = target.GetComponent<Collider>();
+			if (!target.activeInHierarchy || (collider != null && !collider.enabled)) return;
 			target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 		}
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// Whether currency was spent or gained, for statistics.
+/// </summary>
+public enum VirtualGoodsSourceStatisticalTypeEnum {
+	Consume = 0,
+	Produce = 1
+}

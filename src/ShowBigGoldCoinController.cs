@@ -66,7 +66,7 @@ public class ShowBigGoldCoinController : MonoBehaviour
     /// Returns the first inactive pooled popup, or creates and registers a new one; created ones
     /// stay in the list for reuse.
     /// </summary>
-    private GameObject GetShowPrefab()
+    protected GameObject GetShowPrefab()
     {
         for (int i = 0; i < showGetGoldCoinList.Count; i++)
         {

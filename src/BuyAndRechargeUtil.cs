@@ -488,7 +488,7 @@ public class BuyAndRechargeUtil
  	/// Returns true only when paid now from the balance; false means a recharge for the shortfall
  	/// was started and the item is not bought yet.
  	/// </summary>
- 	public static bool Buy(int priceId, int price, DoSMSSuccessOnceAgainPopFuc function)
+ 	public static bool Buy(int priceId, int price, DoSMSSuccessOnceAgainPopFuc function = null)
 	{
 		ItemModel haveItemModel = PlayerSession.getInstance().GetItemModelById(priceId);
 		if(haveItemModel.getCount() >= price)

@@ -107,7 +107,7 @@ public class ItemPopupPanel : GameBasePanel {
 	}
 	
 	/// <summary>
-	/// Entries whose Type is None keep their count hidden and are skipped here. The others show the
+	/// Entries whose Type is Mix keep their count hidden and are skipped here. The others show the
 	/// player's count for the item whose id is the numeric value of Type.
 	/// </summary>
 	public void OnShowItemCount(){
@@ -116,7 +116,7 @@ public class ItemPopupPanel : GameBasePanel {
 		foreach(Item it in items){
 			ShopModel shopModel = ConfigContext.GetInstance().GetShopById(it.toolId);
 			
-			if(shopModel.Type != ItemTypeEnum.None){
+			if(shopModel.Type != ShopTypeEnum.Mix){
 				int modelType = (int)shopModel.Type;
 				it.SetCuontLabel(PlayerSession.getInstance().GetItemModelById(modelType).getCount()+"");						
 			}
@@ -151,7 +151,7 @@ public class ItemPopupPanel : GameBasePanel {
 	  		shopItem.GetComponent<Item>().SetIconSprite(models[i].Icon);
 			shopItem.GetComponent<Item>().SetSaleTypeSprite(configItemModel.getIcon());
 			shopItem.GetComponent<Item>().SetPrice(models[i].getPriceItemCount()+"");
-			if (models[i].Type == ItemTypeEnum.None) {
+			if (models[i].Type == ShopTypeEnum.Mix) {
 				shopItem.GetComponent<Item>().HideCountLabel();
 			} else {
 				shopItem.GetComponent<Item>().SetCuontLabel(itemModel.getCount()+"");

@@ -1,9 +1,8 @@
 public enum ItemTypeEnum : byte {
 	/// <summary>
-	/// Stored as a byte. None is 0, values 1 to 13 are explicit, then HeroUseItem, RayGameObject and
+	/// Stored as a byte. Values 1 to 13 are explicit, then HeroUseItem, RayGameObject and
 	/// InGameItem take 14, 15 and 16.
 	/// </summary>
-	None = 0,
 	GoldCoin = 1,
 	SmallGoldCoin = 2,
 	IdleXingXing = 3,

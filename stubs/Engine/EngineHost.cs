@@ -51,6 +51,28 @@ namespace UnityEngine
 			LoadPendingScene();
 		}
 
+		/// <summary>
+		/// Ends the running game as a quit does: every object in the scene is destroyed, and the
+		/// clock, input and pending work start afresh. Registered scenes and prefabs stay, so the host
+		/// can load the first scene again in the same process.
+		/// </summary>
+		public static void Reset()
+		{
+			foreach (GameObject root in SceneObjects().Where(g => g.transform.parent == null).ToList()) DestroyNow(root);
+			behaviours.RemoveAll(b => b.destroyed);
+			coroutines.Clear();
+			timers.Clear();
+			pendingDestroys.Clear();
+			pendingOperations.Clear();
+			pendingScene = null;
+			Exceptions.Clear();
+			Time.time = 0;
+			Time.timeScale = 1;
+			Application.loadedLevelName = "";
+			Input.nextTouches = new Touch[0];
+			Input.nextKeys.Clear();
+		}
+
 		public static IEnumerable<GameObject> SceneObjects()
 		{
 			return allObjects.Where(go => !go.destroyed && !go.transform.root.gameObject.isAsset).ToList();
@@ -459,7 +481,7 @@ namespace UnityEngine
 			AsyncOperation op = waitFor as AsyncOperation;
 			if (op != null && !op.isDone) return;
 			WWW www = waitFor as WWW;
-			if (www != null && !www.isDone) return;
+			if (www != null && !www.WaitOneFrame()) return;
 			Coroutine inner = waitFor as Coroutine;
 			if (inner != null && !inner.done) return;
 			Step();

@@ -63,6 +63,8 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return request.IsCompleted; } }
+		/// <summary>A frame lasts 1/60 s of real time: the answer may come in it.</summary>
+		internal bool WaitOneFrame() { return request.Wait(TimeSpan.FromSeconds(EngineHost.FrameTime)); }
 		public string text { get { return isDone ? request.Result : ""; } }
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 		/// <summary>Null on success, as in Unity; the reason otherwise.</summary>

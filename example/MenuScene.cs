@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class MenuScene
+{
+	public static void Register()
+	{
+		EngineHost.RegisterScene("Menu", () => { });
+	}
+}

@@ -1,0 +1,18 @@
+// The start: does the host's part for the game's scripts (see Host), then runs the commands read
+// from standard input, one a line, until it ends.
+using System;
+
+public static class Program
+{
+	public static int Main()
+	{
+		Host.Start(true);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			Console.Write(Host.Run(line));
+		}
+		Host.Stop();
+		return 0;
+	}
+}

@@ -199,7 +199,7 @@ namespace UnityEngine
 		{
 			bool now = go.activeInHierarchy;
 			if (now == wasActive) return;
-			foreach (GameObject g in ActiveSubtree(go))
+			foreach (GameObject g in ActiveSubtree(go, true))
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
 				{
 					if (b.destroyed) continue;
@@ -212,11 +212,11 @@ namespace UnityEngine
 				}
 		}
 
-		/// <summary>The object and those below it that are active when it is.</summary>
-		static List<GameObject> ActiveSubtree(GameObject go)
+		/// <summary>The object (the one whose activity changed, even when it is now off) and those below it that are active when it is.</summary>
+		static List<GameObject> ActiveSubtree(GameObject go, bool changed = false)
 		{
 			List<GameObject> list = new List<GameObject>();
-			if (!go.selfActive) return list;
+			if (!go.selfActive && !changed) return list;
 			list.Add(go);
 			foreach (Transform child in go.transform.Children) list.AddRange(ActiveSubtree(child.gameObject));
 			return list;

@@ -49,12 +49,14 @@ public class GameAssetPool {
 	}
 
 	/// <summary>
-	/// A new run scene: its tiles go under mapParent; the pools of the scene before are gone with it.
+	/// A new run scene: its tiles go under mapParent; the pools of the scene before are gone with it,
+	/// and the map controller lays its first tiles.
 	/// </summary>
 	public void CreateGameAsset(Transform mapParent, Transform effectParent){
 		this.mapParent = mapParent;
 		tilePool.Clear();
 		itemPool.Clear();
+		NotifyUtil.SendNotifyToLogic(MapControllerEnum.CreateMapTileFinish, null);
 	}
 
 	public GameObject GetPrefab(string name, string path){

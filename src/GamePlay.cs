@@ -46,6 +46,7 @@ public class GamePlay : MonoBehaviour {
 	
 	public void StartCountDown(){			
 			gameTime.Elapsed+=new ElapsedEventHandler(myEvent);
+			Invoke("PlayHeroRun", 3f);//倒计时三秒后开跑
 	}
 	
 	private void OnEnable(){
@@ -91,6 +92,7 @@ public class GamePlay : MonoBehaviour {
 	public void PlayHeroRun(){
 		heroStatus=HeroStatus.RUN;
 		gameStatus=GameStatusEnum.Start;
+		PlayerSession.getInstance().IsShowUIPanel=true;
 		heroMoveController.MoveStart();
 		gameTime.Start();
 		myTime=Time.time;

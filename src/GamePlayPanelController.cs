@@ -586,6 +586,7 @@ public class GamePlayPanelController : MonoBehaviour
 
 	public void ShowGamePlayPanel()
 	{
+		this.ShowPanel(GamePlayPanelController.GamePlayUIPanelEnum.GamePlayPanel);
 		this.gamePlayPanel.SetActiveControl();
 		PlayerSession.getInstance().heroMoveController.OpenHeroAction();
 	}

@@ -56,6 +56,7 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	private void OnDestroy(){
+		gameTime.Stop();
 	}
 
 	private void UnsubscribeEvent(){

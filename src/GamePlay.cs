@@ -116,6 +116,10 @@ public class GamePlay : MonoBehaviour {
 	public void GameOver() {
 			gameStatus=GameStatusEnum.GameOver;	
 			gameTime.Stop();
+			if(PlayerSession.getInstance().NowActivityId==0)
+				PopViewGamePlayControl.getInstance().ShowRevivePop();
+			else
+				GamePlayPanelController.getInstance().OnActivityDie();
 	}
 	
 	//BOSS关卡游戏时间

@@ -38,6 +38,7 @@ public class NewRelivePanel : MonoBehaviour
         // Cleared on every show so a revive from an earlier death does not block game over this
         // time.
         isRelieved = false;
+        StartCoroutine(TimeCountDown(5));
 	}
     /// <summary>
     /// 倒计时

@@ -116,6 +116,11 @@ public class PopViewGamePlayControl : MonoBehaviour
 		this.weiChatPrizePop.SetActive(false);
 	}
 
+	public void ShowRevivePop()
+	{
+		this.revivePop.SetActive(true);
+	}
+
 	public void CloseRevivePop()
 	{
 		this.revivePop.SetActive(false);

@@ -243,5 +243,8 @@ public class ActivityController
 	
 	private void SaveOnePrize(string onePrize)
 	{
+		// "itemId,count", e.g. "3010,1000".
+		string[] prize = onePrize.Split(',');
+		BuyAndRechargeUtil.SaveItem(int.Parse(prize[0]), int.Parse(prize[1]));
 	}
 }

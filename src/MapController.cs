@@ -266,6 +266,7 @@ public class MapController : MonoBehaviour
                 tileSort = ConfigContext.GetInstance().GetTileSortByTilesCountAndType(tileCount, tileSortType);
 
             tileInfo = GameAssetPool.GetInstance().GetTileById(tileSort.getTileId(), tileList);
+            tileInfo.setIsCreateItem(BossWarEnum.NoCreateItems);
         }
         else
         {
@@ -354,6 +355,7 @@ public class MapController : MonoBehaviour
                     {
                         tileInfo.setHeroSpeed(tileSort.getHeroSpeed());
                         tileInfo.setTileItemId(tileSort.getTileItemId());
+                        tileInfo.setItemTypeList(ConfigContext.GetInstance().GetTileItemById(tileSort.getTileItemId()).getItemsId());
                     }
                     else
                     {

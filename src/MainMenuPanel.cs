@@ -1393,6 +1393,12 @@ public class MainMenuPanel : GameBasePanel
         }
     }
 
+    // The phone's back key in the menu asks before quitting.
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape)) ShowQuitPanel();
+    }
+
     public void HiddenQuitPanel()
     {
         guideBlackBackSprite.SetActive(false);

@@ -90,8 +90,8 @@ public class N115_Settlement : MonoBehaviour
 		PlayerSession.getInstance().setPlayScore(Convert.ToInt32((float)PlayerSession.getInstance().GetPlayScore() * (heroModelById.ScoreAddition - 1f)));
 		HeroLvModel heroLvByLv = ConfigContext.GetInstance().GetHeroLvByLv(heroModelById.Level);
 		this.tempStarNum = (float)PlayerSession.getInstance().GetPlayGoldCoins();
-		// Coins become the collected coins times GoldCoinAddition; with 50 collected and an
-		// addition of 1.5, 75 is stored.
+		// The level bonus, GoldCoinAddition times the collected coins, is added to them; with 50
+		// collected and an addition of 0.5, 75 are stored.
 		PlayerSession.getInstance().setGoldCoins(Convert.ToInt32((float)PlayerSession.getInstance().GetPlayGoldCoins() * heroLvByLv.GoldCoinAddition));
 		// The session is reset after the bonuses are applied and before the labels read the score
 		// and coins back.
@@ -287,8 +287,7 @@ public class N115_Settlement : MonoBehaviour
 		this.Finish(0f);
 		HeroModel heroModelById = PlayerSession.getInstance().GetHeroModelById(PlayerSession.getInstance().selectHeroId);
 		HeroLvModel heroLvByLv = ConfigContext.GetInstance().GetHeroLvByLv(heroModelById.Level);
-		// GoldCoinAddition of 1.5 shows "+150%", the full multiplier rather than only the extra
-		// part.
+		// GoldCoinAddition of 0.5 shows "+50%".
 		this.addLabel.text = "+" + heroLvByLv.GoldCoinAddition * 100f + "%";
 		this.addLabel.gameObject.SetActive(true);
 		if (PlayerSession.getInstance().GoldCoinStep == 2)

@@ -87,13 +87,17 @@ public static class Host
 		EngineHost.RunFrame();
 	}
 
-	/// <summary>The scene's name, then every active label that has text, as "object: text".</summary>
+	/// <summary>The scene's name, then every active label or text mesh that has text, as "object: text".</summary>
 	static string Show()
 	{
 		StringBuilder text = new StringBuilder(Application.loadedLevelName + "\n");
 		foreach (GameObject go in EngineHost.SceneObjects().Where(g => g.activeInHierarchy))
+		{
 			foreach (UILabel label in go.GetComponents<UILabel>())
 				if (label.enabled && label.text != "") text.Append(go.name + ": " + label.text + "\n");
+			foreach (TextMesh mesh in go.GetComponents<TextMesh>())
+				if (mesh.text != "") text.Append(go.name + ": " + mesh.text + "\n");
+		}
 		return text.ToString();
 	}
 }

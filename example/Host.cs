@@ -51,7 +51,9 @@ public static class Host
 			case "click":
 				return WithObject(arg, go => EngineHost.Click(go));
 			case "hit":
-				return WithObject(arg, go => EngineHost.Contact(PlayerSession.getInstance().heroController.gameObject, go));
+				HeroController hero = PlayerSession.getInstance().heroController;
+				if (hero == null) return "no hero: not in a run\n";
+				return WithObject(arg, go => EngineHost.Contact(hero.gameObject, go));
 			case "key":
 				EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 				EngineHost.RunFrame();

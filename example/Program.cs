@@ -10,7 +10,18 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			Console.Write(Host.Run(line));
+			try
+			{
+				Console.Write(Host.Run(line));
+			}
+			catch (ArgumentException e)
+			{
+				Console.WriteLine("bad command: " + e.Message);
+			}
+			catch (FormatException e)
+			{
+				Console.WriteLine("bad command: " + e.Message);
+			}
 		}
 		Host.Stop();
 		return 0;

@@ -3,13 +3,11 @@ using UnityEngine;
 
 /// <summary>
 /// The scene's sound: background music by BGMType, effects and UI sounds by clip or by their audio
-/// id in the config, the heroes' and bosses' voices. The sound setting is kept in PlayerPrefs; the
-/// AudioSources that scripts register follow it and are muted, paused and resumed together.
+/// id in the config, the heroes' and bosses' voices. The AudioSources that scripts register are
+/// muted, paused and resumed together.
 /// </summary>
 public class MusicManager : MonoBehaviour
 {
-	private const string MUSIC_STATUE = "MusicStatue";
-
 	private static MusicManager instance = null;
 
 	private AudioSource bgmAudioSource;
@@ -53,22 +51,8 @@ public class MusicManager : MonoBehaviour
 		heroAudioSource = gameObject.AddComponent<AudioSource>();
 		audioSource = gameObject.AddComponent<AudioSource>();
 		AddAudioSourceToMusicManager(audioSource);
-		UpdateMute();
 		// HomeBGM is the default; the run and the start screen change it.
 		ChangeBGMusic(BGMType.HomeBGM);
-	}
-
-	/// <summary>
-	/// The saved sound setting; an unset one reads ON. OFF silences every source of the manager.
-	/// </summary>
-	public MusicStatueEnum MusicStatue
-	{
-		get { return (MusicStatueEnum)PlayerPrefs.GetInt(MUSIC_STATUE); }
-		set
-		{
-			PlayerPrefs.SetInt(MUSIC_STATUE, (int)value);
-			UpdateMute();
-		}
 	}
 
 	/// <summary>
@@ -110,10 +94,7 @@ public class MusicManager : MonoBehaviour
 
 	public void PlayMyAudioAtPoint(AudioClip clip)
 	{
-		if (MusicStatue == MusicStatueEnum.ON)
-		{
-			AudioSource.PlayClipAtPoint(clip, transform.position);
-		}
+		AudioSource.PlayClipAtPoint(clip, transform.position);
 	}
 
 	/// <summary>
@@ -140,7 +121,7 @@ public class MusicManager : MonoBehaviour
 	public void AddAudioSourceToMusicManager(AudioSource source)
 	{
 		audioSourceList.Add(source);
-		source.mute = isMute || MusicStatue == MusicStatueEnum.OFF;
+		source.mute = isMute;
 	}
 
 	public void RemoveAudioSourceFromManager(AudioSource source)
@@ -184,13 +165,9 @@ public class MusicManager : MonoBehaviour
 
 	private void UpdateMute()
 	{
-		bool off = MusicStatue == MusicStatueEnum.OFF;
-		bgmAudioSource.mute = off;
-		uiAudioSource.mute = off;
-		heroAudioSource.mute = off;
 		foreach (AudioSource source in audioSourceList)
 		{
-			source.mute = isMute || off;
+			source.mute = isMute;
 		}
 	}
 }

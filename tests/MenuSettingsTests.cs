@@ -14,17 +14,6 @@ public class MenuSettingsTests : MenuTest
 	}
 
 	[Fact]
-	public void SoundOffIsSavedForTheNextStart()
-	{
-		OpenMenu();
-		MusicManager.GetInstance().MusicStatue = MusicStatueEnum.OFF;
-		StartGame();
-		Run("wait 40");
-		Assert.Equal(MusicStatueEnum.OFF, MusicManager.GetInstance().MusicStatue);
-		Assert.All(MusicManager.GetInstance().GetComponents<AudioSource>(), a => Assert.True(a.mute));
-	}
-
-	[Fact]
 	public void TheNoticeComesFirstThenTheSignInThenTheStartGuide()
 	{
 		StartGame();

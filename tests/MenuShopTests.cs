@@ -8,7 +8,9 @@ public class MenuShopTests : MenuTest
 	public void ShopSellsForGoldAndRefusesWithAnAlertWhenGoldRunsShort()
 	{
 		OpenMenu();
-		Run("click n115_superMaketButton", "wait 3", "click buyToolsButton");
+		string log = Console("click n115_superMaketButton", "wait 3", "click buyToolsButton");
+		Assert.Contains("飞行器", log);
+		Assert.Contains("DataEye", log);
 		Assert.Equal(2500, Count(Session.GoldCoinItemId));
 		Assert.Equal(1, Count(Session.WingtItemId));
 		Assert.Contains("alertLabel: 购买成功", Run("show"));
@@ -39,7 +41,7 @@ public class MenuShopTests : MenuTest
 	[Fact]
 	public void RechargeBySmsIsRefusedUnpaidAndCreditedWhenPaid()
 	{
-		OpenMenu();
+		OpenMenu(online: true);
 		Run("click n115_rechargeButton", "wait 3", "click buyButton", "wait 2");
 		Assert.Equal(0, Count(Session.DiamondItemId));
 		Assert.Contains("alertLabel: 充值失败", Run("show"));
@@ -47,10 +49,11 @@ public class MenuShopTests : MenuTest
 		Phone.PhoneSdk.SmsPaid = true;
 		try
 		{
-			string log = Console("click buyButton", "wait 2");
+			string log = Console("click buyButton", "wait 30");
 			Assert.Equal(20, Count(Session.DiamondItemId));
 			Assert.Contains("diamondLabel: 20", Run("show"));
 			Assert.Contains("DataEye", log);
+			Assert.Equal(1, Host.Server.Players.Values.Single().Recharges.Last().IsSuccess);
 		}
 		finally { Phone.PhoneSdk.SmsPaid = false; }
 	}
@@ -70,28 +73,6 @@ public class MenuShopTests : MenuTest
 			Assert.Equal(5, Count(Session.ShieldItemId));
 			Assert.Equal(5000, Count(Session.GoldCoinItemId));
 			Assert.False(Shown("xinShouDaLiBao"));
-		}
-		finally { Phone.PhoneSdk.SmsPaid = false; }
-	}
-
-	[Fact]
-	public void APurchaseReachesTheAnalytics()
-	{
-		OpenMenu();
-		string log = Console("click n115_superMaketButton", "wait 3", "click buyToolsButton");
-		Assert.Contains("飞行器", log);
-		Assert.Contains("DataEye", log);
-	}
-
-	[Fact]
-	public void APaidRechargeIsReportedToTheGameServer()
-	{
-		OpenMenu(online: true);
-		Phone.PhoneSdk.SmsPaid = true;
-		try
-		{
-			Run("click n115_rechargeButton", "wait 3", "click buyButton", "wait 30");
-			Assert.Equal(1, Host.Server.Players.Values.Single().Recharges.Single().IsSuccess);
 		}
 		finally { Phone.PhoneSdk.SmsPaid = false; }
 	}

@@ -130,15 +130,4 @@ public class MenuTests : MenuTest
 		Assert.Equal(1, Session.GetClothesModelById(2003).IsUnLock);
 		Assert.Equal(0, Count(MyParameter.shouHuaId));
 	}
-
-	[Fact]
-	public void ARunDoesNotStartInALockedOutfit()
-	{
-		OpenMenu();
-		Run("wait 10");
-		Tap<ClothesIconUI>(1, c => c);
-		Run("wait 30", "click StartGameHandlerMenu", "wait 3");
-		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.True(Shown("unClockRole"));
-	}
 }

@@ -35,8 +35,8 @@ public class RunEndTests : RunTest
 	{
 		Die();
 		Phone.PhoneSdk.SmsPaid = true;
-		Run("click reliveButton", "wait 30");
-		Phone.PhoneSdk.SmsPaid = false;
+		try { Run("click reliveButton", "wait 30"); }
+		finally { Phone.PhoneSdk.SmsPaid = false; }
 		Assert.Contains("countDownLabel", Run("show"));
 		Run("wait 200");
 		Assert.Equal(HeroLiveStatus.Live, Hero.heroLiveStatus);

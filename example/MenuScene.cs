@@ -73,7 +73,7 @@ public static class MenuScene
 		panels.rankListPanelPrefab = Build.Prefab("Menu/RankListPanel");
 		panels.rechargeMenuPanelPrefab = Recharge(Build.Prefab("Menu/RechargePanel"));
 		panels.toolsMenuPanelPrefab = Tools(Build.Prefab("Menu/ItemPopupPanel"));
-		panels.upgradeMenuPanelPrefab = Build.Prefab("Menu/UpgradePanel");
+		panels.upgradeMenuPanelPrefab = Upgrade(Build.Prefab("Menu/UpgradePanel"));
 		// The popup prefabs are saved hidden: the controllers show a copy when it is asked for.
 		foreach (FieldInfo f in typeof(PanelController).GetFields().Where(f => f.Name.EndsWith("Prefab")))
 			((GameObject)f.GetValue(panels)).SetActive(false);
@@ -104,6 +104,7 @@ public static class MenuScene
 		Greetings(Build.Child(rankTabs[2], "GreetingPanel"));
 
 		pops.settingButtonSelect = Tabs(pops.setting, out _, "soundTab");
+		Upgrade(pops.update);
 		SignIn(pops.signPop);
 		Activities(pops.activityLevel);
 		pops.showHeroUnlockSuccess.AddComponent<ShowUnlockHeroSuccess>();
@@ -139,6 +140,18 @@ public static class MenuScene
 		panel.showUnlockUIList = Enumerable.Range(0, 2).Select(i => Add<ShowUnlockClothesUI>(go, "unlockItem" + i)).ToList();
 		panel.clothesPrefab = Build.Prefab("Menu/ClothesIcon", typeof(UISprite), typeof(ClothesIconUI));
 		panel.moRenPrefab = Build.Prefab("Menu/MoRenClothesIcon");
+	}
+
+	/// <summary>The upgrade screen: the hero card with a star a level, and a row a skill with its button.</summary>
+	static GameObject Upgrade(GameObject go)
+	{
+		UpgradePanel panel = go.AddComponent<UpgradePanel>();
+		panel.heroCard.AddComponent<ShowUpgradeAndUnlock>().starSprites = Sprites(panel.heroCard, "star", 10);
+		panel.skillNameLabels = Labels(go, "skillName", 4);
+		panel.skillLvLabels = Labels(go, "skillLv", 4);
+		panel.skillPriceLabels = Labels(go, "skillPrice", 4);
+		panel.skillButtons = Enumerable.Range(0, 4).Select(i => Build.Child(go, "skillButton" + i)).ToArray();
+		return go;
 	}
 
 	static GameObject Tools(GameObject go)

@@ -6,7 +6,7 @@ using System.Reflection;
 /// <summary>
 /// The player's session: the live values of the run, the run scene's controllers, and the saved
 /// player state. Saved state is kept in PlayerPrefs: "info.Field" for PlayerInfo, "item.id",
-/// "hero.id.lv|hp|unlock|clothes", "clothes.id", "achieve.id.finish|get", "achieveType.type",
+/// "hero.id.lv|hp|unlock|clothes|skillType", "clothes.id", "achieve.id.finish|get", "achieveType.type",
 /// "activity.id", "sign.id.in|buqian", "collection.id.progress|get", "greetingType", "dailyQuest",
 /// "firstFive". A getter returns the player's copy of the config row with the saved values, the
 /// same object on every call, so a later save shows in copies the callers hold.
@@ -230,6 +230,10 @@ public class PlayerSession {
 			m.HP = Load(m.HP, "hero", id, "hp");
 			m.IsUnLock = Load(m.IsUnLock, "hero", id, "unlock");
 			m.NowSelectClothesId = Load(m.NowSelectClothesId, "hero", id, "clothes");
+			m.ShieldLv = Load(0, "hero", id, (int)SkillPriceType.Shield);
+			m.MagentLv = Load(0, "hero", id, (int)SkillPriceType.Menget);
+			m.PaperAirPlaneLv = Load(0, "hero", id, (int)SkillPriceType.WuDiChongCi);
+			m.ScoreAdditionLv = Load(0, "hero", id, (int)SkillPriceType.ScoreAddition);
 		});
 	}
 
@@ -241,6 +245,12 @@ public class PlayerSession {
 		HeroModel m = GetHeroModelById(heroId);
 		Save(m.Level = level, "hero", heroId, "lv");
 		Save(m.HP = hp, "hero", heroId, "hp");
+	}
+
+	/// <summary>The skill's level and its factor, saved under the skill's SkillPriceType value.</summary>
+	public void SaveHeroSkillLv(int heroId, SkillPriceType type, int lv) {
+		GetHeroModelById(heroId).SetSkillLvAndTimeByType(lv, type);
+		Save(lv, "hero", heroId, (int)type);
 	}
 
 	public void SaveHeroUnlockInfoById(int heroId) {

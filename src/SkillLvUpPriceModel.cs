@@ -35,6 +35,11 @@ public class SkillLvUpPriceModel {
 		this.icon = icon;
 	}
 
+	public string getSkillName()
+	{
+		return skillName;
+	}
+
 	public void setSkillName(string skillName)
 	{
 		this.skillName = skillName;
@@ -43,6 +48,14 @@ public class SkillLvUpPriceModel {
 	public void setSkillDesc(string skillDesc)
 	{
 		this.skillDesc = skillDesc;
+	}
+
+	/// <summary>
+	/// The price of buying level lv.
+	/// </summary>
+	public int GetPriceByLv(int lv)
+	{
+		return priceDic[lv];
 	}
 
 	public void AddPriceToDictionary(int lv, int price)

@@ -69,7 +69,7 @@ public static class MenuScene
 		panels.luckDrawMenuPanelPrefab = GoldBox(Build.Prefab("Menu/LuckDrawPanel"), OpenGoldBoxSence.LuckDraw).gameObject;
 		panels.musicMenuPanelPrefab = Build.Prefab("Menu/MusicPopupPanel", typeof(MusicPopupPanel));
 		panels.noticeMenuPanelPrefab = Build.Prefab("Menu/NoticePopupPanel", typeof(NoticePopupPanel));
-		panels.playerInfoPanelPrefab = Build.Prefab("Menu/PlayerInfoPanel");
+		panels.playerInfoPanelPrefab = PlayerInfo(Build.Prefab("Menu/PlayerInfoPanel"));
 		panels.rankListPanelPrefab = Build.Prefab("Menu/RankListPanel");
 		panels.rechargeMenuPanelPrefab = Recharge(Build.Prefab("Menu/RechargePanel"));
 		panels.toolsMenuPanelPrefab = Tools(Build.Prefab("Menu/ItemPopupPanel"));
@@ -105,6 +105,7 @@ public static class MenuScene
 
 		pops.settingButtonSelect = Tabs(pops.setting, out _, "soundTab");
 		SignIn(pops.signPop);
+		PlayerInfo(pops.playerInfo);
 		Activities(pops.activityLevel);
 		pops.showHeroUnlockSuccess.AddComponent<ShowUnlockHeroSuccess>();
 		pops.showFinishTitleSuccess.AddComponent<ShowFinishTitleSuccess>();
@@ -166,7 +167,7 @@ public static class MenuScene
 		AwardPopupPanelController awards = go.AddComponent<AwardPopupPanelController>();
 		awards.achievePanelPrefab = AchieveList(Build.Prefab("Menu/AchieveListPanel"));
 		awards.rankingListPanelPrefab = Build.Prefab("Menu/RankingListPanel");
-		awards.playerStauePanelPrefab = Build.Prefab("Menu/PlayerStauePanel");
+		awards.playerStauePanelPrefab = PlayerInfo(Build.Prefab("Menu/PlayerStauePanel"));
 		awards.achievePanelPrefab.SetActive(false);
 		return go;
 	}
@@ -179,14 +180,27 @@ public static class MenuScene
 		return go;
 	}
 
-	/// <summary>One row a title (an achievement), as the titles page lists them.</summary>
+	/// <summary>The titles page and its row; a row's select button and mark are inside what it shows for an earned title, its jump button and prize inside what it shows for the others.</summary>
 	static void Titles(GameObject go)
 	{
-		foreach (AchieveModel model in ConfigContext.GetInstance().GetAchieveList())
-		{
-			GetTitlesUI title = Add<GetTitlesUI>(go, "title" + model.Id);
-			title.setId(model.Id);
-		}
+		GetTitlesPanel panel = go.AddComponent<GetTitlesPanel>();
+		panel.panelParent = Grid(panel.panelParent);
+		GameObject row = Build.Prefab("Menu/GetTitles");
+		GetTitlesUI ui = row.AddComponent<GetTitlesUI>();
+		foreach (Transform t in new[] { ui.titleSelectButton, ui.titleSelectSprite.transform })
+			t.SetParent(ui.titleSelectGameObject.transform, false);
+		foreach (Transform t in new[] { ui.titleJumpButton, ui.titleJump_icon.transform, ui.titleJump_Num.transform })
+			t.SetParent(ui.titleJumpGameObject.transform, false);
+		panel.titlesPrefab = row;
+	}
+
+	/// <summary>The player's info: its panel lists the earned titles.</summary>
+	static GameObject PlayerInfo(GameObject go)
+	{
+		PlayerInfoPanel panel = go.AddComponent<PlayerInfoPanel>();
+		panel.panelParent = Grid(panel.panelParent);
+		panel.titlesPrefab = Build.Prefab("Menu/TitlesPrefab", typeof(TitlesPrefabUI));
+		return go;
 	}
 
 	static GameObject Challenges(GameObject go)

@@ -91,11 +91,26 @@ public class MenuProgressTests : MenuTest
 		Assert.Equal(gold + 300, Count(Session.GoldCoinItemId));
 		Assert.Equal(1, PlayerPrefs.GetInt("achieve.10242.get"));
 
-		Run("click titlesTab");
-		Tap<GetTitlesUI>(t => t.name == "title10242", t => t.titleSelectButton);
+		// Earned: the luck draw's title and the new player's, which is chosen; the rows are laid one a frame.
+		Run("click titlesTab", "wait 25");
+		Tap<GetTitlesUI>(t => t.titleName.text == Title(10242), t => t.titleSelectButton);
 		Assert.Equal(10242, Session.PlayerInfo.NowTitleId);
 		Assert.Equal("title_10242", GameObject.Find("n115_playerTitleSprite").GetComponent<UISprite>().spriteName);
+		GetTitlesUI[] rows = GameObject.Find(NotifyUtil.UI_ROOT).GetComponentsInChildren<GetTitlesUI>();
+		Assert.Equal(19, rows.Length);
+		Assert.Equal(2, rows.Count(t => t.titleSelectButton.gameObject.activeInHierarchy));
+		Assert.Single(rows, t => t.titleSelectSprite.gameObject.activeInHierarchy);
+
+		Run("click closeButton", "click n115_playerInfoButton", "wait 2");
+		Tap<TitlesPrefabUI>(t => t.titleName.text == Title(MyParameter.moRenAchieveModelId), t => t.titleSelectButton);
+		Assert.Equal(MyParameter.moRenAchieveModelId, Session.PlayerInfo.NowTitleId);
+		Assert.Equal("title_10261", GameObject.Find("n115_playerTitleSprite").GetComponent<UISprite>().spriteName);
+		TitlesPrefabUI[] earned = GameObject.Find(NotifyUtil.UI_ROOT).GetComponentsInChildren<TitlesPrefabUI>();
+		Assert.Equal(new[] { Title(10242), Title(MyParameter.moRenAchieveModelId) }, earned.Select(t => t.titleName.text));
+		Assert.Single(earned, t => t.titleSelectSprite.gameObject.activeInHierarchy);
 	}
+
+	static string Title(int id) { return ConfigContext.GetInstance().GetAchieveById(id).getShowName(); }
 
 	[Fact]
 	public void ACompletedRedBagCollectionsPrizeIsTakenOnce()

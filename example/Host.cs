@@ -49,6 +49,9 @@ public static class Host
 				EngineHost.RunFrames(int.Parse(arg));
 				return "";
 			case "click":
+				int space = arg.LastIndexOf(' '), nth;
+				if (space > 0 && int.TryParse(arg.Substring(space + 1), out nth))
+					return WithObject(arg.Substring(0, space), go => EngineHost.Click(go), nth);
 				return WithObject(arg, go => EngineHost.Click(go));
 			case "hit":
 				HeroController hero = PlayerSession.getInstance().heroController;
@@ -68,9 +71,11 @@ public static class Host
 		}
 	}
 
-	static string WithObject(string name, Action<GameObject> action)
+	/// <summary>The active object of that name, or the Nth (from 1) of them in the scene's order.</summary>
+	static string WithObject(string name, Action<GameObject> action, int nth = 0)
 	{
-		GameObject go = GameObject.Find(name);
+		GameObject go = nth == 0 ? GameObject.Find(name)
+			: EngineHost.SceneObjects().Where(g => g.activeInHierarchy && g.name == name).ElementAtOrDefault(nth - 1);
 		if (go == null) return "no active object " + name + "\n";
 		action(go);
 		EngineHost.RunFrame();

@@ -31,8 +31,7 @@ public class MenuShopTests : MenuTest
 	{
 		OpenMenu();
 		Session.SaveItemCount(Session.DiamondItemId, 10);
-		Run("click toolsMenu", "wait 3");
-		Tap<Item>(3, i => i.buyToolsButton);
+		Run("click toolsMenu", "wait 3", "click buyToolsButton 4");
 		Assert.Equal(0, Count(Session.DiamondItemId));
 		Assert.Equal(1, Count(Session.DoubleGoldCoinItemId));
 		Assert.Equal("1", GameObject.Find("ItemPopupPanel(Clone)").GetComponentsInChildren<Item>()[3].count.text);

@@ -114,9 +114,7 @@ public class MenuTests : MenuTest
 	public void AnOutfitIsWornAndUnlockedForItsPieces()
 	{
 		OpenMenu();
-		Run("wait 10");
-		Tap<ClothesIconUI>(2, c => c);
-		Run("wait 30");
+		Run("wait 10", "click ClothesIcon(Clone) 3", "wait 30");
 		Assert.Equal(2003, Session.GetHeroModelById(1001).NowSelectClothesId);
 		Assert.Contains(GameObject.Find("herosParent").GetComponentsInChildren<HeroInfo>(), h => h.clothesId == 2003);
 		Assert.Contains("n115_unlockLabel: 解锁", Run("show"));

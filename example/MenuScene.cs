@@ -105,7 +105,7 @@ public static class MenuScene
 
 		pops.settingButtonSelect = Tabs(pops.setting, out _, "soundTab");
 		SignIn(pops.signPop);
-		Activities(pops.activityLevel);
+		pops.activityLevel.AddComponent<ActivityLevel>();
 		pops.showHeroUnlockSuccess.AddComponent<ShowUnlockHeroSuccess>();
 		pops.showFinishTitleSuccess.AddComponent<ShowFinishTitleSuccess>();
 		pops.weiChatSharePop.AddComponent<WeiChatSharePrize>();
@@ -158,12 +158,17 @@ public static class MenuScene
 	{
 		RechargePanel panel = go.AddComponent<RechargePanel>();
 		panel.rechargePrefab = Build.Prefab("Menu/RechargeUI", typeof(RechargeUI));
+		GiftBag(panel.teShuYouHuiLiBao, LiBaoZhuFuEnum.TeShuYouHuiLiBao).whereDisplayLiBao = WhereDisplayLiBao.DisplayInItemList;
 		return go;
 	}
 
 	static GameObject Awards(GameObject go)
 	{
 		AwardPopupPanelController awards = go.AddComponent<AwardPopupPanelController>();
+		AwardPopupPanel panel = go.AddComponent<AwardPopupPanel>();
+		panel.ranklistButton = Sprite(panel.ranklistButton);
+		panel.achieveButton = Sprite(panel.achieveButton);
+		panel.playerStausButton = Sprite(panel.playerStausButton);
 		awards.achievePanelPrefab = AchieveList(Build.Prefab("Menu/AchieveListPanel"));
 		awards.rankingListPanelPrefab = Build.Prefab("Menu/RankingListPanel");
 		awards.playerStauePanelPrefab = Build.Prefab("Menu/PlayerStauePanel");
@@ -271,8 +276,10 @@ public static class MenuScene
 		return go;
 	}
 
-	static void GiftBag(GameObject go, LiBaoZhuFuEnum kind)
+	static LibaoZhuFu GiftBag(GameObject go, LiBaoZhuFuEnum kind)
 	{
-		go.AddComponent<LibaoZhuFu>().liBaoZhuFu = kind;
+		LibaoZhuFu bag = go.AddComponent<LibaoZhuFu>();
+		bag.liBaoZhuFu = kind;
+		return bag;
 	}
 }

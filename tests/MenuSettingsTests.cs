@@ -58,14 +58,17 @@ public class MenuSettingsTests : MenuTest
 	}
 
 	[Fact]
-	public void AChallengeWithALockedHeroOffersTheUnlock()
+	public void TheChallengeShowsItsPlaysLeftOffersTheUnlockForALockedOutfitAndStarts()
 	{
 		OpenMenu();
 		Run("click n115_challengeButtonActivityLevel", "wait 5");
-		Assert.Contains("leftPlayTimesLabel: " + ConfigContext.GetInstance().GetActivityById(26004).getMaxPlayTimes(), Run("show"));
-		Run("click backButton", "swipe left", "wait 30", "click n115_challengeButtonActivityLevel", "wait 5", "click startActivity");
-		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.True(Shown("unClockorStart"));
+		Assert.Contains("challengeHTLLeftTimes: " + ConfigContext.GetInstance().GetActivityById(26004).getMaxPlayTimes(), Run("show"));
+		Run("click backButton", "swipe left", "wait 30", "click n115_challengeButtonActivityLevel", "wait 5", "click challengeHTLButton");
+		Assert.True(Shown("unClockRole"));
+		Assert.Equal(0, Session.NowActivityId);
+
+		Run("click closeUnClockButton", "swipe right", "wait 30", "click n115_challengeButtonActivityLevel", "wait 5", "click challengeHTLButton", "wait 400");
+		Assert.Equal("PlayGame", Application.loadedLevelName);
 		Assert.Equal(26004, Session.NowActivityId);
 	}
 }

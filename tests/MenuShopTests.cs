@@ -41,8 +41,9 @@ public class MenuShopTests : MenuTest
 	public void RechargeBySmsIsRefusedUnpaidAndCreditedWhenPaid()
 	{
 		OpenMenu(online: true);
-		Run("click n115_rechargeButton", "wait 3", "click buyButton", "wait 2");
+		Run("click n115_rechargeButton", "wait 3", "click buyButton", "click awardButton", "wait 2");
 		Assert.Equal(0, Count(Session.DiamondItemId));
+		Assert.Equal(3000, Count(Session.GoldCoinItemId));
 		Assert.Contains("alertLabel: 充值失败", Run("show"));
 
 		Phone.PhoneSdk.SmsPaid = true;
@@ -53,6 +54,11 @@ public class MenuShopTests : MenuTest
 			Assert.Contains("diamondLabel: 20", Run("show"));
 			Assert.Contains("DataEye", log);
 			Assert.Equal(1, Host.Server.Players.Values.Single().Recharges.Last().IsSuccess);
+
+			Run("click awardButton", "wait 2");
+			Assert.Equal(30, Count(Session.DiamondItemId));
+			Assert.Equal(5000, Count(Session.GoldCoinItemId));
+			Assert.False(Shown("teShuYouHuiLiBao"));
 		}
 		finally { Phone.PhoneSdk.SmsPaid = false; }
 	}
@@ -74,5 +80,19 @@ public class MenuShopTests : MenuTest
 			Assert.False(Shown("xinShouDaLiBao"));
 		}
 		finally { Phone.PhoneSdk.SmsPaid = false; }
+	}
+
+	[Fact]
+	public void TheAwardPopupSwitchesTabsAndCloses()
+	{
+		OpenMenu();
+		Run("click bargainGiftButton", "wait 20");
+		Assert.True(Shown("AchieveListPanel(Clone)"));
+		Run("click ranklistButton");
+		Assert.True(Shown("RankingListPanel(Clone)"));
+		Assert.False(Shown("AchieveListPanel(Clone)"));
+		Assert.Equal("RanklistSelected", GameObject.Find("ranklistButton").GetComponent<UISprite>().spriteName);
+		Run("click closeMenu");
+		Assert.False(Shown("AwardPopupPanel(Clone)"));
 	}
 }

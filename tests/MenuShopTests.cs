@@ -95,4 +95,12 @@ public class MenuShopTests : MenuTest
 		Run("click closeMenu");
 		Assert.False(Shown("AwardPopupPanel(Clone)"));
 	}
+
+	[Fact]
+	public void TheLuckDrawShowsThePrizesPicture()
+	{
+		OpenMenu();
+		Run("click n115_superMaketButton", "click luckDrawTab", "click openGoldBoxButton", "wait 30");
+		Assert.Single(GameObject.Find("prizeListGameObjcet").transform.Cast<Transform>(), p => p.gameObject.activeInHierarchy);
+	}
 }

@@ -23,13 +23,6 @@ public abstract class MenuTest : GameTest
 		EngineHost.RunFrame();
 	}
 
-	/// <summary>The row at this place among the shown rows of its kind.</summary>
-	protected static void Tap<T>(int index, Func<T, Component> button) where T : Component
-	{
-		int i = 0;
-		Tap<T>(c => i++ == index, button);
-	}
-
 	/// <summary>What the commands write to the console, DataEye's lines among it.</summary>
 	protected string Console(params string[] commands)
 	{
@@ -114,9 +107,7 @@ public class MenuTests : MenuTest
 	public void AnOutfitIsWornAndUnlockedForItsPieces()
 	{
 		OpenMenu();
-		Run("wait 10");
-		Tap<ClothesIconUI>(2, c => c);
-		Run("wait 30");
+		Run("wait 10", "click ClothesIcon(Clone) 3", "wait 30");
 		Assert.Equal(2003, Session.GetHeroModelById(1001).NowSelectClothesId);
 		Assert.Contains(GameObject.Find("herosParent").GetComponentsInChildren<HeroInfo>(), h => h.clothesId == 2003);
 		Assert.Contains("n115_unlockLabel: 解锁", Run("show"));

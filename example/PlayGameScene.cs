@@ -16,7 +16,7 @@ public static class PlayGameScene
 		Items();
 		foreach (int clothesId in new[] { 2001, 2002, 2003, 2011, 2012, 2021, 2031, 2041, 2042, 2051, 2052 })
 			Build.Child(Build.Prefab("Hero/" + clothesId, typeof(HeroInfo), typeof(Animator)), "FlyBone").name = "FlyBone";
-		Build.Prefab("Boss/1101", typeof(HeroInfo), typeof(BossOverAnimation)).name = "HTL";
+		Build.Prefab("Boss/1101", typeof(HeroInfo), typeof(Animator), typeof(BossOverAnimation)).name = "HTL";
 		// Effects are art, but two would be named as the items they go with.
 		Build.Prefab("Effect/GoldCoin").name = "GoldCoinEffect";
 		Build.Prefab("Effect/BossLighting").name = "BossLightingEffect";
@@ -66,7 +66,7 @@ public static class PlayGameScene
 		GameObject bucket = Build.Child(Item("Item/Bucket", typeof(ObstructsRoot)), "Bucket", typeof(BoxCollider), typeof(Rigidbody), typeof(Bucket));
 		bucket.transform.parent.GetComponent<ItemSpawn>().obstructs = new[] { bucket.GetComponent<Bucket>() };
 		bucket.GetComponent<Bucket>().parentObject = bucket.transform.parent.GetComponent<ItemSpawn>();
-		Build.Child(Item("Item/Ox", typeof(ObstructsRoot)), "Ox", typeof(OxController));
+		Build.Child(Item("Item/Ox", typeof(ObstructsRoot)), "Ox", typeof(CharacterController), typeof(OxController));
 		Item("Item/GoldBox", typeof(CollectionItem)).GetComponent<CollectionItem>().collectionItemType = CollectionItemType.GoldBox;
 		Item("Item/RedBag", typeof(CollectionItem)).GetComponent<CollectionItem>().collectionItemType = CollectionItemType.RedBag;
 		Item("Item/Greeting", typeof(GreetingItem));

@@ -44,8 +44,9 @@ public abstract class GameTest : IDisposable
 	public void Dispose()
 	{
 		Host.Stop();
+		Exception[] thrown = EngineHost.Exceptions.ToArray();
 		EngineHost.Reset();
 		File.Delete(prefsFile);
-		Assert.Empty(EngineHost.Exceptions);
+		Assert.Empty(thrown);
 	}
 }

@@ -133,7 +133,10 @@ public static class PlayGameScene
 		gamePlay.heroKongXinHPObjects = Sprites(panel, "KongXinHP", 5);
 		gamePlay.tipsBackGround = Build.Child(panel, "TipsBackGround", typeof(TipsBackGroud)).GetComponent<TipsBackGroud>();
 		gamePlay.dialogue = Build.Child(panel, "Dialogue", typeof(Dialogue)).GetComponent<Dialogue>();
-		gamePlay.playerGuide = Build.Child(panel, "PlayerGuide", typeof(PlayerGuide)).GetComponent<PlayerGuide>();
+		PlayerGuide guide = gamePlay.playerGuide = Build.Child(panel, "PlayerGuide", typeof(PlayerGuide)).GetComponent<PlayerGuide>();
+		// Saved hidden: the guide shows an arrow at its trigger, the panel a timer while its item lasts.
+		foreach (GameObject go in new[] { guide.arrowMask, guide.leftArrow, guide.rightArrow, guide.upArrow, guide.downArrow, gamePlay.leftItemProgress, gamePlay.rightItemProgress, gamePlay.rightUpItemProgress })
+			go.SetActive(false);
 		gamePlay.showGetGoinController = Build.Child(panel, "ShowBigGoldCoin", typeof(ShowBigGoldCoinController)).GetComponent<ShowBigGoldCoinController>();
 		Popups(gamePlay.showGetGoinController);
 		gamePlayPanel = panel;

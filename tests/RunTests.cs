@@ -54,7 +54,9 @@ public class RunTests : RunTest
 	public void SwipesSteerTheHeroAndNewTilesKeepComing()
 	{
 		StartRun();
-		Run("hit Guideleft", "wait 5");
+		// An arrow shows only at its trigger, and only its own swipe lets the hero go on.
+		Run("swipe up", "hit Guideleft", "swipe right", "wait 5");
+		Assert.True(Session.IsGuide);
 		Assert.False(Session.heroMoveController.isStartMove);
 		PassGuide();
 		Assert.False(Session.IsGuide);
@@ -129,6 +131,9 @@ public class RunTests : RunTest
 		Run("wait 660");
 		Assert.Equal(SkillStatus.None, Hero.magentSkillStatus);
 		Assert.Equal(SkillStatus.None, Hero.shieldSkillStatus);
+		// Each timer had its own slot and hid with its item.
+		Assert.Null(GameObject.Find("leftItemProgress"));
+		Assert.Null(GameObject.Find("rightItemProgress"));
 	}
 
 	[Fact]

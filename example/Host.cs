@@ -53,7 +53,7 @@ public static class Host
 			case "hit":
 				HeroController hero = PlayerSession.getInstance().heroController;
 				if (hero == null) return "no hero: not in a run\n";
-				return WithObject(arg, go => EngineHost.Contact(hero.gameObject, go));
+				return Hit(hero.gameObject, arg);
 			case "key":
 				EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 				EngineHost.RunFrame();
@@ -73,6 +73,17 @@ public static class Host
 		GameObject go = GameObject.Find(name);
 		if (go == null) return "no active object " + name + "\n";
 		action(go);
+		EngineHost.RunFrame();
+		return "";
+	}
+
+	/// <summary>The hero touches the active object of that name nearest it: tiles and items are reused, so the first made may lie anywhere.</summary>
+	static string Hit(GameObject hero, string name)
+	{
+		GameObject go = EngineHost.SceneObjects().Where(g => g.activeInHierarchy && g.name == name)
+			.OrderBy(g => Vector3.Distance(g.transform.position, hero.transform.position)).FirstOrDefault();
+		if (go == null) return "no active object " + name + "\n";
+		EngineHost.Contact(hero, go);
 		EngineHost.RunFrame();
 		return "";
 	}

@@ -52,6 +52,16 @@ public static class PlayGameScene
 			arrow.GetComponent<BoxCollider>().isTrigger = true;
 			arrow.GetComponent<PlayerGuideTrigger>().direction = direction;
 		}
+		// What the other tiles carry: a chasm whose ground drops, a bus coming on whose front kills and
+		// whose side hurts, a walker with its name.
+		Trigger(Build.Child((GameObject)Resources.Load("Map/Tile21"), "TriggerChasm", typeof(BoxCollider), typeof(TriggerChasm)));
+		GameObject bus = Build.Child((GameObject)Resources.Load("Map/Tile31"), "Bus", typeof(BusController));
+		bus.transform.localPosition = new Vector3(0, 0, 30);
+		bus.GetComponent<BusController>().busType = BusType.Dynamic;
+		bus.GetComponent<BusController>().busSpeed = 0.1f;
+		Trigger(Build.Child(bus, "BusFront", typeof(BoxCollider), typeof(MyColliderBox))).GetComponent<MyColliderBox>().colliderType = ColliderType.Death;
+		Trigger(Build.Child(bus, "BusSide", typeof(BoxCollider), typeof(MyColliderBox))).GetComponent<MyColliderBox>().colliderType = ColliderType.HurtWall;
+		Build.Child((GameObject)Resources.Load("Map/Tile41"), "NPC", typeof(NPCController)).transform.localPosition = new Vector3(3.3f, 0, 20);
 	}
 
 	/// <summary>The map items by their table name, each with a trigger collider the hero meets.</summary>
@@ -73,6 +83,12 @@ public static class PlayGameScene
 		Item("Item/BossLighting", typeof(ObstructsRoot));
 		Item("Item/BossThrow", typeof(ObstructsRoot));
 		Item("Item/BossPrize", typeof(GoldCoinRoot));
+	}
+
+	static GameObject Trigger(GameObject go)
+	{
+		go.GetComponent<BoxCollider>().isTrigger = true;
+		return go;
 	}
 
 	static GameObject Item(string path, Type script)

@@ -157,6 +157,26 @@ public class RunTests : RunTest
 	}
 
 	[Fact]
+	public void FartherTilesCarryAChasmAWalkerAndABusWhoseSideHurtsAndWhoseFrontKills()
+	{
+		StartRun();
+		PassGuide();
+		WaitFor("TriggerChasm");
+		Run("hit TriggerChasm");
+		Assert.Contains(EngineHost.SceneObjects(), g => g.name == "chasm1" && g.GetComponent<Rigidbody>() != null);
+		WaitFor("NPC");
+		Assert.Contains("NpcName: ", Run("show"));
+
+		WaitFor("Bus");
+		int hp = Hero.heroHP;
+		Run("hit BusSide");
+		Assert.Equal(hp - 1, Hero.heroHP);
+		Run("wait 130", "hit BusFront");
+		Assert.Equal(HeroLiveStatus.Die, Hero.heroLiveStatus);
+		Assert.Equal(GameStatusEnum.GameOver, GamePlay.main.gameStatus);
+	}
+
+	[Fact]
 	public void AShieldTakesOneHitInsteadOfTheHero()
 	{
 		StartRun();

@@ -16,7 +16,7 @@ public static class PlayGameScene
 		Items();
 		foreach (int clothesId in new[] { 2001, 2002, 2003, 2011, 2012, 2021, 2031, 2041, 2042, 2051, 2052 })
 			Build.Child(Build.Prefab("Hero/" + clothesId, typeof(HeroInfo), typeof(Animator)), "FlyBone").name = "FlyBone";
-		Build.Prefab("Boss/1101", typeof(HeroInfo), typeof(BossOverAnimation)).name = "HTL";
+		Build.Prefab("Boss/1101", typeof(HeroInfo), typeof(Animator), typeof(BossOverAnimation)).name = "HTL";
 		// Effects are art, but two would be named as the items they go with.
 		Build.Prefab("Effect/GoldCoin").name = "GoldCoinEffect";
 		Build.Prefab("Effect/BossLighting").name = "BossLightingEffect";
@@ -52,6 +52,16 @@ public static class PlayGameScene
 			arrow.GetComponent<BoxCollider>().isTrigger = true;
 			arrow.GetComponent<PlayerGuideTrigger>().direction = direction;
 		}
+		// What the other tiles carry: a chasm whose ground drops, a bus coming on whose front kills and
+		// whose side hurts, a walker with its name.
+		Trigger(Build.Child((GameObject)Resources.Load("Map/Tile21"), "TriggerChasm", typeof(BoxCollider), typeof(TriggerChasm)));
+		GameObject bus = Build.Child((GameObject)Resources.Load("Map/Tile31"), "Bus", typeof(BusController));
+		bus.transform.localPosition = new Vector3(0, 0, 30);
+		bus.GetComponent<BusController>().busType = BusType.Dynamic;
+		bus.GetComponent<BusController>().busSpeed = 0.1f;
+		Trigger(Build.Child(bus, "BusFront", typeof(BoxCollider), typeof(MyColliderBox))).GetComponent<MyColliderBox>().colliderType = ColliderType.Death;
+		Trigger(Build.Child(bus, "BusSide", typeof(BoxCollider), typeof(MyColliderBox))).GetComponent<MyColliderBox>().colliderType = ColliderType.HurtWall;
+		Build.Child((GameObject)Resources.Load("Map/Tile41"), "NPC", typeof(NPCController)).transform.localPosition = new Vector3(3.3f, 0, 20);
 	}
 
 	/// <summary>The map items by their table name, each with a trigger collider the hero meets.</summary>
@@ -66,13 +76,19 @@ public static class PlayGameScene
 		GameObject bucket = Build.Child(Item("Item/Bucket", typeof(ObstructsRoot)), "Bucket", typeof(BoxCollider), typeof(Rigidbody), typeof(Bucket));
 		bucket.transform.parent.GetComponent<ItemSpawn>().obstructs = new[] { bucket.GetComponent<Bucket>() };
 		bucket.GetComponent<Bucket>().parentObject = bucket.transform.parent.GetComponent<ItemSpawn>();
-		Build.Child(Item("Item/Ox", typeof(ObstructsRoot)), "Ox", typeof(OxController));
+		Build.Child(Item("Item/Ox", typeof(ObstructsRoot)), "Ox", typeof(CharacterController), typeof(OxController));
 		Item("Item/GoldBox", typeof(CollectionItem)).GetComponent<CollectionItem>().collectionItemType = CollectionItemType.GoldBox;
 		Item("Item/RedBag", typeof(CollectionItem)).GetComponent<CollectionItem>().collectionItemType = CollectionItemType.RedBag;
 		Item("Item/Greeting", typeof(GreetingItem));
 		Item("Item/BossLighting", typeof(ObstructsRoot));
 		Item("Item/BossThrow", typeof(ObstructsRoot));
 		Item("Item/BossPrize", typeof(GoldCoinRoot));
+	}
+
+	static GameObject Trigger(GameObject go)
+	{
+		go.GetComponent<BoxCollider>().isTrigger = true;
+		return go;
 	}
 
 	static GameObject Item(string path, Type script)
@@ -133,7 +149,10 @@ public static class PlayGameScene
 		gamePlay.heroKongXinHPObjects = Sprites(panel, "KongXinHP", 5);
 		gamePlay.tipsBackGround = Build.Child(panel, "TipsBackGround", typeof(TipsBackGroud)).GetComponent<TipsBackGroud>();
 		gamePlay.dialogue = Build.Child(panel, "Dialogue", typeof(Dialogue)).GetComponent<Dialogue>();
-		gamePlay.playerGuide = Build.Child(panel, "PlayerGuide", typeof(PlayerGuide)).GetComponent<PlayerGuide>();
+		PlayerGuide guide = gamePlay.playerGuide = Build.Child(panel, "PlayerGuide", typeof(PlayerGuide)).GetComponent<PlayerGuide>();
+		// Saved hidden: the guide shows an arrow at its trigger, the panel a timer while its item lasts.
+		foreach (GameObject go in new[] { guide.arrowMask, guide.leftArrow, guide.rightArrow, guide.upArrow, guide.downArrow, gamePlay.leftItemProgress, gamePlay.rightItemProgress, gamePlay.rightUpItemProgress })
+			go.SetActive(false);
 		gamePlay.showGetGoinController = Build.Child(panel, "ShowBigGoldCoin", typeof(ShowBigGoldCoinController)).GetComponent<ShowBigGoldCoinController>();
 		Popups(gamePlay.showGetGoinController);
 		gamePlayPanel = panel;

@@ -35,8 +35,8 @@ public static class Host
 	}
 
 	/// <summary>
-	/// wait N | click NAME | swipe left|right|up|down | key NAME | hit NAME | show. Returns what
-	/// the command prints.
+	/// wait N | click NAME [N] | swipe left|right|up|down | key NAME | hit NAME | show. Returns
+	/// what the command prints.
 	/// </summary>
 	public static string Run(string command)
 	{

@@ -41,7 +41,7 @@ public class MenuShopTests : MenuTest
 	public void RechargeBySmsIsRefusedUnpaidAndCreditedWhenPaid()
 	{
 		OpenMenu(online: true);
-		Run("click n115_rechargeButton", "wait 3", "click buyButton", "click awardButton", "wait 2");
+		Run("click n115_rechargeButton", "wait 3", "click buyButton", "click awardButton", "wait 10");
 		Assert.Equal(0, Count(Session.DiamondItemId));
 		Assert.Equal(3000, Count(Session.GoldCoinItemId));
 		Assert.Contains("alertLabel: 充值失败", Run("show"));

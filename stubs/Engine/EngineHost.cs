@@ -481,7 +481,7 @@ namespace UnityEngine
 			AsyncOperation op = waitFor as AsyncOperation;
 			if (op != null && !op.isDone) return;
 			WWW www = waitFor as WWW;
-			if (www != null && !www.WaitOneFrame()) return;
+			if (www != null && !www.WaitForAnswer()) return;
 			Coroutine inner = waitFor as Coroutine;
 			if (inner != null && !inner.done) return;
 			Step();

@@ -63,8 +63,11 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return request.IsCompleted; } }
-		/// <summary>A frame lasts 1/60 s of real time: the answer may come in it.</summary>
-		internal bool WaitOneFrame() { return request.Wait(TimeSpan.FromSeconds(EngineHost.FrameTime)); }
+		/// <summary>
+		/// Frames do not pass in real time, so a coroutine waiting on a request holds its frame until
+		/// the answer (the client's timeout bounds it): a busy machine plays the same as an idle one.
+		/// </summary>
+		internal bool WaitForAnswer() { return request.Wait(client.Timeout + TimeSpan.FromSeconds(1)); }
 		public string text { get { return isDone ? request.Result : ""; } }
 		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
 		/// <summary>Null on success, as in Unity; the reason otherwise.</summary>

@@ -116,6 +116,7 @@ public class GamePlay : MonoBehaviour {
 	public void GameOver() {
 			gameStatus=GameStatusEnum.GameOver;	
 			gameTime.Stop();
+			PlayerSession.getInstance().IsShowUIPanel=false;
 			if(PlayerSession.getInstance().NowActivityId==0)
 				PopViewGamePlayControl.getInstance().ShowRevivePop();
 			else

@@ -23,6 +23,8 @@ public class RunEndTests : RunTest
 	public void ReliveBySmsIsRefusedAndTheRunEndsInTheSettlement()
 	{
 		Die();
+		Run("key Escape", "wait 10");
+		Assert.Equal(GameStatusEnum.GameOver, GamePlay.main.gameStatus);
 		Run("click reliveButton", "wait 10");
 		Assert.Equal(HeroLiveStatus.Die, Hero.heroLiveStatus);
 		string shown = Run("wait 300", "show");

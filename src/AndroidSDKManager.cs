@@ -79,25 +79,32 @@ public class AndroidSDKManager : MonoBehaviour {
 
 	/// <summary>
 	/// The share is over either way. A share that was done earns the daily share prize, offered
-	/// while it is not taken today.
+	/// while it is not taken today; then the caller's finish waits until the prize is taken, as it
+	/// may close every pop.
 	/// </summary>
 	public void OnShareFinish(string result) {
-		ShareFinishDelegate finish = shareFinish;
-		shareFinish = null;
-		if (finish != null) {
-			finish();
-		}
 		if (result == "1" && PlayerSession.getInstance().PlayerInfo.IsGetEveryDaySharePrize == 0) {
 			if (PopViewCloseControl.GetInstance() != null) {
 				PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.WeiChatSharePrizePop);
 			} else if (PopViewGamePlayControl.getInstance() != null) {
 				PopViewGamePlayControl.getInstance().ShowWeiChatPrizePop();
 			}
+			return;
 		}
+		FinishShare();
 	}
 
 	public void OnGetSharePrizeFinish() {
 		activity.Call("onGetSharePrizeFinish");
+		FinishShare();
+	}
+
+	void FinishShare() {
+		ShareFinishDelegate finish = shareFinish;
+		shareFinish = null;
+		if (finish != null) {
+			finish();
+		}
 	}
 
 	public void Game360Login() {

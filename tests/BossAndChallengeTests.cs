@@ -35,6 +35,9 @@ public class BossAndChallengeTests : RunTest
 		Assert.NotNull(GameObject.Find("ActivitySuccessPanel"));
 		Assert.Equal(4000, Count(Session.GoldCoinItemId));
 		Assert.Equal(1, Session.GetActivityModelById(26001).PlayTimes);
+		Run("click homeButton", "wait 60");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal(4000, Count(Session.GoldCoinItemId));
 	}
 
 	[Fact]

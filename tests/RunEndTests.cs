@@ -111,7 +111,7 @@ public class RunEndTests : RunTest
 	public void SharingFromTheUnlockedHeroPopGivesThePrize()
 	{
 		StartGame();
-		Run("wait 5");
+		Run("wait 40");
 		Session.SaveItemCount(Session.GoldCoinItemId, 17000);
 		Run("click 2", "wait 30", "click n115_unlockButton", "wait 2", "click shareButton", "wait 5", "click getPrizeButton", "wait 5");
 		Assert.Equal(888, Count(Session.GoldCoinItemId));

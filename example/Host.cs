@@ -2,6 +2,7 @@
 // starts the game-server stand-in, loads the first scene, and turns a player's commands into
 // frames, touches, keys, clicks and contacts.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -51,12 +52,17 @@ public static class Host
 			case "click":
 				int space = arg.LastIndexOf(' '), nth;
 				if (space > 0 && int.TryParse(arg.Substring(space + 1), out nth))
-					return WithObject(arg.Substring(0, space), go => EngineHost.Click(go), nth);
-				return WithObject(arg, go => EngineHost.Click(go));
+				{
+					string name = arg.Substring(0, space);
+					return WithObject(Named(name).ElementAtOrDefault(nth - 1), name, go => EngineHost.Click(go));
+				}
+				return WithObject(GameObject.Find(arg), arg, go => EngineHost.Click(go));
 			case "hit":
 				HeroController hero = PlayerSession.getInstance().heroController;
 				if (hero == null) return "no hero: not in a run\n";
-				return Hit(hero.gameObject, arg);
+				// Tiles and items are reused, so the first made of a name may lie anywhere: the nearest is met.
+				GameObject nearest = Named(arg).OrderBy(g => Vector3.Distance(g.transform.position, hero.transform.position)).FirstOrDefault();
+				return WithObject(nearest, arg, go => EngineHost.Contact(hero.gameObject, go));
 			case "key":
 				EngineHost.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 				EngineHost.RunFrame();
@@ -71,24 +77,16 @@ public static class Host
 		}
 	}
 
-	/// <summary>The active object of that name, or the Nth (from 1) of them in the scene's order.</summary>
-	static string WithObject(string name, Action<GameObject> action, int nth = 0)
+	/// <summary>The active objects of that name, in the scene's order.</summary>
+	static IEnumerable<GameObject> Named(string name)
 	{
-		GameObject go = nth == 0 ? GameObject.Find(name)
-			: EngineHost.SceneObjects().Where(g => g.activeInHierarchy && g.name == name).ElementAtOrDefault(nth - 1);
-		if (go == null) return "no active object " + name + "\n";
-		action(go);
-		EngineHost.RunFrame();
-		return "";
+		return EngineHost.SceneObjects().Where(g => g.activeInHierarchy && g.name == name);
 	}
 
-	/// <summary>The hero touches the active object of that name nearest it: tiles and items are reused, so the first made may lie anywhere.</summary>
-	static string Hit(GameObject hero, string name)
+	static string WithObject(GameObject go, string name, Action<GameObject> action)
 	{
-		GameObject go = EngineHost.SceneObjects().Where(g => g.activeInHierarchy && g.name == name)
-			.OrderBy(g => Vector3.Distance(g.transform.position, hero.transform.position)).FirstOrDefault();
 		if (go == null) return "no active object " + name + "\n";
-		EngineHost.Contact(hero, go);
+		action(go);
 		EngineHost.RunFrame();
 		return "";
 	}

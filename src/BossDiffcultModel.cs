@@ -38,15 +38,13 @@ public class BossDiffcultModel {
 	}
 	
 	/// <summary>
-	/// Builds a new list on every call, so repeated calls can give different picks; a ']' at index
-	/// 0 takes a single "info;weight" entry, otherwise ']'-separated entries are weighted.
+	/// Builds a new list on every call, so repeated calls can give different picks; a string with
+	/// no ']' is a single "info;weight" entry, otherwise ']'-separated entries are weighted.
 	/// </summary>
 	public List<BossThrowItemModel> getRondomItemList(){
 		List<ItemSelectModel> itemList = new List<ItemSelectModel>();
 		ItemSelectModel currentItem = new ItemSelectModel();
-		// Only a ']' at position zero takes this branch; a string with no ']' at all gets IndexOf
-		// -1 and goes to the weighted branch.
-		if(items.IndexOf(']') == 0){
+		if(items.IndexOf(']') == -1){
 			if(items.IndexOf(';') == 0){
 				Debug.Log ("error config in bossDiffcult config");
 			}else{
@@ -73,8 +71,7 @@ public class BossDiffcultModel {
 			// and 8 give the first entry for rolls 0 to 3 and the second for 4 to 10.
 			int b = Random.Range (0,11);
 			int weight = 0;
-			// If the weights sum below the roll, no entry matches and currentItem stays a fresh
-			// model with null info.
+			// If the weights sum below the roll, no entry matches and nothing is thrown this time.
 			for(int j = 0;j < itemList.Count;j ++){
 				weight += itemList[j].getWeight ();
 				if(b <= weight){
@@ -85,6 +82,9 @@ public class BossDiffcultModel {
 		}
 		
 		bossItemList = new List<BossThrowItemModel> ();
+		if(currentItem.getInfo() == null){
+			return bossItemList;
+		}
 		// Info with '%' separators holds several "itemId,position" pairs; pieces starting with ','
 		// are skipped.
 		if(currentItem.getInfo().IndexOf('%') != 0){

@@ -205,9 +205,6 @@ public class BossThrowItemsSkill : GameBaseSkill
 				_skillPosDic.Add(0, skillPos0_);
 				Vector3 skillPos1_ = worldPosition + this.skillPos1_;
 				skillPos1_.y = 0;
-				// Only the forward centre lane also sets x to 0, putting it at world x 0 and not
-				// the boss's x.
-				skillPos1_.x = 0;
 				_skillPosDic.Add(1, skillPos1_);
 				Vector3 skillPos2_ = worldPosition + this.skillPos2_;
 				skillPos2_.y = 0;

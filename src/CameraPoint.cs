@@ -34,6 +34,7 @@ public class CameraPoint : MonoBehaviour {
 		// Starts at half the hero's height plus the offset, the same height formula LateUpdate
 		// uses while following.
 		myTransform.localPosition = new Vector3(0, heroNode.position.y * 0.5f + heightOffset, 0);
+		initPosition = myTransform.position;
 		PlayerSession.getInstance().heroController.OnLandingMoveCamera += heroController_OnLandingMoveCamera;
 		PlayerSession.getInstance().heroMoveController.MoveCamera += heroController_OnLandingMoveCamera;
 	}
@@ -138,7 +139,6 @@ public class CameraPoint : MonoBehaviour {
 			if(PlayerSession.getInstance().heroController.wingSkillStatus == WingSkillStatusCalss.None)
 			{
 				myTransform.parent = null;
-				// initPosition is never assigned here, so this tween targets its default y of 0.
 				iTween.MoveTo(gameObject, iTween.Hash("y", initPosition.y, "time", 0.8f, "easetype", iTween.EaseType.linear, "oncompletetarget", gameObject));
 			}
 			break;
@@ -265,10 +265,9 @@ public class CameraPoint : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs its whole loop within a single call because it never yields; Time.deltaTime does not
-	/// change inside it.
+	/// A coroutine: eases the anchor's z toward 4.5 ahead of the hero, a step a frame, for ten seconds.
 	/// </summary>
-	public void AccelerateCameraPoint()
+	public IEnumerator AccelerateCameraPoint()
 	{
 		float target = 0;
 		float tem = 0;
@@ -280,11 +279,12 @@ public class CameraPoint : MonoBehaviour {
 			tem = myTransform.position.z;
 			tem = Mathf.Lerp(tem, target, 4.0f * Time.deltaTime);
 			myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y, tem);
+			yield return null;
 		}
 	}
 	
 	//坡道镜头移动
-	public void RampCameraPointMove()
+	public IEnumerator RampCameraPointMove()
 	{
 		float target = 2.6f;
 		float tem = heightOffset;
@@ -295,6 +295,7 @@ public class CameraPoint : MonoBehaviour {
 			tem = Mathf.Lerp(tem, target, time / 4.5f);
 			heightOffset = tem;
 			Debug.Log("heightOffset->" + heightOffset);
+			yield return null;
 		}
 	}
 	

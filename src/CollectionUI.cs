@@ -58,6 +58,8 @@ public class CollectionUI : MonoBehaviour {
         if (finishCount != null) {
             finishCount.text = cModel.getTotal().ToString() + "个";
         }
+        // Fills and shows the prize slots first; a claimed row hides them again below.
+        setPrizeStatue();
 
         if (pModel.IsFinish == 1) {
             progressGameObject.SetActive(false);
@@ -93,9 +95,6 @@ public class CollectionUI : MonoBehaviour {
             prize_Button.gameObject.SetActive(false);
            
         }
-        // This runs last and re-enables the prize slots and hides the claimed marker, after the
-        // claimed branch above has set them the other way.
-        setPrizeStatue();
 
     }
 

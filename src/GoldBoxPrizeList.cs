@@ -68,8 +68,10 @@ public class GoldBoxPrizeList : MonoBehaviour {
 			if (pair.Key.Equals(key))
 			{
 				pair.Value.SetActive(true);
-				// Each reveal scales up from zero to the prize's current scale over 1.05 s.
-				ScalePrize(pair.Value,1.05f,pair.Value.transform.localScale);
+				// Each reveal scales up from zero to the prize's full scale over 1.05 s; a grow cut
+				// short keeps its target, so a reshown prize does not take its partial scale.
+				TweenScale grow = pair.Value.GetComponent<TweenScale>();
+				ScalePrize(pair.Value,1.05f,grow != null ? grow.to : pair.Value.transform.localScale);
 			}
 			else
 			{

@@ -114,6 +114,8 @@ public class MapController : MonoBehaviour
         }
         GameAssetPool.GetInstance().ResetDiffcult();
         tileList.Clear();
+        // The last run's spawner stops; StartTile starts a new one with the fresh tiles.
+        StopCoroutine("CreateMapTile");
         tileLoopCount = GameAssetPool.GetInstance().GetCurrentDiffcultModel().getTilesCount();
         forkFlag = false;
         // Gives the delayed hides time to run before fresh tiles are laid in CreateMapTileFinish.
@@ -147,7 +149,7 @@ public class MapController : MonoBehaviour
         {
             // Only normal runs keep spawning by distance; activities rely on callers of
             // UpdateTile.
-            StartCoroutine(CreateMapTile());
+            StartCoroutine("CreateMapTile");
         }
     }
 

@@ -21,8 +21,8 @@ public class MoveTheOceanWithCamera : MonoBehaviour {
 	private void MoveWithCamera()
 	{
 		// Only x and z follow the camera; the water keeps its own height.
-		float x = camera.transform.localPosition.x;
-		float z = camera.transform.localPosition.z;
+		float x = Camera.main.transform.localPosition.x;
+		float z = Camera.main.transform.localPosition.z;
 		transform.position = new Vector3(x, transform.localPosition.y, z);
 	}
 }

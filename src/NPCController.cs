@@ -36,16 +36,17 @@ public class NPCController : MonoBehaviour
     void Awake()
     {
         _thisTransform = transform;
+        // Ready before the first OnEnable, which starts the run before Start.
+        isIdle = Animator.StringToHash("isIdle");
+        isRunAnimator = Animator.StringToHash("isRun");
+        InitHeroController();
     }
     void Start()
     {
         InitParameter();
-        isIdle = Animator.StringToHash("isIdle");
-        isRunAnimator = Animator.StringToHash("isRun");
         int mapTileCount = PlayerSession.getInstance().MapTileCount;
         NPCNameModel nName = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
         NpcName.text = nName.getNpcName();
-        InitHeroController();
         MoveStart();
     }
 

@@ -39,6 +39,7 @@ public class ShowGetGoldCoin : MonoBehaviour
 
     void OnEnable()
     {
+        isDispear = false;
         Invoke("Dispear", lifeTime);
     }
 
@@ -48,7 +49,7 @@ public class ShowGetGoldCoin : MonoBehaviour
 	
 	public void Dispear()
     {
-        // Guard so the flight starts only once even if Dispear is invoked after Show.
+        // Guard so the flight starts only once a showing even if Dispear is invoked after Show.
         if (isDispear) 
         {
             return;

@@ -57,10 +57,9 @@ public class SignPop : MonoBehaviour
     public event RestSignListBG resetSignListEvent;
 
     /// <summary>
-    /// Never hooked to a Unity message by this name; OnEnable adds handlers again each time cells
-    /// are rebuilt.
+    /// Drops the closed pop-up's cell handlers; OnEnable adds them again as the cells are rebuilt.
     /// </summary>
-    private void Disable()
+    private void OnDisable()
     {
         resetSignListEvent = null;
     }

@@ -13,6 +13,8 @@ public class TestHeroAnimation : MonoBehaviour {
 	private bool isRunNormal = true;
 	// Use this for initialization
 	 IEnumerator Start () {
+		xyyAnimator = GetComponentInChildren<Animator>();
+		cc = GetComponent<CharacterController>();
 		// Start returns IEnumerator, so Unity runs it as a coroutine. The yield waits for the form
 		// POST of api=1 and the device ID.
 		string deviceid = SystemInfo.deviceUniqueIdentifier;

@@ -122,6 +122,9 @@ public class MenuProgressTests : MenuTest
 		Run("click prize_Button");
 		Assert.Equal(4000, Count(Session.GoldCoinItemId));
 		Assert.Contains("no active object", Run("click prize_Button"));
+		// Opened again, the row still shows its prize as taken.
+		Run("click greetingTab", "click redBagTab", "wait 10");
+		Assert.True(Shown("prize_HaveGetObjcet"));
 	}
 
 	[Fact]

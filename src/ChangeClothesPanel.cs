@@ -114,7 +114,7 @@ public class ChangeClothesPanel : MonoBehaviour
                     n115_unlockButton.SetActive(false);
                     heroUnlockDescLabelList[0].text = "请先解锁 " + configHero.getShowName();
                     heroUnlockDescLabelList[0].gameObject.SetActive(true);
-
+                    myParent.Reposition();
                 }
             }
             //如果是男一号
@@ -182,7 +182,8 @@ public class ChangeClothesPanel : MonoBehaviour
         // background never reaches destroyed objects.
         myCloseSelectBg = null;
         GameObjectUtil.DestroyChildren(panelParent);
-        // Started by name so it can be stopped by the same string.
+        // Started by name so a refresh can stop the one still building the old icons.
+        StopCoroutine("UpdateModel");
         StartCoroutine("UpdateModel");
     }
 

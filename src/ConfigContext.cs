@@ -51,6 +51,7 @@ public class ConfigContext
         LoadNPCNameConfig();
         LoadActivityConfig();
         LoadActivityTileSortConfig();
+        LoadTileSortConfig();
         // The tables loaded from here on fill several lists at once or are drawn from at random,
         // so their row counts matter to the random getters further down.
         LoadTileSortTestConfig();
@@ -2811,6 +2812,11 @@ public class ConfigContext
             {
                 list.Add(itemList[i]);
             }
+        }
+        if (list.Count == 0)
+        {
+            Debug.Log("this type is null  where itemType = " + tileType);
+            return null;
         }
         return list[UnityEngine.Random.Range(0, list.Count)];
     }

@@ -288,6 +288,7 @@ public class HeroSelect : GameBasePanel
                 heroObject.GetComponent<HeroInfo>().setAudioStr(heroList[i].getAudioStr());
                 clothesList.Add(heroObject.GetComponent<HeroInfo>());
                 selectRoles.Add(heroObject.gameObject);
+                heros.Add(heroObject.gameObject);
 
 				// Stores the loop index i, which counts all config heroes, not just user heroes.
 				// It matches the selectRoles index only when no non-user hero comes earlier.
@@ -486,8 +487,8 @@ public class HeroSelect : GameBasePanel
 
 		PlayIdleAnimation(selectRoles[index]);
 
-        // Started by name, which allows StopCoroutine by name; nothing here stops it, so quick
-        // changes can leave several runs moving different heroes.
+        // Started by name, so a quick change stops the slide still moving the last hero.
+        StopCoroutine("RoleSelectMove");
         StartCoroutine("RoleSelectMove");
 		for(int i=0;i<selectRoles.Count;i++)
 		{
@@ -564,6 +565,7 @@ public class HeroSelect : GameBasePanel
         CancelInvoke("PlayIdleEye");
 
         CancelInvoke("PlayerIdle1");
+        CancelInvoke("XYYDisplay1Over");
         PlayerIdle1();
 
 
@@ -897,8 +899,8 @@ public class HeroSelect : GameBasePanel
     }
 
     /// <summary>
-    /// Looks up the hero after the given index in the heros loop list and sends its id. Nothing
-    /// shown ever adds nodes to heros.
+    /// Looks up the hero after the given index in the heros loop list, filled as the heroes load,
+    /// and sends its id.
     /// </summary>
     private void OnShowNowHeroToLevelUp(string heroIndex)
     {

@@ -272,13 +272,14 @@ public class MapTile : MonoBehaviour
 
 	
 	/// <summary>
-	/// Activates before starting the coroutine, because StartCoroutine fails on an inactive object.
+	/// Activates before starting the coroutine, because StartCoroutine fails on an inactive object;
+	/// a tile being hidden spawns nothing.
 	/// </summary>
 	public void setMyActive(bool active)
 	{
 		gameObject.SetActive(active);
 
-        if (isCreateItems == BossWarEnum.CreateItems)
+        if (active && isCreateItems == BossWarEnum.CreateItems)
         {
             StartCoroutine(SpawanInspector());
         }
@@ -399,6 +400,10 @@ public class MapTile : MonoBehaviour
                     {
                         ItemModel itemModel = null;
                         itemModel = ConfigContext.GetInstance().GetRandomItemByType(itemsid[i][j]);
+                        if (itemModel == null)
+                        {
+                            continue;
+                        }
 
                         itemModel.setParentId(parentId);
                         itemModel.setParentSubId(subId);

@@ -27,7 +27,7 @@ public class ObstructsRoot : ItemSpawn
         if (other.CompareTag(HeroController.HERO))
         {
             // Saves the spot before any tween so OnFinish can put the obstacle back.
-            oldPoisition = _transform.position;
+            oldPoisition = _transform.localPosition;
             // A Down obstacle only hits when the hero is not in the DOWN status, so sliding passes
             // under it.
             if (this.passType != ObstructPassType.Down)
@@ -79,8 +79,6 @@ public class ObstructsRoot : ItemSpawn
 
     private void OnFinish()
     {
-        // oldPoisition is a world position but is written back to localPosition; the two agree
-        // only when the parent has no offset.
         gameObject.transform.localPosition = oldPoisition;
     }
 
@@ -98,7 +96,7 @@ public class ObstructsRoot : ItemSpawn
 
     private Vector3 GetPosition()
     {
-        Vector3 position = _transform.localPosition;
+        Vector3 position = _transform.position;
         // Values 0 to 5 send the obstacle one way and 6 to 9 the other, a 6 to 4 split.
         int randoms = Random.Range(0, 10);
         switch (PlayerSession.getInstance().heroMoveController.getHeroWorldDirection())

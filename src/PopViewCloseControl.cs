@@ -193,8 +193,8 @@ public class PopViewCloseControl : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Every case adds its handler with += on each call and never removes it. Opening the same
-	/// pop-up twice makes the handler run twice per click.
+	/// Every case removes its handler before adding it, so a pop-up opened again still runs it once
+	/// a click.
 	/// </summary>
 	public void ShowCloseButton(CloseButtonEnum cb){
 		switch(cb){
@@ -202,25 +202,30 @@ public class PopViewCloseControl : MonoBehaviour {
 			this.topPop.SetActive(true);
 			this.backButton.SetActive(true);
 			this.ShowMask(MaskEnum.Mask_Opaque);
+			UIEventListener.Get(this.backButton).onClick -= this.AddCloseButtonHandLer;
 			UIEventListener.Get(this.backButton).onClick += this.AddCloseButtonHandLer;
 			break;
 		case CloseButtonEnum.CloseExplainTipsButton:
 			this.ShowMask(MaskEnum.Mask_Opaque);
 			this.closeExplainTipsButton.SetActive(true);
+			UIEventListener.Get(this.closeExplainTipsButton).onClick -= this.AddCloseButtonHandLer;
 			UIEventListener.Get(this.closeExplainTipsButton).onClick += this.AddCloseButtonHandLer;
 			break;
 		case CloseButtonEnum.CloseSignButton:
 			this.ShowMask(MaskEnum.Mask_TransParents);
 			this.closeSignButton.SetActive(true);
+			UIEventListener.Get(this.closeSignButton).onClick -= this.AddCloseSignInButtonHandLer;
 			UIEventListener.Get(this.closeSignButton).onClick += this.AddCloseSignInButtonHandLer;
 			break;
 		case CloseButtonEnum.CloseUnClockButton:
 			this.ShowMask(MaskEnum.Mask_TransParents);
 			this.closeUnClockButton.SetActive(true);
+			UIEventListener.Get(this.closeUnClockButton).onClick -= this.AddCloseButtonHandLer;
 			UIEventListener.Get(this.closeUnClockButton).onClick += this.AddCloseButtonHandLer;
 			break;
 		case CloseButtonEnum.ClickStart:
 			this.ShowMask(MaskEnum.Mask_LoadingPic);
+			UIEventListener.Get(this.clickStart).onClick -= this.AddStartGameClickButtonHandler;
 			UIEventListener.Get(this.clickStart).onClick += this.AddStartGameClickButtonHandler;
 			break;
 		case CloseButtonEnum.CloseSettingButton:
@@ -229,7 +234,9 @@ public class PopViewCloseControl : MonoBehaviour {
 			this.ShowMask(MaskEnum.Mask_TransParents);
 			this.closeGongGaoButton.SetActive(true);
 			this.GongGaoButton.SetActive(true);
+			UIEventListener.Get(this.closeGongGaoButton).onClick -= this.AddCloseNoticeButtonHandLer;
 			UIEventListener.Get(this.closeGongGaoButton).onClick += this.AddCloseNoticeButtonHandLer;
+			UIEventListener.Get(this.GongGaoButton).onClick -= this.AddCloseNoticeButtonHandLer;
 			UIEventListener.Get(this.GongGaoButton).onClick += this.AddCloseNoticeButtonHandLer;
 			break;
 		default:
@@ -268,6 +275,7 @@ public class PopViewCloseControl : MonoBehaviour {
 		this.mask_TransParentsForSetting39.SetActive(true);
 		this.setting.SetActive(true);
 		this.closeSettingButton.SetActive(true);
+		UIEventListener.Get(this.closeSettingButton).onClick -= this.AddCloseSettingClickButtonHandler;
 		UIEventListener.Get(this.closeSettingButton).onClick += this.AddCloseSettingClickButtonHandler;
 		this.settingButtonSelect.ChangeButton(0);
 	}

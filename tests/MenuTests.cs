@@ -49,8 +49,12 @@ public class MenuTests : MenuTest
 		Assert.True(Shown("MainMenuPanel/luckDrawRedPoint"));
 		Assert.Equal(1001, Session.selectHeroId);
 
-		Run("swipe left", "wait 30");
+		Run("swipe left", "wait 150");
 		Assert.Equal(1002, Session.selectHeroId);
+		// The first hero's idle steps stop with it, and a quick turn and back lays one row of outfits.
+		Assert.False(GameObject.Find("herosParent").GetComponentsInChildren<HeroInfo>().Single(h => h.Id == 1002).GetComponent<Animator>().GetBool("isDisplay1Over"));
+		Run("swipe right", "wait 1", "swipe left", "wait 30");
+		Assert.Equal(ConfigContext.GetInstance().GetHeroByID(Session.selectHeroId).getClothesList().Count, EngineHost.SceneObjects().Count(g => g.activeInHierarchy && g.GetComponent<ClothesIconUI>() != null));
 		Run("click 3", "wait 30");
 		Assert.Equal(1005, Session.selectHeroId);
 		Run("swipe right", "wait 30");
@@ -63,6 +67,9 @@ public class MenuTests : MenuTest
 		OpenMenu();
 		Run("click n115_superMaketButton", "swipe left", "wait 5");
 		Assert.Equal(1001, Session.selectHeroId);
+		// Opened again, the pop's close button still closes it once a click.
+		Run("click backButton", "click n115_superMaketButton");
+		Assert.Single(UIEventListener.Get(GameObject.Find("backButton")).onClick.GetInvocationList());
 	}
 
 	[Fact]

@@ -31,7 +31,7 @@ public class ButtonSelect : MonoBehaviour
 		{
 			if(defaultSpriteName==null)
 			{
-				defaultSpriteName=btnList[0].GetComponent<UISprite>().name;//默认情况下就是第一个的图片
+				defaultSpriteName=btnList[0].GetComponent<UISprite>().spriteName;//默认情况下就是第一个的图片
 			}
 			if(selectedSpriteName==null)
 			{
@@ -66,6 +66,7 @@ public class ButtonSelect : MonoBehaviour
 						child.gameObject.SetActive(true);
 					}
 				}
+				UIEventListener.Get(btnList[i]).onClick-=ChangeButtonHandLer;//再次调用时不重复添加
 				UIEventListener.Get(btnList[i]).onClick+=ChangeButtonHandLer;//添加事件处理
 			}
 		}

@@ -657,7 +657,7 @@ public class BuyAndRechargeUtil
 	}
 	
 	/// <summary>
-	/// Weighted draw using PlayerInfo.TotalWeight; throws if no entry is reached.
+	/// Weighted draw using PlayerInfo.TotalWeight, the sum of the weights.
 	/// </summary>
 	public static void RandomLuckDrawPrize(LuckDrawFinishDelegate luckDrawFinishFuc)
 	{
@@ -666,9 +666,8 @@ public class BuyAndRechargeUtil
 		List<LuckDrawModel> lm = ConfigContext.GetInstance().GetLuckDrawList();
 		int totalWeight = PlayerSession.getInstance().PlayerInfo.TotalWeight;
 		
-		// Range(int,int) excludes the upper bound, so the value is 1..totalWeight-1 and the last
-		// weight unit is never drawn.
-		int randomValue = UnityEngine.Random.Range(1, totalWeight);
+		// Range(int,int) excludes the upper bound, so the value is 1..totalWeight.
+		int randomValue = UnityEngine.Random.Range(1, totalWeight + 1);
 		LuckDrawModel luckDrawModel = null;
 		int addWeight = 0;
 		for(int i = 0; i < lm.Count; i++)
@@ -737,7 +736,7 @@ public class BuyAndRechargeUtil
 		List<LuckDrawModel> lm = ConfigContext.GetInstance().GetLuckDrawList();
 		int totalWeight = PlayerSession.getInstance().TotalWeight;
 		
-		int randomValue = UnityEngine.Random.Range(1, totalWeight);
+		int randomValue = UnityEngine.Random.Range(1, totalWeight + 1);
 		LuckDrawModel luckDrawModel = null;
 		int addWeight = 0;
 		for(int i = 0; i < lm.Count; i++)

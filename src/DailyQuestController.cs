@@ -9,10 +9,14 @@ public class DailyQuestController : MonoBehaviour {
     //单利
     static DailyQuestController instance = null;
     void Awake() {
-        // Only the first instance becomes the singleton, but every instance calls
-        // DontDestroyOnLoad, so a duplicate instance is kept alive too.
+        // Only the first instance becomes the singleton and is kept; one brought by the scene
+        // loading again goes.
         if (instance == null) {
             instance = this;
+        }
+        else {
+            Destroy(gameObject);
+            return;
         }
         DontDestroyOnLoad(gameObject);
     }
@@ -122,7 +126,7 @@ public class DailyQuestController : MonoBehaviour {
                 break;
             }
         }
-    
+        SaveDailyQuestList();
     }
 
     public void SaveDailyQuestList() {

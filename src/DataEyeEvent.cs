@@ -348,7 +348,7 @@ public class DataEyeEvent : MonoBehaviour
                 dictance = temp.Substring(1,temp.Length - 1);
             }
         }
-        DCEvent.onEvent("无尽模式跑动距离用户分布","跑动距离："+dictance+"跑动时间");
+        DCEvent.onEvent("无尽模式跑动距离用户分布","跑动距离："+dictance+"米");
     }
     public void SuperReviveTimes()//超级复活次数
     {

@@ -768,6 +768,7 @@ public class GamePlayPanel : GameBasePanel {
                     doubleGoldCoinButton.gameObject.SetActive(false);
                     break;
                 case ItemTypeStaticEnum.Shield:
+                    PlayerSession.getInstance().ShieldDisappeared = false;
                     StartCoroutine(UpdateLife("shield"));
 
                     if (PlayerSession.getInstance().NowActivityId == 0)
@@ -982,6 +983,7 @@ public class GamePlayPanel : GameBasePanel {
         if (PlayerSession.getInstance().IsGetShield)
         {
             PlayerSession.getInstance().IsGetShield = false;
+            PlayerSession.getInstance().ShieldDisappeared = false;
             StartCoroutine(UpdateLife("shield"));
         }
     }

@@ -85,9 +85,10 @@ public class GoldCoinRoot : ItemSpawn {
 			    StartCoroutine(moveGoldCoin());
 			}else{
 				// Magnet ended while this coin was still enlarged: shrink back instead of
-				// collecting, since the hero is only inside the wide box.
+				// collecting, since the hero is only inside the wide box; it scores when collected.
 				if(isMagnetEffect == true){
 					changeBoxcollider(false);
+					return;
 				}else{
 					PlayerSession.getInstance().heroController.ReleaseSkill(GameAssetPool.GetGoldCionSkillId,transform.position);
 					gameObject.SetActive(false);

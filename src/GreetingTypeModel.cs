@@ -77,8 +77,8 @@ public class GreetingTypeModel
     public void setPrize(string prizeStr)
     {
 
-        // Only a string beginning with ';' takes this branch; it then splits on ',' alone.
-        if (prizeStr.IndexOf(';') == 0)
+        // A string with no ';' is a single pair; otherwise empty pieces around a ';' are skipped.
+        if (prizeStr.IndexOf(';') == -1)
         {
             string[] prizeArray = prizeStr.Split(',');
             int prizeItemId = int.Parse(prizeArray[0]);
@@ -88,7 +88,7 @@ public class GreetingTypeModel
         }
         else
         {
-            string[] tempArray = prizeStr.Split(';');
+            string[] tempArray = prizeStr.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
             for (int j = 0; j < tempArray.Length; j++)
             {
                 string[] prizeArray = tempArray[j].Split(',');

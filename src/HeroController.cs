@@ -853,7 +853,7 @@ public class HeroController : MonoBehaviour
             GamePlayPanelController.getInstance().ShowDialogueText(32006);
             bossController.setBossPosition(position);
             // A new boss model is created when none exists or when the cached one has a different
-            // id. A model with a matching id is reused as it is.
+            // id, which then goes. A model with a matching id is reused as it is.
             if (bossObject == null)
             {
                 HeroModel hero = ConfigContext.GetInstance().GetHeroByID(bossId);
@@ -866,6 +866,7 @@ public class HeroController : MonoBehaviour
             {
                 if (bossObject.GetComponent<HeroInfo>().Id != bossId)
                 {
+                    Destroy(bossObject.gameObject);
                     HeroModel hero = ConfigContext.GetInstance().GetHeroByID(bossId);
                     GameObject a = GameAssetPool.GetInstance().GetPrefab(hero.Name, hero.getAssetPath());
                     bossObject = GameObjectUtil.InstantiateObject(a.transform);

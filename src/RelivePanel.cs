@@ -95,8 +95,6 @@ public class RelivePanel : MonoBehaviour
     
     public void UpdateScoreLabel(int count)
     {
-		// Plays the click sound whenever the label is refreshed, including on every OnEnable.
-		MusicManager.GetInstance().PlayUIAudio( 14024);
         if (PlayerSession.getInstance().GoldCoinStep == 2)
         {
 			doubleScoreSprite.gameObject.SetActive(true);

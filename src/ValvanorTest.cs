@@ -46,13 +46,13 @@ public class ValvanorTest : MonoBehaviour {
 			RaycastHit hitInfo;
 			// Two forward rays, 0.2 left and right of the body at height 0.5, each reaching 1
 			// unit.
-			if(Physics.Raycast(transform.localPosition+new Vector3(-0.2f,0.5f,-0.5f),Vector3.forward,out hitInfo, 1, layerMask)){
+			if(Physics.Raycast(transform.position+new Vector3(-0.2f,0.5f,-0.5f),Vector3.forward,out hitInfo, 1, layerMask)){
 			    Debug.Log("GoldCoinLayer");
 		        if(hitInfo.transform.gameObject.CompareTag(GameTagEnum.GOLDCOIN.ToString())){
 					Debug.DrawLine(transform.position+new Vector3(0.0f,0.5f,-0.5f),hitInfo.point,Color.red,1);
 				}
 			}
-			if(Physics.Raycast(transform.localPosition+new Vector3(0.2f,0.5f,-0.5f),Vector3.forward,out hitInfo, 1, layerMask)){
+			if(Physics.Raycast(transform.position+new Vector3(0.2f,0.5f,-0.5f),Vector3.forward,out hitInfo, 1, layerMask)){
 			    Debug.Log("GoldCoinLayer");
 		        if(hitInfo.transform.gameObject.CompareTag(GameTagEnum.GOLDCOIN.ToString())){
 					Debug.DrawLine(transform.position+new Vector3(0.0f,0.5f,-0.5f),hitInfo.point,Color.red,1);
@@ -69,8 +69,8 @@ public class ValvanorTest : MonoBehaviour {
 		Vector3 bottom = transform.position + charContr.center
 	                + Vector3.up * -charContr.height * 0.5F;
     	 Vector3 top = bottom + Vector3.up * charContr.height;
-		// No layer mask here, so any collider counts.
-		bool a=Physics.CheckCapsule(top,bottom, charContr.radius);
+		// Only the coin layer counts, so the controller's own collider is no hit.
+		bool a=Physics.CheckCapsule(top,bottom, charContr.radius, layerMask);
 		if(a){
 			Debug.Log("GoldCoinLayer");
 		}

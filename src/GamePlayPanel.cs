@@ -455,7 +455,9 @@ public class GamePlayPanel : GameBasePanel {
         }
         else if (type == "shield")
         {
-
+            // Every shield timer starts by clearing the flag, so a leftover signal from an earlier
+            // shield cannot end this one on its first frame.
+            PlayerSession.getInstance().ShieldDisappeared = false;
             if (!leftItemProgress.activeSelf)
             {
                 leftItemProgress.SetActive(true);
@@ -664,9 +666,6 @@ public class GamePlayPanel : GameBasePanel {
             }
 
             PlayerSession.getInstance().heroController.ReleaseSkill(GameAssetPool.ShieldSkillId);
-            // The flag is cleared before the timer starts, so a leftover signal from an earlier
-            // shield cannot end this one on its first frame.
-            PlayerSession.getInstance().ShieldDisappeared = false;
             StartCoroutine(UpdateLife("shield"));
             DataEyeEvent.GetInstance().ItemStatistics(ItemStatisticalWayEnum.Consume, ItemTypeStaticEnum.Shield, string.Empty, 1, 0, VirtualMoneyEnum.Star, ItemStatisticalReasonEnum.CombatConsume);
         }
@@ -768,7 +767,6 @@ public class GamePlayPanel : GameBasePanel {
                     doubleGoldCoinButton.gameObject.SetActive(false);
                     break;
                 case ItemTypeStaticEnum.Shield:
-                    PlayerSession.getInstance().ShieldDisappeared = false;
                     StartCoroutine(UpdateLife("shield"));
 
                     if (PlayerSession.getInstance().NowActivityId == 0)
@@ -983,7 +981,6 @@ public class GamePlayPanel : GameBasePanel {
         if (PlayerSession.getInstance().IsGetShield)
         {
             PlayerSession.getInstance().IsGetShield = false;
-            PlayerSession.getInstance().ShieldDisappeared = false;
             StartCoroutine(UpdateLife("shield"));
         }
     }

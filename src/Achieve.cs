@@ -32,7 +32,7 @@ public class Achieve : MonoBehaviour {
     //显示对应成就的信息包含领取按钮更新
     private void GetAchievePrizeHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // The prize string must be "itemId,count"; a missing part or a non-number throws before
         // anything is saved.
         AchieveModel pModel = ConfigContext.GetInstance().GetAchieveById(id);

@@ -55,7 +55,7 @@ public class Activity : MonoBehaviour {
 
     private void StartActivityHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		int id = PlayerSession.getInstance().selectHeroId;
 		HeroModel hero = PlayerSession.getInstance().GetHeroModelById(id);
 		// NowActivityId is set before the level loads, so the tile triggers in the game read it as

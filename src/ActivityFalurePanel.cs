@@ -25,7 +25,7 @@ public class ActivityFalurePanel : MonoBehaviour
         GamePlay.main.GamePause(false);
         // The time scale is restored before loading, so the new level does not start frozen.
         Time.timeScale = 1;
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 
         //保存再来一次数据
         PlayerSession.getInstance().PlayGameTimes += 1;
@@ -75,7 +75,7 @@ public class ActivityFalurePanel : MonoBehaviour
     private void HomeButtonButtonHandler(GameObject go)
     {
         GamePlay.main.GamePause(false);
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PlayerSession.getInstance().IsFromGamePlayToMainMenu = true;
 
         // The time scale is restored before Invoke, which does not fire while the time scale is
@@ -98,7 +98,7 @@ public class ActivityFalurePanel : MonoBehaviour
         // Plays only when the player's voice setting equals 1.
         if (PlayerSession.getInstance().PlayerInfo.IsPlayVoice == 1)
         {
-            AudioClip dieSound = GameAssetPool.GetInstance().GetAudioClip(14047);
+            AudioClip dieSound = GameAssetPool.GetInstance().GetAudioClip((int)AudioTypeEnum.Fail);
             MusicManager.GetInstance().PlayAudio(dieSound);
         }
     }

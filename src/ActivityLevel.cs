@@ -37,7 +37,7 @@ public class ActivityLevel : MonoBehaviour {
 		}
 	}
 	void StartActivityHandler(GameObject go){
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		int heroId = PlayerSession.getInstance ().selectHeroId;
 		HeroModel hero = PlayerSession.getInstance ().GetHeroModelById (heroId);
 		ClothesModel clothes = PlayerSession.getInstance ().GetClothesModelById (hero.NowSelectClothesId);

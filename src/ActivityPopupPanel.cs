@@ -88,14 +88,14 @@ public class ActivityPopupPanel : MonoBehaviour {
     /// </summary>
     private void ClosePopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PanelController.getInstance().HidePopup(PanelController.UIPanelEnum.ActivityMenuPanel);
         PanelController.getInstance().HideBlackBackGround();
     }
     
 	public void ClosePanel()
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PanelController.getInstance().HidePopup(PanelController.UIPanelEnum.ActivityMenuPanel);
         PanelController.getInstance().HideBlackBackGround();
 	}

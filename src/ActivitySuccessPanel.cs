@@ -32,7 +32,7 @@ public class ActivitySuccessPanel : MonoBehaviour
 	private void HomeButtonHandler(GameObject go)
 	{
 		GamePlay.main.GamePause(false);
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PlayerSession.getInstance().IsFromGamePlayToMainMenu = true;
 		Time.timeScale = 1;
 		PlayerSession.getInstance().heroMoveController.RestartGamePlay();

@@ -21,7 +21,7 @@ public class AwardPopupPanel : GameBasePanel {
     //操作界面事件处理
     private void ClosePopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PanelController.getInstance().HidePopup(PanelController.UIPanelEnum.AwardMenuPanel);
         PanelController.getInstance().HideBlackBackGround();
         // Closing also hides the achievement tab, but the ranking and status tabs are left as they
@@ -31,7 +31,7 @@ public class AwardPopupPanel : GameBasePanel {
 
     private void ShowRankingListHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // Each tab shows its panel, hides the other two and resets their button sprites, so all
         // three handlers must change together.
         AwardPopupPanelController.getInstance().ShowPanel(AwardPopupPanelController.UIPanelEnum.RankingListPanel);
@@ -46,7 +46,7 @@ public class AwardPopupPanel : GameBasePanel {
     }
     private void ShowAchieveHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         AwardPopupPanelController.getInstance().ShowPanel(AwardPopupPanelController.UIPanelEnum.AchievePanel);
         AwardPopupPanelController.getInstance().HidePanel(AwardPopupPanelController.UIPanelEnum.RankingListPanel);
         AwardPopupPanelController.getInstance().HidePanel(AwardPopupPanelController.UIPanelEnum.PlayerStauePanel);
@@ -57,7 +57,7 @@ public class AwardPopupPanel : GameBasePanel {
     }
     private void ShowPlayerStausHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         AwardPopupPanelController.getInstance().ShowPanel(AwardPopupPanelController.UIPanelEnum.PlayerStauePanel);
         AwardPopupPanelController.getInstance().HidePanel(AwardPopupPanelController.UIPanelEnum.RankingListPanel);
         AwardPopupPanelController.getInstance().HidePanel(AwardPopupPanelController.UIPanelEnum.AchievePanel);

@@ -79,7 +79,7 @@ public class ButtonSelect : MonoBehaviour
 	public void ChangeButtonHandLer(GameObject go)
 	{
 		// The sound plays before the gold box check, so a blocked click is still heard.
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		//如果开宝箱界面为true,则别的按钮,宝箱界面不能点击
 		if(goldBoxPanel!=null&&goldBoxPanel.isNowOpenGoldBox)
 		{

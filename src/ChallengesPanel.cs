@@ -83,7 +83,7 @@ public class ChallengesPanel : MonoBehaviour {
 	}
 	private void ClosePopupHandler(GameObject go){
 		//播放音效
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PanelController.getInstance().HidePopup(PanelController.UIPanelEnum.ChallengePanel);	
 		PanelController.getInstance().HideBlackBackGround();
 	}

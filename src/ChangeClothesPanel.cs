@@ -391,7 +391,7 @@ public class ChangeClothesPanel : MonoBehaviour
 
     void DoUnlockOrUpgradeHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (myUnlockClothes != null)
         {
             myUnlockClothes();
@@ -401,7 +401,7 @@ public class ChangeClothesPanel : MonoBehaviour
 
     public void N115_UnlockClothesHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         DoUnlockClothes();
     }
 

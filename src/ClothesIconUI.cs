@@ -44,7 +44,7 @@ public class ClothesIconUI : MonoBehaviour
 	/// </summary>
 	private void SelectClothesHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		if (PlayerSession.getInstance().IsNowChangeClothes)
 		{
 			return;

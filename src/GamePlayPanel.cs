@@ -315,7 +315,7 @@ public class GamePlayPanel : GameBasePanel {
 
     private void MengeButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die) return;
 
         // Returns if the magnet is already active, so a second charge is never spent while one is
@@ -642,7 +642,7 @@ public class GamePlayPanel : GameBasePanel {
 
     private void ShieldButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die) return;
 
         if (PlayerSession.getInstance().heroController.shieldSkillStatus == SkillStatus.SkillActive)
@@ -713,7 +713,7 @@ public class GamePlayPanel : GameBasePanel {
 
     private void WingButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // A purchase is still pending, so a second buy or use from this button is blocked.
         if (PlayerSession.getInstance().IsDuanDaiBuyItem > 0) return;
         if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die) return;
@@ -819,7 +819,7 @@ public class GamePlayPanel : GameBasePanel {
 
     private void DoubleGoldCoinButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (PlayerSession.getInstance().IsDuanDaiBuyItem > 0) return;
         if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die) return;
 
@@ -862,7 +862,7 @@ public class GamePlayPanel : GameBasePanel {
 
     private void PauseButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (!PlayerSession.getInstance().IsShowUIPanel || PlayerSession.getInstance().heroController.heroLiveStatus == HeroLiveStatus.Die) return;
 
         GamePlay.main.GamePause(true);

@@ -120,7 +120,7 @@ public class GetTitlesUI : MonoBehaviour
 
     private void JumpHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         DoJump();
     }
 
@@ -160,7 +160,7 @@ public class GetTitlesUI : MonoBehaviour
 
     private void SelectHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // Selecting the title already in use does nothing, so the notifications below only fire on
         // a real change.
         if (id != PlayerSession.getInstance().PlayerInfo.NowTitleId)

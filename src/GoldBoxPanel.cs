@@ -77,10 +77,10 @@ public class GoldBoxPanel : MonoBehaviour {
 	
 	private void OpenGoldBoxHandler(GameObject go)
 	{
-		MusicManager.GetInstance ().PlayUIAudio (14024);
+		MusicManager.GetInstance ().PlayUIAudio ((int)AudioTypeEnum.UIBotton);
 		
 		
-		MusicManager.GetInstance ().PlayUIAudio (14024);
+		MusicManager.GetInstance ().PlayUIAudio ((int)AudioTypeEnum.UIBotton);
 
         if (PlayerSession.getInstance().PlayerInfo.IsFinishNonComuplsoryLuckDraw == 0)
         {

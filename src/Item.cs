@@ -34,7 +34,7 @@ public class Item : GameBasePanel {
 	/// from starting another purchase while one is in progress.
 	/// </summary>
 	private void BuyItemsHandler(GameObject go) {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		if (PlayerSession.getInstance().isBuyItem) return;
 		DoBuyItem();
 	}

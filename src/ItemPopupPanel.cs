@@ -68,7 +68,7 @@ public class ItemPopupPanel : GameBasePanel {
 	}
 	
 	void ClosePopupHandler(GameObject go) {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		ClosePanel();
 	}
 	
@@ -96,7 +96,7 @@ public class ItemPopupPanel : GameBasePanel {
 	}
 
 	void CloseSMSPopupHandler(GameObject go) {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		CloseSMSPanel();
 	}
 

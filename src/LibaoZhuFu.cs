@@ -48,7 +48,7 @@ public class LibaoZhuFu : MonoBehaviour
 	
 	private void CloseButtonHander (GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		
 		if (PopViewGamePlayControl.getInstance() != null) {
 			PopViewGamePlayControl.getInstance ().CloseLiBao (liBaoZhuFu);
@@ -66,7 +66,7 @@ public class LibaoZhuFu : MonoBehaviour
 	
 	public void AwardButtonHandler (GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		
 		DataEyeEvent.GetInstance().LiBaoClickCount(liBaoZhuFu);
 		

@@ -315,7 +315,7 @@ public class MainMenuPanel : GameBasePanel
     }
     public void N115_ShowSuperMaketHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // Opening the shop for the first time also marks the lucky-draw guide and the whole guide
         // as finished, and resets the guide's lucky-draw step.
         if (PlayerSession.getInstance().PlayerInfo.IsFinishLuckDrawGuide == 0)
@@ -333,7 +333,7 @@ public class MainMenuPanel : GameBasePanel
 
     public void N115_DutyButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.Challenge);
         // The duty button opens the Challenge pop-up on tab 0.
         challengeButtonSelect.ChangeButton(0);
@@ -342,14 +342,14 @@ public class MainMenuPanel : GameBasePanel
 
     public void N115_ChallengeActivityLevelButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.ActivityLevel);
         DataEyeEvent.GetInstance().MenuButtonClickCount(MenuButtonEnum.ChallengeButton);
     }
 
     public void N115_RankButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.RankAndRedenvelops);
         // The rank button and the red-envelope button open the same pop-up, on tabs 0 and 1.
         rankAndRedenvelopesButtonSelect.ChangeButton(0);
@@ -358,52 +358,52 @@ public class MainMenuPanel : GameBasePanel
 
     public void N115_UnClockButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.UnClockRole);
     }
 
     public void N115_UpdateButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.Update);
     }
 
     public void N115_RechargeButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.SuperMaket);
         superMaketButtonSelect.ChangeButton(2);
     }
 
     public void N115_PlayerInfoButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.PlayerInfo);
     }
 
     public void N115_RedevenploesButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowPop(MenuPopEnum.RankAndRedenvelops);
         rankAndRedenvelopesButtonSelect.ChangeButton(1);
 
     }
     public void N204_TeShuYouHuiHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowLiBao(LiBaoZhuFuEnum.TeShuYouHuiLiBao);
     }
 
     public void N115_ShowXinShouLiBaoHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowLiBao(LiBaoZhuFuEnum.XinShouLiBao);
         DataEyeEvent.GetInstance().LiBaoMainMenuClickCount(LiBaoZhuFuEnum.XinShouLiBao);
     }
 
     public void N115_ShowCunZhangLiBaoHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // MasterNowId 0 and 1 both open the blessing pack, and 2 and 3 open the gift and invention
         // packs. Any other value opens nothing and logs no click.
         switch (PlayerSession.getInstance().MasterNowId)
@@ -431,7 +431,7 @@ public class MainMenuPanel : GameBasePanel
 
     public void N115_ShowXyyClothesLiBaoHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PopViewCloseControl.GetInstance().ShowLiBao(LiBaoZhuFuEnum.XYYNewYearClothes);
         DataEyeEvent.GetInstance().LiBaoMainMenuClickCount(LiBaoZhuFuEnum.XYYNewYearClothes);
     }
@@ -439,14 +439,14 @@ public class MainMenuPanel : GameBasePanel
 
     public void N115_ActivityHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         AndroidSDKManager.GetInstance().ShowActive();
         DataEyeEvent.GetInstance().MenuButtonClickCount(MenuButtonEnum.ActivityButton);
     }
 
     public void N115_360LoginPrizeHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         AndroidSDKManager.GetInstance().Game360Login();
     }
 
@@ -888,7 +888,7 @@ public class MainMenuPanel : GameBasePanel
     /// </summary>
     private void OpenRankListMenuHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         OpenRankPanel();
     }
     /// <summary>
@@ -896,7 +896,7 @@ public class MainMenuPanel : GameBasePanel
     /// </summary>
     private void OpenPlayerInfoMenuHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = board.localPosition
             + leftTopAnchor.localPosition
@@ -912,7 +912,7 @@ public class MainMenuPanel : GameBasePanel
      */
     private void OpenRechargeMenuHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = goldCoin.localPosition +
             rightTopAnchor.localPosition +
@@ -927,7 +927,7 @@ public class MainMenuPanel : GameBasePanel
      */
     public void OpenToolsPopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = leftBottomAnchor.localPosition + go.transform.localPosition;
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ToolsMenuPanel, vec);
@@ -943,7 +943,7 @@ public class MainMenuPanel : GameBasePanel
      */
     public void OpenAwardPopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = rightTopAnchor.localPosition + go.transform.localPosition;
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.AwardMenuPanel, vec);
@@ -957,7 +957,7 @@ public class MainMenuPanel : GameBasePanel
      */
     public void OpenUpgardePopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // 根据情况判断显示哪个升级菜单
         int heroId = nowHeroId;
         HeroModel heroModel = PlayerSession.getInstance().GetHeroModelById(heroId);
@@ -994,7 +994,7 @@ public class MainMenuPanel : GameBasePanel
             PlayerSession.getInstance().SaveFinishActivityGuide();
             mainMenuGuide.ResetActivity();
         }
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = rightTopAnchor.localPosition + go.transform.localPosition;
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ActivityMenuPanel, vec);
@@ -1006,7 +1006,7 @@ public class MainMenuPanel : GameBasePanel
     /// </summary>
     public void OpenDutyPopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.DutyMenuPanel);
         PanelController.getInstance().ShowBlackBackGround();
         NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.OnShowSignItems, null);
@@ -1023,7 +1023,7 @@ public class MainMenuPanel : GameBasePanel
         {
             mainMenuGuide.ResetLuckDraw();
         }
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = rightTopAnchor.localPosition + go.transform.localPosition;
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.LuckDrawMenuPanel, vec);
@@ -1035,7 +1035,7 @@ public class MainMenuPanel : GameBasePanel
      */
     public void OpenBargainGiftPopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = rightBottomAnchor.localPosition + go.transform.localPosition;
         // The black background is shown before the pop-up here, which is the reverse of the other
@@ -1051,7 +1051,7 @@ public class MainMenuPanel : GameBasePanel
     /// <param name="go"></param>
     public void OpenHelpAndNoticePopupHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = leftTopAnchor.localPosition + go.transform.localPosition;
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.HelpAndNoticePanel, vec);
@@ -1294,7 +1294,7 @@ public class MainMenuPanel : GameBasePanel
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 5;
             }
-            MusicManager.GetInstance().PlayUIAudio(14025);
+            MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIPlayGame);
             PlayerSession.getInstance().ResetDataInStarNewGame();
             // 开始游戏先更改技能主英雄ID
             SpecialSkillController.GetInstance().ChangeActiveSkill(heroId);
@@ -1336,7 +1336,7 @@ public class MainMenuPanel : GameBasePanel
         unClockorStart.SetActive(false);
         PlayerSession.getInstance().IsUnClockGuide = 0;
         Debug.Log("this is unclockButton");
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         // 根据情况判断显示哪个升级菜单
         int heroId = nowHeroId;
         HeroModel heroModel = PlayerSession.getInstance().GetHeroModelById(heroId);
@@ -1362,7 +1362,7 @@ public class MainMenuPanel : GameBasePanel
 
     public void CloseButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         guideBlackBackSprite.SetActive(false);
         unClockorStart.SetActive(false);
         PlayerSession.getInstance().IsUnClockGuide = 0;
@@ -1406,14 +1406,14 @@ public class MainMenuPanel : GameBasePanel
     }
     public void SureQuitButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         LoadingController.Instance.loginProxy.Logout(NetworkUtil.HTTP_SERVER_URL);
         AndroidSDKManager.GetInstance().SMSExit();
     }
 
     public void ConsoleQuitButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         HiddenQuitPanel();
     }
     void MoreGameHandler(GameObject go)
@@ -1422,7 +1422,7 @@ public class MainMenuPanel : GameBasePanel
 
     void ChallengeHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         Vector3 vec = Vector3.zero;
         vec = rightTopAnchor.localPosition + go.transform.localPosition;
         PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ChallengePanel, vec);

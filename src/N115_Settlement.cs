@@ -126,7 +126,7 @@ public class N115_Settlement : MonoBehaviour
 	private void HomeButtonHandler(GameObject go)
 	{
 		PlayerSession.getInstance().IsFromGamePlayToMainMenu = true;
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PlayerSession.getInstance().SavePlayerMaxCountAndTotalCount(PlayerSession.getInstance().GetPlayScore());
 		PlayerSession.getInstance().SavePlayerTodayHighScore(PlayerSession.getInstance().GetPlayScore());
 		// The revive count is reported only when more than one revive was used, and it is always
@@ -143,7 +143,7 @@ public class N115_Settlement : MonoBehaviour
 	private void OnceAgainButtonHandler(GameObject go)
 	{
 		Time.timeScale = 1f;
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PlayerSession.getInstance().SavePlayerMaxCountAndTotalCount(PlayerSession.getInstance().GetPlayScore());
 		PlayerSession.getInstance().SavePlayerTodayHighScore(PlayerSession.getInstance().GetPlayScore());
 		PlayerSession.getInstance().NowActivityId = 0;
@@ -191,7 +191,7 @@ public class N115_Settlement : MonoBehaviour
 
 	private void WeiChatShareButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// Blocks repeat taps until ShareFinish runs, either from the share callback or from the
 		// close button.
 		if (!PlayerSession.getInstance().isCanShareNow)
@@ -228,13 +228,13 @@ public class N115_Settlement : MonoBehaviour
 
 	private void UpgradeButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PopViewGamePlayControl.getInstance().ShowUpgradePop();
 	}
 
 	private void SuperMaketButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PopViewGamePlayControl.getInstance().ShowSuperMaketPop();
 	}
 

@@ -69,7 +69,7 @@ public class NewRelivePanel : MonoBehaviour
     /// <param name="go"></param>
 	void HeroUpgradeButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio( 14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PopViewGamePlayControl.getInstance().ShowUpgradePop();
 	}
     /// <summary>
@@ -78,14 +78,14 @@ public class NewRelivePanel : MonoBehaviour
     /// <param name="go"></param>
 	void ReliveButtonHandler(GameObject go)
 	{
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (Application.platform == RuntimePlatform.Android)
         {
             // Paused before the SMS purchase so the game does not run while the payment dialog is
             // open; the fail callback restores timeScale.
             GamePlay.main.GamePause(true);
 
-            MusicManager.GetInstance().PlayUIAudio(14024);
+            MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
             AndroidSDKManager.GetInstance().SMSBuyItems(SMSItemType.RELIVE,
                 SMSRelieveSuccess, //relive
                 SMSRelieveFail,
@@ -100,12 +100,12 @@ public class NewRelivePanel : MonoBehaviour
 
     void SuperReliveButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         if (Application.platform == RuntimePlatform.Android)
         {
             GamePlay.main.GamePause(true);
 
-            MusicManager.GetInstance().PlayUIAudio(14024);
+            MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
             AndroidSDKManager.GetInstance().SMSBuyItems(SMSItemType.SUPER_RELIVE,
                 SMSSuperRelieveSuccess, //relive
                 SMSRelieveFail,
@@ -210,7 +210,7 @@ public class NewRelivePanel : MonoBehaviour
 
     void CloseButtonHandler(GameObject go)
     {
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         JumpToGameOverPanel();
 
     }

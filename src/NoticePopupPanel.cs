@@ -15,7 +15,7 @@ public class NoticePopupPanel : MonoBehaviour
 
     private void ClosePopupHandler(GameObject go)
     {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         PanelController.getInstance().HidePopup(PanelController.UIPanelEnum.NoticeMenuPanel);
         PanelController.getInstance().HideBlackBackGround();
     }

@@ -32,7 +32,7 @@ public class PausePanel : GameBasePanel
 	void ContinueButtonHandler(GameObject go)
 	{
 		MusicManager.GetInstance().OpenAllAudioSource();
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		GamePlayPanelController.getInstance().HidePopup(GamePlayPanelController.GamePlayUIPanelEnum.PausePanel);
 		// Continuing goes through a countdown instead of resuming at once.
 		NotifyUtil.SendNotifyToGamePlayPanelController(GamePlayPanelControllerEnum.StartCountDown, null);
@@ -41,7 +41,7 @@ public class PausePanel : GameBasePanel
 	void HomeButtonButtonHandler(GameObject go)
 	{
 		MusicManager.GetInstance().OpenAllAudioSource();
-        MusicManager.GetInstance().PlayUIAudio(14024);
+        MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// timeScale is reset before leaving, since the pause may have set it to zero and Invoke
 		// runs on scaled time.
 		Time.timeScale = 1;

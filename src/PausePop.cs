@@ -27,7 +27,7 @@ public class PausePop : MonoBehaviour {
 	private void HomeButtonHandler(GameObject go){
 		PlayerSession.getInstance().IsFromGamePlayToMainMenu = true;
 		MusicManager.GetInstance().OpenAllAudioSource();
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// Time scale is set back to 1 before leaving, so the menu scene and the delayed Invoke
 		// below run at normal speed even though the run was paused.
 		Time.timeScale = 1.0f;
@@ -54,7 +54,7 @@ public class PausePop : MonoBehaviour {
 	}
 
 	private void SuperMaketButtonHandler(GameObject go){
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// The pause pop hides itself and IsShowPause is set, so the shop can tell that it was
 		// opened from pause.
 		this.gameObject.SetActive(false);
@@ -63,7 +63,7 @@ public class PausePop : MonoBehaviour {
 	}
 
 	private void ContinueGameButtonHandler(GameObject go){
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PopViewGamePlayControl.getInstance().CloseEveryDayDutyPop();
 		// Play is not resumed directly; a countdown starts first.
 		PopViewGamePlayControl.getInstance().StartCountDownTime();

@@ -269,7 +269,7 @@ public class PopViewCloseControl : MonoBehaviour {
 	
 	public void AddSettingButtonHandLer(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// The settings panel opens on top of the current pop-up with its own mask, and CloseAllPop
 		// is not called. Closing it therefore leaves the start-game pop-up in place.
 		this.mask_TransParentsForSetting39.SetActive(true);
@@ -296,7 +296,7 @@ public class PopViewCloseControl : MonoBehaviour {
 	/// Closing sign-in leads on to the blessing panel.
 	/// </summary>
 	public void AddCloseSignInButtonHandLer(GameObject go){
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		this.CloseAllPop();
 		MainMenuPanel.main.ShowCunZhangZhuFu();
 	}
@@ -306,7 +306,7 @@ public class PopViewCloseControl : MonoBehaviour {
 	/// gives the chain start, then notice, then sign-in, then blessing.
 	/// </summary>
 	public void AddCloseNoticeButtonHandLer(GameObject go){
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		this.CloseAllPop();
 		MainMenuPanel.main.ShowSignPanel();
 	}
@@ -317,7 +317,7 @@ public class PopViewCloseControl : MonoBehaviour {
 	/// </summary>
 	public void AddCloseButtonHandLer(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 
 		if(goldBoxPanel != null && goldBoxPanel.isNowOpenGoldBox)
 		{
@@ -348,7 +348,7 @@ public class PopViewCloseControl : MonoBehaviour {
 	
 	public void AddCloseSettingClickButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		this.closeSettingButton.SetActive(false);
 		this.mask_TransParentsForSetting39.SetActive(false);
 		this.setting.SetActive(false);

@@ -88,7 +88,7 @@ public class RechargeUI : MonoBehaviour
 
     private void BuyButtonHandler(GameObject go)
     {
-		MusicManager.GetInstance ().PlayUIAudio (14024);
+		MusicManager.GetInstance ().PlayUIAudio ((int)AudioTypeEnum.UIBotton);
 		// While a recharge is already in progress the click only shows an alert, so one pack
 		// cannot be bought twice at once.
 		if(LoadingController.Instance.loginProxy.GetIsNowRecharge()){

@@ -32,7 +32,7 @@ public class RelivePanel : MonoBehaviour
 	
 	void ReliveButtonHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio( 14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// No platform check here, unlike NewRelivePanel; the purchase callbacks decide if the
 		// revive happens.
 		AndroidSDKManager.GetInstance().SMSBuyItems(SMSItemType.RELIVE,
@@ -82,14 +82,14 @@ public class RelivePanel : MonoBehaviour
     
     void CloseButtonHandler(GameObject go)
     {
-		MusicManager.GetInstance().PlayUIAudio( 14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         GamePlayPanelController.getInstance().HidePopup(GamePlayPanelController.GamePlayUIPanelEnum.RelivePanel);
         GamePlayPanelController.getInstance().DisplayPopup(GamePlayPanelController.GamePlayUIPanelEnum.GameOverPanel);
     }
     
     void UpgradeButtonHandler(GameObject go)
     {
-		MusicManager.GetInstance().PlayUIAudio( 14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         BuyAndRechargeUtil.FullLvUp(UpgradeUIEnum.Relieve);
     }
     

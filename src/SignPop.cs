@@ -70,7 +70,7 @@ public class SignPop : MonoBehaviour
 
     private void TotalSignListBuQianHandler(GameObject go)
     {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		if (SignListBuQianFuc != null)
 		{
 			DoBuQianHandler();
@@ -96,7 +96,7 @@ public class SignPop : MonoBehaviour
 
     private void SignInHandler(GameObject go)
     {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// Today's reward is granted only once, while IsSignIn is still 0.
 		if (PlayerSession.getInstance().PlayerInfo.IsSignIn==0)
 		{

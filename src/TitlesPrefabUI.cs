@@ -47,7 +47,7 @@ public class TitlesPrefabUI : MonoBehaviour
 
 	void SelectHandler(GameObject go)
 	{
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		// Picking the current title again does nothing.
 		if (id == PlayerSession.getInstance().PlayerInfo.NowTitleId)
 			return;

@@ -83,7 +83,7 @@ public class UpgradePanel : GameBasePanel {
 	}
 
 	private void SkillLvUpHandler(GameObject go) {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		nowSkillType = skillTypes[System.Array.IndexOf(skillButtons, go)];
 		DoSkillLvUp();
 	}
@@ -110,12 +110,12 @@ public class UpgradePanel : GameBasePanel {
 	}
 
 	private void FullLvHandler(GameObject go) {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		BuyAndRechargeUtil.FullLvUp(ShowHeroInfo);
 	}
 
 	private void ClosePopupHandler(GameObject go) {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
 		PanelController.getInstance().HidePopup(PanelController.UIPanelEnum.UpgradeMenuPanel);
 		PanelController.getInstance().HideBlackBackGround();
 	}

@@ -13,7 +13,7 @@ public class WeiChatSharePrize : MonoBehaviour
 
     public void GetPrizeHandler(GameObject go)
     {
-		MusicManager.GetInstance().PlayUIAudio(14024);
+		MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
         //发送领取奖励
 	    if (PlayerSession.getInstance().PlayerInfo.IsGetEveryDaySharePrize==0)
 	    {

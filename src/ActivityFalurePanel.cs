@@ -29,27 +29,27 @@ public class ActivityFalurePanel : MonoBehaviour
 
         //保存再来一次数据
         PlayerSession.getInstance().PlayGameTimes += 1;
-        if (PlayerSession.getInstance().selectHeroId == 1001)
+        if (PlayerSession.getInstance().selectHeroId == MyParameter.xyyHeroId)
         {
             PlayerSession.getInstance().CurrentHeroIndex = 0;
         }
-        if (PlayerSession.getInstance().selectHeroId == 1002)
+        if (PlayerSession.getInstance().selectHeroId == MyParameter.myyHeroId)
         {
             PlayerSession.getInstance().CurrentHeroIndex = 1;
         }
-        if (PlayerSession.getInstance().selectHeroId == 1003)
+        if (PlayerSession.getInstance().selectHeroId == MyParameter.lyyHeroId)
         {
             PlayerSession.getInstance().CurrentHeroIndex = 2;
         }
-        if (PlayerSession.getInstance().selectHeroId == 1004)
+        if (PlayerSession.getInstance().selectHeroId == MyParameter.xhhHeroId)
         {
             PlayerSession.getInstance().CurrentHeroIndex = 4;
         }
-        if (PlayerSession.getInstance().selectHeroId == 1005)
+        if (PlayerSession.getInstance().selectHeroId == MyParameter.xxxHeroId)
         {
             PlayerSession.getInstance().CurrentHeroIndex = 3;
         }
-        if (PlayerSession.getInstance().selectHeroId == 1006)
+        if (PlayerSession.getInstance().selectHeroId == MyParameter.fyyHeroId)
         {
             PlayerSession.getInstance().CurrentHeroIndex = 5;
         }

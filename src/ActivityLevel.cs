@@ -47,22 +47,22 @@ public class ActivityLevel : MonoBehaviour {
 			PlayerSession.getInstance ().PlayGameTimes++;
 			// Hero ids map to indexes out of order: 1004 gives 4 and 1005 gives 3. Any id outside
 			// 1001–1006 leaves CurrentHeroIndex unchanged.
-			if(PlayerSession.getInstance().selectHeroId==1001){
+			if(PlayerSession.getInstance().selectHeroId==MyParameter.xyyHeroId){
 				PlayerSession.getInstance().CurrentHeroIndex=0;
 			}
-			if(PlayerSession.getInstance().selectHeroId==1002){
+			if(PlayerSession.getInstance().selectHeroId==MyParameter.myyHeroId){
 				PlayerSession.getInstance().CurrentHeroIndex=1;
 			}
-			if(PlayerSession.getInstance().selectHeroId==1003){
+			if(PlayerSession.getInstance().selectHeroId==MyParameter.lyyHeroId){
 				PlayerSession.getInstance().CurrentHeroIndex=2;
 			}
-			if(PlayerSession.getInstance().selectHeroId==1004){
+			if(PlayerSession.getInstance().selectHeroId==MyParameter.xhhHeroId){
 				PlayerSession.getInstance().CurrentHeroIndex=4;
 			}
-			if(PlayerSession.getInstance().selectHeroId==1005){
+			if(PlayerSession.getInstance().selectHeroId==MyParameter.xxxHeroId){
 				PlayerSession.getInstance().CurrentHeroIndex=3;
 			}
-			if(PlayerSession.getInstance().selectHeroId==1006){
+			if(PlayerSession.getInstance().selectHeroId==MyParameter.fyyHeroId){
 				PlayerSession.getInstance().CurrentHeroIndex=5;
 			}
 			//dataeye

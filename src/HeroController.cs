@@ -258,7 +258,7 @@ public class HeroController : MonoBehaviour
     /**
      *   角色ID
      **/
-    public int heroId = 1001;
+    public int heroId = MyParameter.xyyHeroId;
 
     /**
      * 血量

@@ -310,7 +310,7 @@ public class HeroSelect : GameBasePanel
         // indices assume that hero order in the config list.
         if (PlayerSession.getInstance().PlayGameTimes % 6 == 0 && PlayerSession.getInstance().PlayGameTimes != 0)
         {
-            HeroModel heroModelXXX = PlayerSession.getInstance().GetHeroModelById(1005);
+            HeroModel heroModelXXX = PlayerSession.getInstance().GetHeroModelById(MyParameter.xxxHeroId);
             if (heroModelXXX.IsUnLock == 0)
             {
                 heroIndex = 3;
@@ -318,7 +318,7 @@ public class HeroSelect : GameBasePanel
             }
             else
             {
-                HeroModel heroModelLYY = PlayerSession.getInstance().GetHeroModelById(1003);
+                HeroModel heroModelLYY = PlayerSession.getInstance().GetHeroModelById(MyParameter.lyyHeroId);
                 if (heroModelLYY.IsUnLock == 0)
                 {
                     heroIndex = 2;
@@ -326,7 +326,7 @@ public class HeroSelect : GameBasePanel
                 }
                 else
                 {
-                    HeroModel heroModelMYY = PlayerSession.getInstance().GetHeroModelById(1002);
+                    HeroModel heroModelMYY = PlayerSession.getInstance().GetHeroModelById(MyParameter.myyHeroId);
                     if (heroModelMYY.IsUnLock == 0)
                     {
                         heroIndex = 1;
@@ -334,7 +334,7 @@ public class HeroSelect : GameBasePanel
                     }
                     else
                     {
-                        HeroModel heroModelXHH = PlayerSession.getInstance().GetHeroModelById(1004);
+                        HeroModel heroModelXHH = PlayerSession.getInstance().GetHeroModelById(MyParameter.xhhHeroId);
                         if (heroModelXHH.IsUnLock == 0)
                         {
                             heroIndex = 4;
@@ -342,7 +342,7 @@ public class HeroSelect : GameBasePanel
                         }
                         else
                         {
-                            HeroModel heroModeFYY = PlayerSession.getInstance().GetHeroModelById(1006);
+                            HeroModel heroModeFYY = PlayerSession.getInstance().GetHeroModelById(MyParameter.fyyHeroId);
                             if (heroModeFYY.IsUnLock == 0)
                             {
                                 heroIndex = 5;
@@ -350,7 +350,7 @@ public class HeroSelect : GameBasePanel
                             }
                             else
                             {
-                                HeroModel heroModelXYY = PlayerSession.getInstance().GetHeroModelById(1001);
+                                HeroModel heroModelXYY = PlayerSession.getInstance().GetHeroModelById(MyParameter.xyyHeroId);
                                 if (heroModelXYY.IsUnLock == 0)
                                 {
                                     heroIndex = 0;
@@ -584,7 +584,7 @@ public class HeroSelect : GameBasePanel
         int selectId = PlayerSession.getInstance().selectHeroId;
         switch (selectId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1, true);
                 nowHeroAnimator.SetBool(isDisplay2, false);
                 nowHeroAnimator.SetBool(isDisplay3, false);
@@ -592,7 +592,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay1", 0.2f);
                 Invoke("XYYDisplay1Over", 3f);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1MYY, true);
                 nowHeroAnimator.SetBool(isDisplay2MYY, false);
                 nowHeroAnimator.SetBool(isDisplay3MYY, false);
@@ -600,7 +600,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay1", 0.2f);
                 Invoke("PlayIdle2", 4f);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1LYY, true);
                 nowHeroAnimator.SetBool(isDisplay2LYY, false);
                 nowHeroAnimator.SetBool(isDisplay3LYY, false);
@@ -608,7 +608,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay1", 0.2f);
                 Invoke("PlayIdle2", 4f);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, true);
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
@@ -617,7 +617,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("PlayIdle2", 3f);
                 break;
             // Hero 1005 shares the XHH parameters and timings with 1004.
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, true);
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
@@ -625,7 +625,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay1", 0.1f);
                 Invoke("PlayIdle2", 3f);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1FYY, true);
                 nowHeroAnimator.SetBool(isDisplay2FYY, false);
                 nowHeroAnimator.SetBool(isDisplay3FYY, false);
@@ -640,22 +640,22 @@ public class HeroSelect : GameBasePanel
     {
         switch (PlayerSession.getInstance().selectHeroId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1, false);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1MYY, false);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1LYY, false);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 break;
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1FYY, false);
                 break;
         }
@@ -675,14 +675,14 @@ public class HeroSelect : GameBasePanel
     {
         switch (PlayerSession.getInstance().selectHeroId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay2, true);
                 nowHeroAnimator.SetBool(isDisplay3, false);
                 nowHeroAnimator.SetBool(isIdleEye, false);
                 Invoke("IdleDisplay2", 1f);
                 Invoke("PlayIdle3", 4f);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1MYY, false);
                 nowHeroAnimator.SetBool(isDisplay2MYY, true);
                 nowHeroAnimator.SetBool(isDisplay3MYY, false);
@@ -690,7 +690,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay2", 0.2f);
                 Invoke("PlayIdle3", 4f);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1LYY, false);
                 nowHeroAnimator.SetBool(isDisplay2LYY, true);
                 nowHeroAnimator.SetBool(isDisplay3LYY, false);
@@ -701,7 +701,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay2", 0.1f);
                 Invoke("PlayIdle3", 3f);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 nowHeroAnimator.SetBool(isDisplay2XHH, true);
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
@@ -709,7 +709,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay2", 0.2f);
                 Invoke("PlayIdle3", 5f);
                 break;
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 nowHeroAnimator.SetBool(isDisplay2XHH, true);
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
@@ -717,7 +717,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay2", 0.2f);
                 Invoke("PlayIdle3", 5f);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1FYY, false);
                 nowHeroAnimator.SetBool(isDisplay2FYY, true);
                 nowHeroAnimator.SetBool(isDisplay3FYY, false);
@@ -735,23 +735,23 @@ public class HeroSelect : GameBasePanel
     {
         switch (PlayerSession.getInstance().selectHeroId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay2, false);
                 nowHeroAnimator.SetBool(isDisplay1Over, false);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay2MYY, false);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay2LYYOver, false);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 break;
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay2FYY, false);
                 break;
         }
@@ -761,7 +761,7 @@ public class HeroSelect : GameBasePanel
     {
         switch (PlayerSession.getInstance().selectHeroId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1, false);
                 nowHeroAnimator.SetBool(isDisplay2, false);
                 nowHeroAnimator.SetBool(isDisplay3, true);
@@ -769,7 +769,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay3", 1f);
                 Invoke("PlayIdleEye", 3f);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1MYY, false);
                 nowHeroAnimator.SetBool(isDisplay2MYY, false);
                 nowHeroAnimator.SetBool(isDisplay3MYY, true);
@@ -777,7 +777,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay3", 0.3f);
                 Invoke("PlayIdleEye", 5f);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1LYY, false);
                 nowHeroAnimator.SetBool(isDisplay2LYY, false);
                 // Hero 1003 uses isDisplay4LYY for step 3; isDisplay3LYY is only ever set false.
@@ -786,7 +786,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay3", 0.3f);
                 Invoke("PlayIdleEye", 3f);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 nowHeroAnimator.SetBool(isDisplay3XHH, true);
@@ -794,7 +794,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay3", 0.3f);
                 Invoke("PlayIdleEye", 3f);
                 break;
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 nowHeroAnimator.SetBool(isDisplay3XHH, true);
@@ -802,7 +802,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplay3", 0.3f);
                 Invoke("PlayIdleEye", 3f);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1FYY, false);
                 nowHeroAnimator.SetBool(isDisplay2FYY, false);
                 nowHeroAnimator.SetBool(isDisplay3FYY, true);
@@ -817,22 +817,22 @@ public class HeroSelect : GameBasePanel
     {
         switch (PlayerSession.getInstance().selectHeroId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay3, false);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay3MYY, false);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay4LYY, false);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
                 break;
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay3FYY, false);
                 break;
         }
@@ -842,7 +842,7 @@ public class HeroSelect : GameBasePanel
     {
         switch (PlayerSession.getInstance().selectHeroId)
         {
-            case 1001:
+            case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1, false);
                 nowHeroAnimator.SetBool(isDisplay2, false);
                 nowHeroAnimator.SetBool(isDisplay3, false);
@@ -850,7 +850,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplayEye", 0.3f);
                 Invoke("PlayerIdle1", 3f);
                 break;
-            case 1002:
+            case MyParameter.myyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1MYY, false);
                 nowHeroAnimator.SetBool(isDisplay2MYY, false);
                 nowHeroAnimator.SetBool(isDisplay3MYY, false);
@@ -858,7 +858,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplayEye", 0.5f);
                 Invoke("PlayerIdle1", 4f);
                 break;
-            case 1003:
+            case MyParameter.lyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1LYY, false);
                 nowHeroAnimator.SetBool(isDisplay2LYY, false);
                 nowHeroAnimator.SetBool(isDisplay3LYY, false);
@@ -866,7 +866,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplayEye", 0.3f);
                 Invoke("PlayerIdle1", 3f);
                 break;
-            case 1004:
+            case MyParameter.xhhHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
@@ -874,7 +874,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplayEye", 0.3f);
                 Invoke("PlayerIdle1", 3f);
                 break;
-            case 1005:
+            case MyParameter.xxxHeroId:
                 nowHeroAnimator.SetBool(isDisplay1XHH, false);
                 nowHeroAnimator.SetBool(isDisplay2XHH, false);
                 nowHeroAnimator.SetBool(isDisplay3XHH, false);
@@ -882,7 +882,7 @@ public class HeroSelect : GameBasePanel
                 Invoke("IdleDisplayEye", 0.3f);
                 Invoke("PlayerIdle1", 3f);
                 break;
-            case 1006:
+            case MyParameter.fyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1FYY, false);
                 nowHeroAnimator.SetBool(isDisplay2FYY, false);
                 nowHeroAnimator.SetBool(isDisplay3FYY, false);

@@ -189,21 +189,21 @@ public class MainMenuPanel : GameBasePanel
             // Heroes are checked in the order 1005, 1003, 1002, 1004, 1006, 1001. Each id maps to
             // a fixed carousel slot, and this mapping must match the one StartGameHandler writes
             // to CurrentHeroIndex: 1001→0, 1002→1, 1003→2, 1005→3, 1004→4, 1006→5.
-            HeroModel heroModel1005 = PlayerSession.getInstance().GetHeroModelById(1005);
+            HeroModel heroModel1005 = PlayerSession.getInstance().GetHeroModelById(MyParameter.xxxHeroId);
             if (heroModel1005.IsUnLock == 0)
             {
                 heroIndex = 3;
             }
             else
             {
-                HeroModel heroModel1003 = PlayerSession.getInstance().GetHeroModelById(1003);
+                HeroModel heroModel1003 = PlayerSession.getInstance().GetHeroModelById(MyParameter.lyyHeroId);
                 if (heroModel1003.IsUnLock == 0)
                 {
                     heroIndex = 2;
                 }
                 else
                 {
-                    HeroModel heroModel1002 = PlayerSession.getInstance().GetHeroModelById(1002);
+                    HeroModel heroModel1002 = PlayerSession.getInstance().GetHeroModelById(MyParameter.myyHeroId);
                     if (heroModel1002.IsUnLock == 0)
                     {
                         heroIndex = 1;
@@ -211,7 +211,7 @@ public class MainMenuPanel : GameBasePanel
                     }
                     else
                     {
-                        HeroModel heroModel1004 = PlayerSession.getInstance().GetHeroModelById(1004);
+                        HeroModel heroModel1004 = PlayerSession.getInstance().GetHeroModelById(MyParameter.xhhHeroId);
                         if (heroModel1004.IsUnLock == 0)
                         {
                             heroIndex = 4;
@@ -219,7 +219,7 @@ public class MainMenuPanel : GameBasePanel
                         }
                         else
                         {
-                            HeroModel heroModel1006 = PlayerSession.getInstance().GetHeroModelById(1006);
+                            HeroModel heroModel1006 = PlayerSession.getInstance().GetHeroModelById(MyParameter.fyyHeroId);
                             if (heroModel1006.IsUnLock == 0)
                             {
                                 heroIndex = 5;
@@ -227,7 +227,7 @@ public class MainMenuPanel : GameBasePanel
                             }
                             else
                             {
-                                HeroModel heroModel1001 = PlayerSession.getInstance().GetHeroModelById(1001);
+                                HeroModel heroModel1001 = PlayerSession.getInstance().GetHeroModelById(MyParameter.xyyHeroId);
                                 if (heroModel1001.IsUnLock == 0)
                                 {
                                     heroIndex = 0;
@@ -1270,27 +1270,27 @@ public class MainMenuPanel : GameBasePanel
             PlayerSession.getInstance().PlayGameTimes++;
             // The id-to-slot mapping must stay identical to the one in Start: 1004 is slot 4 and
             // 1005 is slot 3.
-            if (PlayerSession.getInstance().selectHeroId == 1001)
+            if (PlayerSession.getInstance().selectHeroId == MyParameter.xyyHeroId)
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 0;
             }
-            if (PlayerSession.getInstance().selectHeroId == 1002)
+            if (PlayerSession.getInstance().selectHeroId == MyParameter.myyHeroId)
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 1;
             }
-            if (PlayerSession.getInstance().selectHeroId == 1003)
+            if (PlayerSession.getInstance().selectHeroId == MyParameter.lyyHeroId)
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 2;
             }
-            if (PlayerSession.getInstance().selectHeroId == 1004)
+            if (PlayerSession.getInstance().selectHeroId == MyParameter.xhhHeroId)
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 4;
             }
-            if (PlayerSession.getInstance().selectHeroId == 1005)
+            if (PlayerSession.getInstance().selectHeroId == MyParameter.xxxHeroId)
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 3;
             }
-            if (PlayerSession.getInstance().selectHeroId == 1006)
+            if (PlayerSession.getInstance().selectHeroId == MyParameter.fyyHeroId)
             {
                 PlayerSession.getInstance().CurrentHeroIndex = 5;
             }

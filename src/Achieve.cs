@@ -45,7 +45,7 @@ public class Achieve : MonoBehaviour {
         PlayerSession.getInstance().SaveAchieveModelIsGet(id);
 
         ChangeUIInfo(pModel.getNextId());
-        AlertTextModel pModelTemp = ConfigContext.GetInstance().GetAlertTextById(12016);
+        AlertTextModel pModelTemp = ConfigContext.GetInstance().GetAlertTextById((int)AlertTextIdEnum.GetPrizeSuccess);
         Alert.ShowSingle(pModelTemp.getText(), pModelTemp.getTime());
     }
     public void ChangeUIInfo(int nextId)

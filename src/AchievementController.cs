@@ -19,7 +19,7 @@ public class AchievementController : MonoBehaviour
 	
 	private int totalRunDistanceId = 10001;
 	private int totalGoldCionId = 10086;
-	private int totalRoleUnlockId = 10161;
+	private int totalRoleUnlockId = MyParameter.unlockHeroCountAchieveId;
 	private int totalRoleFullLvId = 10181;
 	private int totalLuckDrawTimesId = 10242;
 	private int totalSignInDaysId = 10202;

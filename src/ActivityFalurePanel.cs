@@ -64,7 +64,7 @@ public class ActivityFalurePanel : MonoBehaviour
         PlayerSession.getInstance().ResetDataInStarNewGame();
 
         //首页进入的副本活动ID为26004
-        PlayerSession.getInstance().NowActivityId = 26004;
+        PlayerSession.getInstance().NowActivityId = (int)ActivityTypeEnum.HTLChallenge;
         SpecialSkillController.GetInstance().ChangeActiveSkill(PlayerSession.getInstance().selectHeroId);
 
         LoadingController.Instance.SwitchLevel("PlayGame", false);

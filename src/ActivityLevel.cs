@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public class ActivityLevel : MonoBehaviour {
 	public GameObject challengeHTLButton;
-	private int activityId = 26004;
+	private int activityId = (int)ActivityTypeEnum.HTLChallenge;
 	public UILabel challengeHTLLeftTimes;
 	
 	// Use this for initialization

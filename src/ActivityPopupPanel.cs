@@ -42,7 +42,7 @@ public class ActivityPopupPanel : MonoBehaviour {
         foreach (ActivityModel model in models)
         {
 			// Only event 26004 gets a row; every other event is skipped.
-			if(model.Id == 26004)
+			if(model.Id == (int)ActivityTypeEnum.HTLChallenge)
 			{
 		        GameObject go = CreateActivity();
 		        if (go != null)

@@ -76,7 +76,6 @@ public class AchieveListPanel : GameBasePanel
 	
 	private GameObject CreateAchieve()
 	{
-		GameObject go = Instantiate(achievePrefab) as GameObject;
-		return go;
+		return Instantiate(achievePrefab);
 	}
 }

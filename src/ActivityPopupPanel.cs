@@ -78,8 +78,7 @@ public class ActivityPopupPanel : MonoBehaviour {
     }
     private GameObject CreateActivity()
     {
-        GameObject go = Instantiate(activityPrefab) as GameObject;
-        return go;
+        return Instantiate(activityPrefab);
     }
 
     /// <summary>

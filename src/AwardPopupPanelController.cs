@@ -44,7 +44,7 @@ public class AwardPopupPanelController : MonoBehaviour
 		GameObject go;
 		if (!this.panelDic.TryGetValue(type, out go))
 		{
-			go = UnityEngine.Object.Instantiate(this.GetPrefab(type)) as GameObject;
+			go = UnityEngine.Object.Instantiate(this.GetPrefab(type));
 			go.SetActive(false);
 			// The prefab's own offset is kept under panelParent.
 			Vector3 localPosition = go.transform.localPosition;

@@ -243,8 +243,7 @@ public class ChangeClothesPanel : MonoBehaviour
 
     GameObject CreatePrefab(GameObject prefab)
     {
-        GameObject newPrefab = Instantiate(prefab) as GameObject;
-        return newPrefab;
+        return Instantiate(prefab);
     }
 
     /// <summary>

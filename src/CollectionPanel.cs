@@ -38,7 +38,6 @@ public class CollectionPanel : MonoBehaviour
 
 	GameObject CreatePrefab ()
 	{
-		GameObject go = Instantiate (prefab)as GameObject;
-		return go;
+		return Instantiate (prefab);
 	}
 }

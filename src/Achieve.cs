@@ -45,8 +45,8 @@ public class Achieve : MonoBehaviour {
         PlayerSession.getInstance().SaveAchieveModelIsGet(id);
 
         ChangeUIInfo(pModel.getNextId());
-        AlertTextModel pModelTemp = ConfigContext.GetInstance().GetAlertTextById((int)AlertTextIdEnum.GetPrizeSuccess);
-        Alert.ShowSingle(pModelTemp.getText(), pModelTemp.getTime());
+        AlertTextModel alertText = ConfigContext.GetInstance().GetAlertTextById((int)AlertTextIdEnum.GetPrizeSuccess);
+        Alert.ShowSingle(alertText.getText(), alertText.getTime());
     }
     public void ChangeUIInfo(int nextId)
     {

@@ -16,17 +16,17 @@ public class AchieveListPanel : GameBasePanel
         // Old rows are removed on every open, so the list is rebuilt from the current state.
         GameObjectUtil.DestroyChildren(panelParent);
 		List<AchieveModel> achieveModelList = UpdateShowAchieveList();
-		List<AchieveModel> temp = achieveModelList.OrderBy(s => s.ShowOrder).ToList();
-		StartCoroutine(UpdateAchieveModel(temp));
+		List<AchieveModel> sortedModels = achieveModelList.OrderBy(s => s.ShowOrder).ToList();
+		StartCoroutine(UpdateAchieveModel(sortedModels));
 	}
 	
 	private IEnumerator UpdateAchieveModel(List<AchieveModel> models)
 	{
 		yield return null;
-		int flag = 0;
+		int rowCount = 0;
 		foreach(AchieveModel model in models)
 		{
-			flag++;
+			rowCount++;
 			AchieveModel pModel = PlayerSession.getInstance().GetAchieveModelById(model.Id);
 			GameObject go = CreateAchieve();
 			if(go != null)
@@ -36,7 +36,7 @@ public class AchieveListPanel : GameBasePanel
 				SetAchieveUI(go, pModel);
 				// Repositions once after the sixth row so the first visible rows are laid out
 				// before the rest finish loading.
-				if(flag == 6)
+				if(rowCount == 6)
 				{
 					panelParent.GetComponent<UIGrid>().Reposition();
 				}

@@ -64,19 +64,19 @@ public class AchievementController : MonoBehaviour
 		AchieveTypeStatueModel model = new AchieveTypeStatueModel();
 		try
 		{
-			int tmpId = firstId;
+			int achieveId = firstId;
 			bool isContinue = true;
 			while(isContinue)
 			{
-				AchieveModel pModel = PlayerSession.getInstance().GetAchieveModelById(tmpId);
-				AchieveModel cModel = ConfigContext.GetInstance().GetAchieveById(tmpId);
+				AchieveModel pModel = PlayerSession.getInstance().GetAchieveModelById(achieveId);
+				AchieveModel cModel = ConfigContext.GetInstance().GetAchieveById(achieveId);
 				if(cModel.getNextId() == 0)
 				{
 					isContinue = false;
 				}
 				else
 				{
-					tmpId =cModel.getNextId();
+					achieveId =cModel.getNextId();
 				}
 				
 				if(pModel.IsFinish ==0)
@@ -106,10 +106,10 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!totalRunDistanceType.IsFinishAll)
 		{
-			int tmpId = totalRunDistanceType.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalRunDistanceType.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -121,10 +121,10 @@ public class AchievementController : MonoBehaviour
 	{
 		if(!totalRunDistanceType.IsFinishAll)
 		{
-			int tmpId = totalRunDistanceType.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalRunDistanceType.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -139,10 +139,10 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!totalGoldCoinList.IsFinishAll)
 		{
-			int tmpId = totalGoldCoinList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalGoldCoinList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -151,10 +151,10 @@ public class AchievementController : MonoBehaviour
 	{
 		if(!totalGoldCoinList.IsFinishAll)
 		{
-			int tmpId = totalGoldCoinList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalGoldCoinList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -172,8 +172,8 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!newPlayerGideList.IsFinishAll)
 		{
-			int tmpId = newPlayerGideList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = newPlayerGideList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
 			}
 		}
@@ -189,10 +189,10 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!totalRoleUnlockList.IsFinishAll)
 		{
-			int tmpId = totalRoleUnlockList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalRoleUnlockList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 			else
 			{
@@ -222,10 +222,10 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!totalRoleFullLvList.IsFinishAll)
 		{
-			int tmpId = totalRoleFullLvList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalRoleFullLvList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -240,10 +240,10 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!totalLuckDrawTimesList.IsFinishAll)
 		{
-			int tmpId = totalLuckDrawTimesList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalLuckDrawTimesList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -258,10 +258,10 @@ public class AchievementController : MonoBehaviour
 		yield return null;
 		if(!totalSignInDaysList.IsFinishAll)
 		{
-			int tmpId = totalSignInDaysList.OperationThisType(progress, 0);
-			if(tmpId != 0)
+			int finishedId = totalSignInDaysList.OperationThisType(progress, 0);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}
@@ -277,10 +277,10 @@ public class AchievementController : MonoBehaviour
 		if(!onceRunScoreList.IsFinishAll)
 		{
 			// This chain passes 1 as the second argument while every other chain passes 0.
-			int tmpId = onceRunScoreList.OperationThisType(progress, 1);
-			if(tmpId != 0)
+			int finishedId = onceRunScoreList.OperationThisType(progress, 1);
+			if(finishedId != 0)
 			{
-				StartCoroutine(ShowTips(tmpId));
+				StartCoroutine(ShowTips(finishedId));
 			}
 		}
 	}

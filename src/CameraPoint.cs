@@ -18,15 +18,15 @@ public class CameraPoint : MonoBehaviour {
 	//相机运动形式
 	private CameraMoveType cameraMoveType;
 	//判断相机是否跟随猫猫动
-	private bool isDo = false;
+	private bool isFollowHero = false;
 	//判断是否为轨道车模式
 	private bool isCableWay = false;
 	
-	private float t0 = 8;
-	private float t00 = 8;
+	private float spiralMoveBackTime = 8;
+	private float spiralMoveForwardTime = 8;
 	
-	private float t0p = 3;
-	private float t00p = 3;
+	private float paperAirplaneMoveBackTime = 3;
+	private float paperAirplaneMoveForwardTime = 3;
 	
 	// Use this for initialization
 	void Start () {
@@ -68,9 +68,9 @@ public class CameraPoint : MonoBehaviour {
 	
 	// Update is called once per frame
 	void LateUpdate () {
-		// Position and rotation are only driven while isDo is set, but heightOffset keeps easing
-		// even while following is off.
-		if(isDo)
+		// Position and rotation are only driven while isFollowHero is set, but heightOffset keeps
+		// easing even while following is off.
+		if(isFollowHero)
 		{
 			switch(PlayerSession.getInstance().heroMoveController.getHeroWorldDirection())
 			{
@@ -150,13 +150,13 @@ public class CameraPoint : MonoBehaviour {
 			break;
 		//烟花
 		case CameraMoveType.Spiral:
-			isDo = false;
+			isFollowHero = false;
 			CameraController.Instance.SmoothMoveToTarget(CameraController.Instance.GetSmoothScriptDistance(), 
 				                                             CameraController.Instance.GetSmoothScriptHeight(), 5.0f,
 			                                                  CameraController.Instance.GetSmoothScriptHeight(), 0.25f);
 			break;
 		case CameraMoveType.SpiralOver:
-			isDo = true;
+			isFollowHero = true;
 			wantedDistance = 28f;
 			// Setting heightOffset as well as the target jumps the height at once instead of
 			// easing up from the ground value.
@@ -165,7 +165,7 @@ public class CameraPoint : MonoBehaviour {
 			
 		//弧形加速
 		case CameraMoveType.Arc:
-			isDo = false;
+			isFollowHero = false;
 			break;
 		case CameraMoveType.Wing:
 			wantedDistance = 5.5f;
@@ -198,7 +198,7 @@ public class CameraPoint : MonoBehaviour {
 			break;
 			
 		case CameraMoveType.Activity:
-			isDo = false;
+			isFollowHero = false;
 			break;
 		
 		//拱门种随机
@@ -219,11 +219,11 @@ public class CameraPoint : MonoBehaviour {
 			break;
 		
 		case CameraMoveType.FeixingQi:
-			isDo = false;
+			isFollowHero = false;
 			break;
 			
 		case CameraMoveType.FeixingQiOver:
-			isDo = true;
+			isFollowHero = true;
 			// The 13 height applies only once per IsTile11 flag, which is cleared here so later
 			// exits keep the current height.
 			if(PlayerSession.getInstance().IsTile11)
@@ -235,27 +235,27 @@ public class CameraPoint : MonoBehaviour {
 			break;
 		
 		case CameraMoveType.FlyCraft:
-			isDo = false;
+			isFollowHero = false;
 			break;
 		case CameraMoveType.FlyCraftOver:
-			isDo = true;
+			isFollowHero = true;
 			wantedDistance = 0.4825f;
 			heightOffset = 0.4825f;
 			break;
 			
 		// The floor modes jump straight to fixed heights and turn following on.
 		case CameraMoveType.FloorA:
-			isDo = true;
+			isFollowHero = true;
 			wantedDistance = 13.615f;
 			heightOffset = 13.615f;
 			break;
 		case CameraMoveType.FloorB:
-			isDo = true;
+			isFollowHero = true;
 			wantedDistance = 20.615f;
 			heightOffset = 20.615f;
 			break;
 		case CameraMoveType.FloorC:
-			isDo = true;
+			isFollowHero = true;
 			wantedDistance = 28.115f;
 			heightOffset = 28.115f;
 			break;
@@ -270,15 +270,15 @@ public class CameraPoint : MonoBehaviour {
 	public IEnumerator AccelerateCameraPoint()
 	{
 		float target = 0;
-		float tem = 0;
+		float z = 0;
 		float useTime = 0f;
 		while(useTime < 10)
 		{
 			useTime += Time.deltaTime;
 			target = PlayerSession.getInstance().heroController.gameObject.transform.position.z + 4.5f;
-			tem = myTransform.position.z;
-			tem = Mathf.Lerp(tem, target, 4.0f * Time.deltaTime);
-			myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y, tem);
+			z = myTransform.position.z;
+			z = Mathf.Lerp(z, target, 4.0f * Time.deltaTime);
+			myTransform.position = new Vector3(myTransform.position.x, myTransform.position.y, z);
 			yield return null;
 		}
 	}
@@ -287,13 +287,13 @@ public class CameraPoint : MonoBehaviour {
 	public IEnumerator RampCameraPointMove()
 	{
 		float target = 2.6f;
-		float tem = heightOffset;
+		float height = heightOffset;
 		float time = 0f;
 		while(time < 4.5f)
 		{
 			time += Time.deltaTime;
-			tem = Mathf.Lerp(tem, target, time / 4.5f);
-			heightOffset = tem;
+			height = Mathf.Lerp(height, target, time / 4.5f);
+			heightOffset = height;
 			Debug.Log("heightOffset->" + heightOffset);
 			yield return null;
 		}
@@ -304,7 +304,7 @@ public class CameraPoint : MonoBehaviour {
 	{
 		// Detaching from the parent is needed before LateUpdate sets the world position.
 		myTransform.parent = null;
-		isDo = true;
+		isFollowHero = true;
 	}
 	
 	//进入飞行器后摄相机变化
@@ -361,40 +361,41 @@ public class CameraPoint : MonoBehaviour {
 	}
 	
 	////////////烟花开始//////////////////
-	public void SprialCameraMoveBack(float tt)
+	public void SprialCameraMoveBack(float startTime)
 	{
-		isDo = true;
+		isFollowHero = true;
 		wantedDistance = 28;
 		heightOffset = 28;
-		StartCoroutine(CameraMoveBack(tt));
+		StartCoroutine(CameraMoveBack(startTime));
 	}
 	/// <summary>
-	/// t1 is the starting point on the t0 scale, so a larger argument shortens the pull-in; the
-	/// lerp compounds, so the distance gets close to 1 well before t0.
+	/// elapsedTime starts at the argument on the spiralMoveBackTime scale, so a larger argument
+	/// shortens the pull-in; the lerp compounds, so the distance gets close to 1 well before
+	/// spiralMoveBackTime.
 	/// </summary>
-	private IEnumerator CameraMoveBack(float t1)
+	private IEnumerator CameraMoveBack(float elapsedTime)
 	{
-		while(t1 < t0)
+		while(elapsedTime < spiralMoveBackTime)
 		{
-			cameraWithHeroDistance = Mathf.Lerp(cameraWithHeroDistance, 1f, t1 / t0);
+			cameraWithHeroDistance = Mathf.Lerp(cameraWithHeroDistance, 1f, elapsedTime / spiralMoveBackTime);
 			
-			t1 += Time.deltaTime;
+			elapsedTime += Time.deltaTime;
 			yield return null;
 		}
 		
 	}
 	
-	public void SprialCameraMoveForward(float t)
+	public void SprialCameraMoveForward(float startTime)
 	{
-		StartCoroutine(CameraMoveForward(t));
+		StartCoroutine(CameraMoveForward(startTime));
 	}
-	private IEnumerator CameraMoveForward(float t2)
+	private IEnumerator CameraMoveForward(float elapsedTime)
 	{
-		while(t2 < t00)
+		while(elapsedTime < spiralMoveForwardTime)
 		{
 			// Unlike the pull-in, this one always starts from a fixed distance of 1.
-			cameraWithHeroDistance = Mathf.Lerp(1f, 4.25f, t2 / t00);
-			t2 += Time.deltaTime;
+			cameraWithHeroDistance = Mathf.Lerp(1f, 4.25f, elapsedTime / spiralMoveForwardTime);
+			elapsedTime += Time.deltaTime;
 			yield return null;
 		}
 	}
@@ -407,12 +408,12 @@ public class CameraPoint : MonoBehaviour {
 	}
 	private IEnumerator CameraPaperAirplaneMoveBack()
 	{
-		float _t1 = 0;
-		while(_t1 < t0p)
+		float elapsedTime = 0;
+		while(elapsedTime < paperAirplaneMoveBackTime)
 		{
-			cameraWithHeroDistance = Mathf.Lerp(cameraWithHeroDistance, 2f, _t1 / t0p);
+			cameraWithHeroDistance = Mathf.Lerp(cameraWithHeroDistance, 2f, elapsedTime / paperAirplaneMoveBackTime);
 			
-			_t1 += Time.deltaTime;
+			elapsedTime += Time.deltaTime;
 			yield return null;
 		}
 		
@@ -424,11 +425,11 @@ public class CameraPoint : MonoBehaviour {
 	}
 	private IEnumerator CameraPaperAirplaneMoveForward()
 	{
-		float t2 = 0;
-		while(t2 < t00p)
+		float elapsedTime = 0;
+		while(elapsedTime < paperAirplaneMoveForwardTime)
 		{
-			cameraWithHeroDistance = Mathf.Lerp(cameraWithHeroDistance, 4.25f, t2 / t00p);
-			t2 += Time.deltaTime;
+			cameraWithHeroDistance = Mathf.Lerp(cameraWithHeroDistance, 4.25f, elapsedTime / paperAirplaneMoveForwardTime);
+			elapsedTime += Time.deltaTime;
 			yield return null;
 		}
 	}

@@ -19,7 +19,7 @@ public class Bucket : DynamicObstruct
     // 判断是否运动的变量
     private bool isMove;
     
-    private bool flag = true;
+    private bool isFirstDisable = true;
     
     public ItemSpawn parentObject;
 	    
@@ -47,10 +47,10 @@ public class Bucket : DynamicObstruct
     {
     	// The first disable records the placed position; every later disable puts the bucket back
     	// there.
-    	if(flag)
+    	if(isFirstDisable)
     	{
     		myLocalPosition = transform.localPosition;
-    		flag = false;
+    		isFirstDisable = false;
     	}
     	
     	transform.localPosition = myLocalPosition;

@@ -16,7 +16,7 @@ public class BucketController : DynamicController
 	public GameObject bucket;
 	
 	private Vector3 myLocalPosition = Vector3.zero;
-	private bool flag = true;
+	private bool isFirstDisable = true;
 	
 	public Vector3 eulerAngleVelocity = new Vector3(-10f, 0 , 0);
 	public int rollSpeed = 3;
@@ -49,10 +49,10 @@ public class BucketController : DynamicController
 		base.MyOnDisable();
 		// The first disable stores the bucket's starting local position; later disables put it
 		// back there.
-		if(flag)
+		if(isFirstDisable)
 		{
 			myLocalPosition = bucket.transform.localPosition;
-			flag = false;
+			isFirstDisable = false;
 		}
 		bucket.transform.localPosition = myLocalPosition;
 		bucket.transform.localRotation = Quaternion.identity;

@@ -69,12 +69,12 @@ public class BossDiffcultModel {
 			}
 			// Roll is 0 to 10 inclusive; weights accumulate until the roll fits, e.g. weights 3
 			// and 8 give the first entry for rolls 0 to 3 and the second for 4 to 10.
-			int b = Random.Range (0,11);
+			int roll = Random.Range (0,11);
 			int weight = 0;
 			// If the weights sum below the roll, no entry matches and nothing is thrown this time.
 			for(int j = 0;j < itemList.Count;j ++){
 				weight += itemList[j].getWeight ();
-				if(b <= weight){
+				if(roll <= weight){
 					currentItem = itemList[j];
 					break;
 				}

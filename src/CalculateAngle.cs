@@ -8,11 +8,11 @@ public class CalculateAngle : MonoBehaviour {
 	/// </summary>
 	public static float GetAngle(Vector3 form, Vector3 to)
 	{
-		Vector3 v_temp = Vector3.zero;
-		v_temp.x = to.x;
-		v_temp.y = form.y;
-		float sin = to.y - v_temp.y;
-		float cos = v_temp.x - form.x;
+		Vector3 corner = Vector3.zero;
+		corner.x = to.x;
+		corner.y = form.y;
+		float sin = to.y - corner.y;
+		float cos = corner.x - form.x;
 		
 		// Equal x values divide by zero, giving ±90 or NaN.
 		float tan = sin/cos;

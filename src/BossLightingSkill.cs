@@ -75,8 +75,7 @@ public class BossLightingSkill : GameBaseSkill
 				yield return new WaitForSeconds(spaceTime);
 				
 				// Range(0,100) gives 0 to 99, so values 0 to 15 play the voice, 16 out of 100.
-				int index = UnityEngine.Random.Range(0, 100);
-				if (index <= 15){
+				if (UnityEngine.Random.Range(0, 100) <= 15){
 					MusicManager.GetInstance().PlayBossWarBossVoice( PlayerSession.getInstance().selectHeroId);
 				}
 			}

@@ -16,8 +16,7 @@ public class CollectionItem : ItemSpawn
 	{
 		base.MyOnEnableAction ();
 		//生成概率
-        int tempRateValue = UnityEngine.Random.Range(0,100);
-        if (tempRateValue > showRate)
+        if (UnityEngine.Random.Range(0,100) > showRate)
             setMyActive(false);
 	}
 	

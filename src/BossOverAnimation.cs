@@ -83,7 +83,7 @@ public class BossOverAnimation : MonoBehaviour {
 	void PlayDialog()
 	{
 		//显示对话内容
-        GamePlayPanelController.getInstance().ShowDialogueText(32007);
+        GamePlayPanelController.getInstance().ShowDialogueText((int)DialogueEnum.BossWarEndDialogue);
 		gameObject.SetActive(false);
 	}
 }

@@ -15,6 +15,6 @@ public class CakeSkill : GameBaseSkill
 		PlayEffect(information.getEffectParent(),information.getPositionSkill(), Quaternion.identity);
 		// The audio id is stored as text; int.Parse throws if it is not a number.
 		PlayAudio(int.Parse(information.getAudio()), false);
-        GamePlayPanelController.getInstance().ShowDialogueText(32004);
+        GamePlayPanelController.getInstance().ShowDialogueText((int)DialogueEnum.CakeDialogue);
     }
 }

@@ -158,10 +158,10 @@ public class GamePlayPanelController : MonoBehaviour
 	/// </summary>
 	private bool HidePanel(GamePlayPanelController.GamePlayUIPanelEnum type)
 	{
-		GameObject gameObject = this.GetGameObject(type);
-		if (gameObject != null)
+		GameObject cachedPanel = this.GetGameObject(type);
+		if (cachedPanel != null)
 		{
-			this.DespearEffect(gameObject);
+			this.DespearEffect(cachedPanel);
 			return true;
 		}
 		return false;
@@ -172,29 +172,29 @@ public class GamePlayPanelController : MonoBehaviour
 	/// </summary>
 	public bool ShowPanel(GamePlayPanelController.GamePlayUIPanelEnum type)
 	{
-		GameObject gameObject = this.GetGameObject(type);
-		if (gameObject != null)
+		GameObject cachedPanel = this.GetGameObject(type);
+		if (cachedPanel != null)
 		{
-			this.ShowEffect(gameObject);
+			this.ShowEffect(cachedPanel);
 			return true;
 		}
-		GameObject gameObject2 = this.CreateGameObject(type);
-		if (gameObject2 != null)
+		GameObject createdPanel = this.CreateGameObject(type);
+		if (createdPanel != null)
 		{
 			// Kept inactive while it is reparented so it does not appear for a frame before its
 			// effect is set up.
-			gameObject2.SetActive(false);
+			createdPanel.SetActive(false);
 			// The prefab's local position is saved before reparenting and restored afterwards, so
 			// the prefab's authored offset is kept relative to panelParent.
-			Vector3 localPosition = gameObject2.transform.localPosition;
-			gameObject2.transform.parent = this.panelParent;
-			gameObject2.transform.localPosition = localPosition;
+			Vector3 localPosition = createdPanel.transform.localPosition;
+			createdPanel.transform.parent = this.panelParent;
+			createdPanel.transform.localPosition = localPosition;
 			// Reset to one because reparenting can change the scale; RotationScale then overrides
 			// it with zero.
-			gameObject2.transform.localScale = Vector3.one;
-			this.ShowEffect(gameObject2);
+			createdPanel.transform.localScale = Vector3.one;
+			this.ShowEffect(createdPanel);
 			// Cached only after a successful create, so a failed type is retried on the next show.
-			this.panelDic[type] = gameObject2;
+			this.panelDic[type] = createdPanel;
 			return true;
 		}
 		return false;
@@ -434,8 +434,8 @@ public class GamePlayPanelController : MonoBehaviour
 		{
 			return;
 		}
-		UIPanel component = go.GetComponent<UIPanel>();
-		if (component != null)
+		UIPanel uiPanel = go.GetComponent<UIPanel>();
+		if (uiPanel != null)
 		{
 		}
 	}

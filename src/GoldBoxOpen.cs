@@ -24,8 +24,8 @@ public class GoldBoxOpen : MonoBehaviour {
 	}
 	
 	private Vector3 initPosiont = new Vector3(0,0,1.64f);
-	private float t0 = 0.8f;
-	private float t1 = 0.2f;
+	private float openTime = 0.8f;
+	private float dropTime = 0.2f;
 
 	void Awake()
 	{
@@ -49,16 +49,16 @@ public class GoldBoxOpen : MonoBehaviour {
 		//时间停止
 		Time.timeScale = 0.001f;
 		float rotation_x = 0.0f;
-		float tp = 0;
+		float elapsed = 0;
 		
-		while (tp < t0)
+		while (elapsed < openTime)
 		{
-			rotation_x = Mathf.LerpAngle(0,90, tp / t0);
+			rotation_x = Mathf.LerpAngle(0,90, elapsed / openTime);
             goldBoxCover.transform.localRotation = Quaternion.Euler(new Vector3(-rotation_x,
                 goldBoxCover.transform.localRotation.y,
                 goldBoxCover.transform.localRotation.z));
 
-			tp += 0.02f;
+			elapsed += 0.02f;
 			yield return null;
 		}
 		// Time.timeScale stays at 0.001 after this; the owner of the callback has to restore it.
@@ -73,16 +73,16 @@ public class GoldBoxOpen : MonoBehaviour {
 	
 	IEnumerator DownGoldBox()
 	{
-		float tp = 0;
+		float elapsed = 0;
 		float position_y = 0.0f;
 		
-		while (tp < t1)
+		while (elapsed < dropTime)
 		{
 			// Drops from y 0 to -1 in 20 frames of 0.01 each; LerpAngle acts like a plain lerp
 			// over this small range.
-			position_y = Mathf.LerpAngle(0,-1, tp / t1);
+			position_y = Mathf.LerpAngle(0,-1, elapsed / dropTime);
 			goldBoxGameObjcet.transform.localPosition = new Vector3(goldBoxGameObjcet.transform.localPosition.x, position_y, goldBoxGameObjcet.transform.localPosition.z);
-			tp += 0.01f;
+			elapsed += 0.01f;
 			yield return null;
 		}
 		_downGoldBoxFinish();

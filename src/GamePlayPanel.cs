@@ -199,9 +199,9 @@ public class GamePlayPanel : GameBasePanel {
     {
         // NowActivityId selects the layout. Event modes hide the normal score and item HUD and
         // stop LateUpdate from refreshing the score. Only None shows item counts.
-        ActivityTypeEnum enumId = (ActivityTypeEnum)PlayerSession.getInstance().NowActivityId;
+        ActivityTypeEnum activityType = (ActivityTypeEnum)PlayerSession.getInstance().NowActivityId;
 
-        switch (enumId)
+        switch (activityType)
         {
             case ActivityTypeEnum.GetStar:
                 HideSprites();
@@ -953,8 +953,8 @@ public class GamePlayPanel : GameBasePanel {
         {
             // RemainTime is cut at the decimal point to show whole seconds. Example: 12.7 is shown
             // as 12. The split depends on the current culture using '.' as the separator.
-            string[] res = PlayerSession.getInstance().RemainTime.ToString().Split('.');
-            UpdateActivityShowNum(res[0]);
+            string[] remainTimeParts = PlayerSession.getInstance().RemainTime.ToString().Split('.');
+            UpdateActivityShowNum(remainTimeParts[0]);
         }
 
         // isBossWarActivity is cleared so the boss countdown starts only once per panel.
@@ -1054,10 +1054,10 @@ public class GamePlayPanel : GameBasePanel {
 
     public void OnChangeActivityName()
     {
-        int enumId = PlayerSession.getInstance().NowActivityId;
-        if (enumId != 0)
+        int activityId = PlayerSession.getInstance().NowActivityId;
+        if (activityId != 0)
         {
-            ActivityModel activityModel = ConfigContext.GetInstance().GetActivityById(enumId);
+            ActivityModel activityModel = ConfigContext.GetInstance().GetActivityById(activityId);
             activityTile1.gameObject.SetActive(true);
             activityTile1.text = activityModel.getTile1();
             activityUnit.gameObject.SetActive(true);
@@ -1070,22 +1070,22 @@ public class GamePlayPanel : GameBasePanel {
         }
     }
 
-    public void OnActivityFinished(bool flag)
+    public void OnActivityFinished(bool isVictory)
     {
         // Stopping by name first restarts the 1.5 s delay, so repeated finish calls open only one
         // result popup.
         StopCoroutine("ShowResultPanel");
-        StartCoroutine("ShowResultPanel", flag);
+        StartCoroutine("ShowResultPanel", isVictory);
         
     }
 
-    IEnumerator ShowResultPanel(bool flag)
+    IEnumerator ShowResultPanel(bool isVictory)
     {
         yield return new WaitForSeconds(1.5f);
         PlayerSession.getInstance().heroMoveController.StopMove();
         GamePlay.main.ActivityOver();
         PlayerSession.getInstance().IsShowUIPanel = false;
-        if (flag)
+        if (isVictory)
         {
             PopViewGamePlayControl.getInstance().ShowVictoryPop();
             DataEyeEvent.GetInstance().FinishBossLevelPlayerCount();
@@ -1159,7 +1159,7 @@ public class GamePlayPanel : GameBasePanel {
         }
     }
 
-    private void StartShakeAnimator(ItemTypeStaticEnum itemtype,bool flag)
+    private void StartShakeAnimator(ItemTypeStaticEnum itemtype,bool shake)
     {
         // Any call clears the first-display flag. After that, ShowItemsCount drives the shake
         // animation from the item counts.
@@ -1167,7 +1167,7 @@ public class GamePlayPanel : GameBasePanel {
         switch (itemtype)
         { 
             case ItemTypeStaticEnum.Shield:
-                if (flag == true )
+                if (shake == true )
                 {
                     // The animator is toggled only while its object is active; the request is
                     // dropped while it is hidden.
@@ -1186,7 +1186,7 @@ public class GamePlayPanel : GameBasePanel {
                 }
                 break;
             case ItemTypeStaticEnum.VacuumCleaner:
-                if (flag == true)
+                if (shake == true)
                 {
                     if (MangetShakAnimator.gameObject.activeSelf)
                     {

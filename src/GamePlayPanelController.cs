@@ -486,9 +486,9 @@ public class GamePlayPanelController : MonoBehaviour
 		this.gamePlayPanel.UpdateInfo();
 	}
 
-	public void OnActivityFinish(bool flag)
+	public void OnActivityFinish(bool isVictory)
 	{
-		this.gamePlayPanel.OnActivityFinished(flag);
+		this.gamePlayPanel.OnActivityFinished(isVictory);
 	}
 
 	public void OnActivityDie()

@@ -125,8 +125,7 @@ public class GamePlay : MonoBehaviour {
 	
 	//BOSS关卡游戏时间
 	public float bossLevelGameTime() {
-			float temp = Time.time - myTime;
-		    return temp;
+			return Time.time - myTime;
 	}
 	
 	public void ActivityOver(){		
@@ -263,9 +262,9 @@ public class GamePlay : MonoBehaviour {
     
 	private SwipeDir AnalyzeSwipe(MySwipe swipe)
 	{
-		Vector3 p=Camera.main.ScreenToWorldPoint(new Vector3(swipe.start.x, swipe.start.y, 2));
-		Vector3 p2=Camera.main.ScreenToWorldPoint(new Vector3(swipe.end.x, swipe.end.y, 2));
-		if(Vector3.Distance(p2,p)<0.1f){
+		Vector3 startPoint=Camera.main.ScreenToWorldPoint(new Vector3(swipe.start.x, swipe.start.y, 2));
+		Vector3 endPoint=Camera.main.ScreenToWorldPoint(new Vector3(swipe.end.x, swipe.end.y, 2));
+		if(Vector3.Distance(endPoint,startPoint)<0.1f){
 		   return SwipeDir.None;
 		}
         Vector3 diff = swipe.end - swipe.start;

@@ -319,7 +319,7 @@ public class DataEyeEvent : MonoBehaviour
         // member's name from that pair.
         foreach(int element in Enum.GetValues(typeof(EndlessLevelRunDistance)))
         {
-            string temp = Enum.GetName(typeof(EndlessLevelRunDistance),element);
+            string memberName = Enum.GetName(typeof(EndlessLevelRunDistance),element);
             // The comparison is strict, so a distance equal to a member value belongs to the
             // member below it.
             if (dis > element)
@@ -328,7 +328,7 @@ public class DataEyeEvent : MonoBehaviour
                 // The bucket label is the member name without its first character. When dis is not
                 // above any member, the label stays empty and the event is still sent with no
                 // distance in it.
-                dictance = temp.Substring(1,temp.Length - 1);
+                dictance = memberName.Substring(1,memberName.Length - 1);
             }
         }
         DCEvent.onEvent("进入暂停页面时用户跑动距离的分布","跑动距离:"+dictance+"米");
@@ -341,11 +341,11 @@ public class DataEyeEvent : MonoBehaviour
         // gives the label, and it is empty when none is below.
         foreach(int element in Enum.GetValues(typeof(EndlessLevelRunDistance)))
         {
-            string temp = Enum.GetName(typeof(EndlessLevelRunDistance),element);
+            string memberName = Enum.GetName(typeof(EndlessLevelRunDistance),element);
             if (dis > element)
             {
                 distanceDic.Clear();
-                dictance = temp.Substring(1,temp.Length - 1);
+                dictance = memberName.Substring(1,memberName.Length - 1);
             }
         }
         DCEvent.onEvent("无尽模式跑动距离用户分布","跑动距离："+dictance+"米");

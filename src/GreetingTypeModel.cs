@@ -88,10 +88,10 @@ public class GreetingTypeModel
         }
         else
         {
-            string[] tempArray = prizeStr.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
-            for (int j = 0; j < tempArray.Length; j++)
+            string[] pairArray = prizeStr.Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
+            for (int j = 0; j < pairArray.Length; j++)
             {
-                string[] prizeArray = tempArray[j].Split(',');
+                string[] prizeArray = pairArray[j].Split(',');
                 int prizeItemId = int.Parse(prizeArray[0]);
                 int prizeNum = int.Parse(prizeArray[1]);
 

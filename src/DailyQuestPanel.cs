@@ -34,8 +34,7 @@ public class DailyQuestPanel : MonoBehaviour {
         panelParent.GetComponent<UIGrid>().Reposition();
     }
     private GameObject CreatePrefab() {
-        GameObject go = Instantiate(this.dailyQuestPrefab) as GameObject;
-        return go;
+        return Instantiate(this.dailyQuestPrefab) as GameObject;
     }
 
 }

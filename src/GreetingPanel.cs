@@ -44,10 +44,10 @@ public class GreetingPanel : MonoBehaviour
         GameObjectUtil.DestroyChildren(panelParent);
 
         //拿到所有类型的模型列表
-        List<GreetingValueModel> list = PlayerSession.getInstance().GetGreetingValueList();
+        List<GreetingValueModel> models = PlayerSession.getInstance().GetGreetingValueList();
 
         //UI
-        StartCoroutine(UpdateModel(list));
+        StartCoroutine(UpdateModel(models));
     }
 
 
@@ -87,8 +87,7 @@ public class GreetingPanel : MonoBehaviour
     /// <returns>返回预制体</returns>
     GameObject CreatePrefab()
     {
-        GameObject newPrefab = Instantiate(prefab) as GameObject;
-        return newPrefab;
+        return Instantiate(prefab) as GameObject;
     }
 
 

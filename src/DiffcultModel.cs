@@ -85,8 +85,7 @@ public class DiffcultModel  {
 		}
 		tilesId = new int[length];
 		for(int i = 0;i < length; i ++){
-			int tileId = int.Parse(tileIdArray[i]);
-			tilesId[i] = tileId;
+			tilesId[i] = int.Parse(tileIdArray[i]);
 		}
 		
 		return tilesId;
@@ -122,8 +121,7 @@ public class DiffcultModel  {
 		}
 		itemsId = new int[length];
 		for(int i = 0;i < length; i ++){
-			int itemId = int.Parse(itemIdArray[i]);
-			itemsId[i] = itemId;
+			itemsId[i] = int.Parse(itemIdArray[i]);
 		}
 		return itemsId;
 	}

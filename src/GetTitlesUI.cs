@@ -111,10 +111,10 @@ public class GetTitlesUI : MonoBehaviour
             //显示前去获得UI
             string[] prize = configAchieve.getPrize().Split(',');
             int itemId = int.Parse(prize[0]);
-            string num = prize[1];
+            string prizeCount = prize[1];
             ItemModel configItem = ConfigContext.GetInstance().GetItemById(itemId);
             titleJump_icon.spriteName = configItem.getIcon();
-            titleJump_Num.text = num;
+            titleJump_Num.text = prizeCount;
         }
     }
 

@@ -1326,21 +1326,21 @@ public class ConfigContext
             Debug.Log("All TileItem data is null!!!");
             return null;
         }
-        List<TileItemModel> mlist = new List<TileItemModel>();
+        List<TileItemModel> markTileItems = new List<TileItemModel>();
         for (int i = 0; i < tileItemList.Count; i++)
         {
             if (tileItemList[i].getMark() == mark)
             {
-                mlist.Add(tileItemList[i]);
+                markTileItems.Add(tileItemList[i]);
             }
         }
-        if (mlist == null || mlist.Count == 0)
+        if (markTileItems == null || markTileItems.Count == 0)
         {
             Debug.Log("TileItem can not find that mark =" + mark);
             return null;
         }
-        int lastIndex = UnityEngine.Random.Range(0, mlist.Count);
-        return mlist[lastIndex];
+        int lastIndex = UnityEngine.Random.Range(0, markTileItems.Count);
+        return markTileItems[lastIndex];
     }
     public List<TileItemModel> GetTileItemList()
     {
@@ -1363,16 +1363,16 @@ public class ConfigContext
             Debug.Log("All TileItem data is null!!!");
             return null;
         }
-        List<TileItemModel> mlist = new List<TileItemModel>();
+        List<TileItemModel> difficultTileItems = new List<TileItemModel>();
         for (int i = 0; i < tileItemList.Count; i++)
         {
             if (tileItemList[i].getTileType() == difficult)
             {
-                mlist.Add(tileItemList[i]);
+                difficultTileItems.Add(tileItemList[i]);
             }
         }
 
-        return mlist;
+        return difficultTileItems;
     }
     #endregion
     #region WingItems
@@ -1986,11 +1986,11 @@ public class ConfigContext
             return null;
         }
         List<AchieveTypeModel> newList = new List<AchieveTypeModel>();
-        foreach (AchieveTypeModel itemModel in achieveTypeList)
+        foreach (AchieveTypeModel achieveTypeModel in achieveTypeList)
         {
-            if (itemModel.Type == 1)
+            if (achieveTypeModel.Type == 1)
             {
-                newList.Add(itemModel);
+                newList.Add(achieveTypeModel);
             }
         }
         return newList;
@@ -2414,8 +2414,7 @@ public class ConfigContext
         List<DailyQuestType> dqtList = getRandomThreeType(3);
         for (int i = 0; i < dqtList.Count; i++)
         {
-            DailyQusetModel dailyQusetModel = getDailyQuestModelByBigType(dqtList[i]);
-            dList.Add(dailyQusetModel);
+            dList.Add(getDailyQuestModelByBigType(dqtList[i]));
         }
         return dList;
     }
@@ -2447,19 +2446,19 @@ public class ConfigContext
         findList.Add(dailyQuestTypeList[first].getType());
         while (fIndexList.Count < randomNum)
         {
-            int n = UnityEngine.Random.Range(0, dailyQuestTypeList.Count);
+            int index = UnityEngine.Random.Range(0, dailyQuestTypeList.Count);
             bool isExist = false;
             for (int i = 0; i < fIndexList.Count; i++)
             {
-                if (fIndexList[i] == n)
+                if (fIndexList[i] == index)
                 {
                     isExist = true; break;
                 }
             }
             if (isExist)
                 continue;
-            fIndexList.Add(n);
-            findList.Add(dailyQuestTypeList[n].getType());
+            fIndexList.Add(index);
+            findList.Add(dailyQuestTypeList[index].getType());
         }
         return findList;
     }
@@ -2774,18 +2773,18 @@ public class ConfigContext
             Debug.Log("All tile data is null!!!");
             return 0;
         }
-        List<TileModel> list = new List<TileModel>();
+        List<TileModel> typeTiles = new List<TileModel>();
         for (int i = 0; i < tileList.Count; i++)
         {
           
             if (tileList[i].getTileType() == tileType)
             {
-                list.Add(tileList[i]);
+                typeTiles.Add(tileList[i]);
             }
         }
-        if (list.Count != 0)
+        if (typeTiles.Count != 0)
         {
-            return list[UnityEngine.Random.Range(0, list.Count)].getId();
+            return typeTiles[UnityEngine.Random.Range(0, typeTiles.Count)].getId();
         }
         else
         {
@@ -2805,20 +2804,20 @@ public class ConfigContext
             Debug.Log("All tile data is null!!!");
             return null;
         }
-        List<ItemModel> list = new List<ItemModel>();
+        List<ItemModel> typeItems = new List<ItemModel>();
         for (int i = 0; i < itemList.Count; i++)
         {
             if (itemList[i].getItemType() == tileType)
             {
-                list.Add(itemList[i]);
+                typeItems.Add(itemList[i]);
             }
         }
-        if (list.Count == 0)
+        if (typeItems.Count == 0)
         {
             Debug.Log("this type is null  where itemType = " + tileType);
             return null;
         }
-        return list[UnityEngine.Random.Range(0, list.Count)];
+        return typeItems[UnityEngine.Random.Range(0, typeItems.Count)];
     }
     #endregion
     #region Clothes

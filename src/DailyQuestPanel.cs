@@ -34,7 +34,7 @@ public class DailyQuestPanel : MonoBehaviour {
         panelParent.GetComponent<UIGrid>().Reposition();
     }
     private GameObject CreatePrefab() {
-        return Instantiate(this.dailyQuestPrefab) as GameObject;
+        return Instantiate(this.dailyQuestPrefab);
     }
 
 }

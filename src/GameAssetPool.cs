@@ -123,7 +123,7 @@ public class GameAssetPool {
 	/// its items are laid with.
 	/// </summary>
 	private MapTile CreateTile(TileModel model){
-		GameObject tileObject = (GameObject)Object.Instantiate(GetPrefab(model.getName(), model.getAssetPath()));
+		GameObject tileObject = Object.Instantiate(GetPrefab(model.getName(), model.getAssetPath()));
 		tileObject.transform.parent = mapParent;
 		tileObject.SetActive(false);
 		MapTile tile = tileObject.GetComponent<MapTile>();
@@ -153,7 +153,7 @@ public class GameAssetPool {
 				return item;
 			}
 		}
-		GameObject itemObject = (GameObject)Object.Instantiate(GetPrefab(itemModel.getName(), itemModel.getAssetPath()));
+		GameObject itemObject = Object.Instantiate(GetPrefab(itemModel.getName(), itemModel.getAssetPath()));
 		itemObject.transform.parent = parent;
 		itemObject.SetActive(false);
 		ItemSpawn newItem = itemObject.GetComponent<ItemSpawn>();

@@ -55,7 +55,7 @@ public class GameBaseSkill : MonoBehaviour {
 	/// </summary>
 	public void PlayEffect(Transform parent, Vector3 position, Quaternion rotation){
 		HideEffect();
-		effectObject = (GameObject)Instantiate(GameAssetPool.GetInstance().GetPrefab(information.getEffect()));
+		effectObject = Instantiate(GameAssetPool.GetInstance().GetPrefab(information.getEffect()));
 		effectObject.transform.parent = parent;
 		effectObject.transform.localPosition = position;
 		effectObject.transform.localRotation = rotation;

@@ -35,6 +35,6 @@ public static class GameObjectUtil
 	/// </summary>
 	public static Transform InstantiateObject(Transform original)
 	{
-		return Object.Instantiate(original) as Transform;
+		return Object.Instantiate(original);
 	}
 }

@@ -222,31 +222,31 @@ public class GamePlayPanelController : MonoBehaviour
 		switch (type)
 		{
 		case GamePlayPanelController.GamePlayUIPanelEnum.GamePlayPanel:
-			result = (UnityEngine.Object.Instantiate(this.gamePlayPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.gamePlayPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.PausePanel:
-			result = (UnityEngine.Object.Instantiate(this.pausePanelPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.pausePanelPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.RelivePanel:
-			result = (UnityEngine.Object.Instantiate(this.relivePanelPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.relivePanelPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.GameOverPanel:
-			result = (UnityEngine.Object.Instantiate(this.gameOverPanelPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.gameOverPanelPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.ActivityFalurePanel:
-			result = (UnityEngine.Object.Instantiate(this.activityFalurePrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.activityFalurePrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.ActivitySuccessPanel:
-			result = (UnityEngine.Object.Instantiate(this.activitySuccessPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.activitySuccessPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.UpgradePanel:
-			result = (UnityEngine.Object.Instantiate(this.upgradePanelPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.upgradePanelPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.RankListPanel:
-			result = (UnityEngine.Object.Instantiate(this.rankListPanelPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.rankListPanelPrefab);
 			break;
 		case GamePlayPanelController.GamePlayUIPanelEnum.ItemBuyPanel:
-			result = (UnityEngine.Object.Instantiate(this.buyItemPanelPrefab) as GameObject);
+			result = UnityEngine.Object.Instantiate(this.buyItemPanelPrefab);
 			break;
 		}
 		return result;

@@ -22,7 +22,7 @@ public class GetTitlesPanel : GameBasePanel
 		yield return null;
 		foreach (AchieveModel model in models)
 		{
-			GameObject go = Instantiate(titlesPrefab) as GameObject;
+			GameObject go = Instantiate(titlesPrefab);
 			go.transform.parent = panelParent;
 			go.transform.localScale = Vector3.one;
 			GetTitlesUI title = go.GetComponent<GetTitlesUI>();

@@ -87,7 +87,7 @@ public class GreetingPanel : MonoBehaviour
     /// <returns>返回预制体</returns>
     GameObject CreatePrefab()
     {
-        return Instantiate(prefab) as GameObject;
+        return Instantiate(prefab);
     }
 
 

@@ -1084,11 +1084,11 @@ public class ConfigContext
             Debug.Log("All luckDraw data is null!!!");
             return null;
         }
-        foreach (LuckDrawModel s in luckDrawList)
+        foreach (LuckDrawModel luckDrawModel in luckDrawList)
         {
-            if (s.Id == id)
+            if (luckDrawModel.Id == id)
             {
-                return s;
+                return luckDrawModel;
             }
         }
         Debug.Log("Effect can not find that id = " + id + "!!!!");
@@ -1195,11 +1195,11 @@ public class ConfigContext
             Debug.Log("All luckDraw data is null!!!");
             return null;
         }
-        foreach (PlayerLvModel s in playerLvList)
+        foreach (PlayerLvModel playerLvModel in playerLvList)
         {
-            if (s.Lv == level)
+            if (playerLvModel.Lv == level)
             {
-                return s;
+                return playerLvModel;
             }
         }
         Debug.Log("playerlv can not find that level = " + level + "!!!!");

@@ -53,10 +53,10 @@ public class DailyQuestGoldBox : MonoBehaviour {
     /// depends on the frame rate and it keeps running while timeScale is 0.
     /// </summary>
     IEnumerator CloseGoldBoxGameObjcet() {
-        float t = 0f;
-        while (t < 1.5f) {
+        float elapsed = 0f;
+        while (elapsed < 1.5f) {
 
-            t += 0.01f;
+            elapsed += 0.01f;
             yield return null;
         }
         this.glodBoxGameObjce.SetActive(false);

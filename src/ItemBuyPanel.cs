@@ -32,7 +32,7 @@ public class ItemBuyPanel : GameBasePanel
 		List<ShopModel> models = ConfigContext.GetInstance().GetAllShopList().OrderBy(s => s.ShowOrder).ToList();
 		foreach (ShopModel model in models)
 		{
-			GameObject go = Instantiate(itemPrefab) as GameObject;
+			GameObject go = Instantiate(itemPrefab);
 			go.transform.parent = grid.transform;
 			go.transform.localScale = Vector3.one;
 			Item item = go.GetComponent<Item>();

@@ -121,7 +121,7 @@ public class ItemController : MonoBehaviour {
 	/// </summary>
 	public void CreateWoNiu(ItemModel item, Transform parent, float lifeTime){
 		DestroyZaiJu(GameAssetPool.WoNiuSkillId);
-		GameObject woNiu = (GameObject)Instantiate(GameAssetPool.GetInstance().GetPrefab(item.getName(), item.getAssetPath()));
+		GameObject woNiu = Instantiate(GameAssetPool.GetInstance().GetPrefab(item.getName(), item.getAssetPath()));
 		woNiu.transform.parent = parent;
 		woNiu.transform.localPosition = Vector3.zero;
 		woNiu.transform.localRotation = Quaternion.identity;

@@ -124,7 +124,7 @@ public class ItemPopupPanel : GameBasePanel {
   	}
 	
 	private GameObject CreateShop(GameObject itemPrefab) {
-		GameObject item = Instantiate(itemPrefab) as GameObject;
+		GameObject item = Instantiate(itemPrefab);
 		return item;
 	}
 	

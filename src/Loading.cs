@@ -51,8 +51,8 @@ public class Loading : MonoBehaviour {
 		if (isLoading) {
         	// LoadLevelAsync progress stops at 0.9 until the scene activates, so adding 0.1 lets
         	// the display reach 100%. For example, 0.9 gives 100% and a bar width of 337.
-        	progressLabel.text = Math.Floor((double)((asyOpera.progress + 0.1f) * 100f)) + "%";
-        	progressSprite.width = (int)(Math.Floor((double)(progressBarSize * (asyOpera.progress + 0.1f))));
+        	progressLabel.text = Math.Floor((asyOpera.progress + 0.1f) * 100f) + "%";
+        	progressSprite.width = (int)(Math.Floor(progressBarSize * (asyOpera.progress + 0.1f)));
 		} 
 	}
 }

@@ -41,8 +41,8 @@ public class LoadingPro : MonoBehaviour {
 		if (isLoading) {
         	// The +0.1 makes up for async progress stopping at 0.9 before activation, so the
         	// display ends at 100%.
-        	progressLabel.text = Math.Floor((double)((LoadingController.Instance.asyOpera.progress + 0.1f) * 100f)) + "%";
-        	progressSprite.width = (int)(Math.Floor((double)(progressBarSize * (LoadingController.Instance.asyOpera.progress + 0.1f))));
+        	progressLabel.text = Math.Floor((LoadingController.Instance.asyOpera.progress + 0.1f) * 100f) + "%";
+        	progressSprite.width = (int)(Math.Floor(progressBarSize * (LoadingController.Instance.asyOpera.progress + 0.1f)));
 		} 
 	}
 }

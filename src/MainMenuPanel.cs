@@ -593,7 +593,7 @@ public class MainMenuPanel : GameBasePanel
             {
                 // 初始化英雄的选择按钮
                 // 根据英雄列表信息实例化英雄选择按钮
-                GameObject obj = GameObject.Instantiate((GameObject)selectRolePrefab) as GameObject;
+                GameObject obj = GameObject.Instantiate(selectRolePrefab);
                 obj.transform.parent = selectRoleParent;
                 // The prefab's children are told apart by order: child 1 is the lock overlay,
                 // child 2 is the hero portrait.

@@ -408,8 +408,7 @@ public class HeroController : MonoBehaviour
         Ray ray = new Ray(transform.position, -Vector3.up);
         if (Physics.Raycast(ray, out hit))
         {
-            string hitTag = hit.collider.tag;
-            switch (hitTag)
+            switch (hit.collider.tag)
             {
                 case "Road":
                     currentRunPosition = RunPositions.ground;
@@ -485,8 +484,7 @@ public class HeroController : MonoBehaviour
     public void PlayHpAudio()
     {
         HeroModel hero = ConfigContext.GetInstance().GetHeroByID(PlayerSession.getInstance().selectHeroId);
-        AudioClip audioClip = GameAssetPool.GetInstance().GetAudioClip(hero.getRandomAudioId2());
-        PlayHeroAudio(audioClip);
+        PlayHeroAudio(GameAssetPool.GetInstance().GetAudioClip(hero.getRandomAudioId2()));
     }
 
 
@@ -933,8 +931,7 @@ public class HeroController : MonoBehaviour
         // Both difficulty ids are inclusive; start 3 and end 5 give three entries.
         for (int i = bossModel.getStartDiffcultId(), l = bossModel.getEndDiffcultId(); i <= l; i++)
         {
-            BossDiffcultModel bossDiffcultModel = ConfigContext.GetInstance().GetBossDiffcultById(i);
-            bossDiffcultModelList.Add(bossDiffcultModel);
+            bossDiffcultModelList.Add(ConfigContext.GetInstance().GetBossDiffcultById(i));
         }
 
         //开启Boss闪电技能

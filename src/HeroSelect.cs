@@ -264,8 +264,7 @@ public class HeroSelect : GameBasePanel
 						//check morenunlock
 						PlayerSession.getInstance().SaveClothesIsUnlock(clothesId);
 						PlayerSession.getInstance().SaveHeroUnlockInfoById(clothesModel.getClotheOwner());
-                        GameObject tempTip = GameObject.Find("1001");
-                        tempTip.SetActive(false);
+                        GameObject.Find("1001").SetActive(false);
 					}
 				}
 				else
@@ -468,8 +467,7 @@ public class HeroSelect : GameBasePanel
 			currentGesture = CurrentGestrue.Rignt;
 		}
 		heroIndex = int.Parse(str);
-		int currentIndex = int.Parse(str);
-		ChangeHero(currentIndex);
+		ChangeHero(int.Parse(str));
 	}
 
 	/// <summary>
@@ -527,8 +525,7 @@ public class HeroSelect : GameBasePanel
 			}
 		while (currentTime <= totalTime)
 		{
-			float CalTime = currentTime / totalTime;
-            selectRoles[currentIndex].transform.localPosition = Vector3.Lerp(new Vector3(position_x, 0.3f, 0.8f), new Vector3(-0.3f, 0.3f, 0.8f), CalTime);
+            selectRoles[currentIndex].transform.localPosition = Vector3.Lerp(new Vector3(position_x, 0.3f, 0.8f), new Vector3(-0.3f, 0.3f, 0.8f), currentTime / totalTime);
 			currentTime += Time.deltaTime;
 			yield return null;
         }
@@ -581,8 +578,7 @@ public class HeroSelect : GameBasePanel
     {
 
         PlayAudio();
-        int selectId = PlayerSession.getInstance().selectHeroId;
-        switch (selectId)
+        switch (PlayerSession.getInstance().selectHeroId)
         {
             case MyParameter.xyyHeroId:
                 nowHeroAnimator.SetBool(isDisplay1, true);

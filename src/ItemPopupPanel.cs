@@ -117,15 +117,13 @@ public class ItemPopupPanel : GameBasePanel {
 			ShopModel shopModel = ConfigContext.GetInstance().GetShopById(it.toolId);
 			
 			if(shopModel.Type != ShopTypeEnum.Mix){
-				int modelType = (int)shopModel.Type;
-				it.SetCuontLabel(PlayerSession.getInstance().GetItemModelById(modelType).getCount()+"");						
+				it.SetCuontLabel(PlayerSession.getInstance().GetItemModelById((int)shopModel.Type).getCount()+"");						
 			}
 		}
   	}
 	
 	private GameObject CreateShop(GameObject itemPrefab) {
-		GameObject item = Instantiate(itemPrefab);
-		return item;
+		return Instantiate(itemPrefab);
 	}
 	
 	IEnumerator ShowShop(GameObject itemPrefab, Transform panelParent) {

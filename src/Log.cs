@@ -42,8 +42,7 @@ public class Log : MonoBehaviour {
 	/// </summary>
 	Vector3 CalcJumpCurve(float ratio, float speed)
 	{
-		float length = JumpLength ;
-		return transform.position + transform.forward * length * (ratio -  curveOffset)
+		return transform.position + transform.forward * JumpLength * (ratio -  curveOffset)
 			+ transform.up * NormalizedJumpCurve(ratio) * JumpHeight;
 	}
 

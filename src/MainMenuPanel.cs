@@ -1191,8 +1191,7 @@ public class MainMenuPanel : GameBasePanel
         while (currentTime < totalTime)
         {
 
-            float CalTime = currentTime / totalTime;
-            nowObject.localScale = Vector3.Lerp(new Vector3(1f, 1f, 1f), new Vector3(zoomRatio, zoomRatio, zoomRatio), CalTime);
+            nowObject.localScale = Vector3.Lerp(new Vector3(1f, 1f, 1f), new Vector3(zoomRatio, zoomRatio, zoomRatio), currentTime / totalTime);
             currentTime = currentTime + Time.deltaTime;
             yield return null;
         }
@@ -1209,8 +1208,7 @@ public class MainMenuPanel : GameBasePanel
         Vector3 startVector3 = temp.localScale;
         while (currentTime < totalTime)
         {
-            float CalTime = currentTime / totalTime;
-            temp.localScale = Vector3.Lerp(startVector3, new Vector3(1f, 1f, 1f), CalTime);
+            temp.localScale = Vector3.Lerp(startVector3, new Vector3(1f, 1f, 1f), currentTime / totalTime);
             currentTime = currentTime + Time.deltaTime;
             yield return null;
         }

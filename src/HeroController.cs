@@ -848,7 +848,7 @@ public class HeroController : MonoBehaviour
     {
         if (gameType == GameTypeEnum.Boss)
         {
-            GamePlayPanelController.getInstance().ShowDialogueText(32006);
+            GamePlayPanelController.getInstance().ShowDialogueText((int)DialogueEnum.BossWarStartDialogue);
             bossController.setBossPosition(position);
             // A new boss model is created when none exists or when the cached one has a different
             // id, which then goes. A model with a matching id is reused as it is.

@@ -275,7 +275,7 @@ public class MainMenuPanel : GameBasePanel
         // The lucky-draw red point shows only when free draws used today are below
         // TipLuckDrawTimes and the player holds more than 888 coins. For example, 889 coins
         // qualifies and 888 does not.
-        if (PlayerSession.getInstance().PlayerInfo.IsFinishFreeLuckDrawEveryDay < PlayerSession.getInstance().TipLuckDrawTimes && PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId).getCount() > 888)
+        if (PlayerSession.getInstance().PlayerInfo.IsFinishFreeLuckDrawEveryDay < PlayerSession.getInstance().TipLuckDrawTimes && PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId).getCount() > MyParameter.luckDrawPrice)
         {
             LuckDrawRedPointOnMainMenu(true);
         }

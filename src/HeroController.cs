@@ -282,7 +282,7 @@ public class HeroController : MonoBehaviour
      * 
      * 
      **/
-    private float t0p = 3f;
+    private float paperAirplaneMoveTime = 3f;
 
 
 
@@ -351,9 +351,9 @@ public class HeroController : MonoBehaviour
             // config list is saved, used and marked unlocked.
             if (heroModel.NowSelectClothesId == 0)
             {
-                HeroModel h = ConfigContext.GetInstance().GetHeroByID(heroId);
-                PlayerSession.getInstance().SaveNowHeroSelectClothesId(h.Id, h.getClothesList()[0]);
-                clothesId = h.getClothesList()[0];
+                HeroModel heroConfig = ConfigContext.GetInstance().GetHeroByID(heroId);
+                PlayerSession.getInstance().SaveNowHeroSelectClothesId(heroConfig.Id, heroConfig.getClothesList()[0]);
+                clothesId = heroConfig.getClothesList()[0];
                 PlayerSession.getInstance().SaveClothesIsUnlock(clothesId);
             }
             else
@@ -362,9 +362,9 @@ public class HeroController : MonoBehaviour
             }
             ClothesModel clothesModel = ConfigContext.GetInstance().GetClothesModelById(clothesId);
             //创建游戏中人物
-            GameObject a = GameAssetPool.GetInstance().GetPrefab(clothesModel.getClothesName(), clothesModel.getAssetPass());
+            GameObject clothesPrefab = GameAssetPool.GetInstance().GetPrefab(clothesModel.getClothesName(), clothesModel.getAssetPass());
             //初始化heroObject
-            heroObject = GameObjectUtil.InstantiateObject(a.transform);
+            heroObject = GameObjectUtil.InstantiateObject(clothesPrefab.transform);
             //设置父类对象
             heroObject.parent = heroNode;
             //获取人物信息
@@ -615,13 +615,14 @@ public class HeroController : MonoBehaviour
      **/
     IEnumerator HeroPaperAirplaneMoveBack()
     {
-        float t1 = 0;
-        // The blend factor t1/t0p is applied to the current z each frame, so the approach eases
-        // out and may stop short of 0 after t0p (3 s). The forward version does the same toward 2.
-        while (t1 < t0p)
+        float elapsed = 0;
+        // The blend factor elapsed/paperAirplaneMoveTime is applied to the current z each frame, so
+        // the approach eases out and may stop short of 0 after paperAirplaneMoveTime (3 s). The
+        // forward version does the same toward 2.
+        while (elapsed < paperAirplaneMoveTime)
         {
-            heroNode.localPosition = new Vector3(heroNode.localPosition.x, heroNode.localPosition.y, Mathf.Lerp(heroNode.localPosition.z, 0f, t1 / t0p));
-            t1 += Time.deltaTime;
+            heroNode.localPosition = new Vector3(heroNode.localPosition.x, heroNode.localPosition.y, Mathf.Lerp(heroNode.localPosition.z, 0f, elapsed / paperAirplaneMoveTime));
+            elapsed += Time.deltaTime;
             yield return null;
         }
     }
@@ -643,11 +644,11 @@ public class HeroController : MonoBehaviour
      **/
     IEnumerator HeroPaperAirplaneMoveForward()
     {
-        float t1 = 0;
-        while (t1 < t0p)
+        float elapsed = 0;
+        while (elapsed < paperAirplaneMoveTime)
         {
-            heroNode.localPosition = new Vector3(heroNode.localPosition.x, heroNode.localPosition.y, Mathf.Lerp(heroNode.localPosition.z, 2f, t1 / t0p));
-            t1 += Time.deltaTime;
+            heroNode.localPosition = new Vector3(heroNode.localPosition.x, heroNode.localPosition.y, Mathf.Lerp(heroNode.localPosition.z, 2f, elapsed / paperAirplaneMoveTime));
+            elapsed += Time.deltaTime;
             yield return null;
         }
     }
@@ -855,8 +856,8 @@ public class HeroController : MonoBehaviour
             if (bossObject == null)
             {
                 HeroModel hero = ConfigContext.GetInstance().GetHeroByID(bossId);
-                GameObject a = GameAssetPool.GetInstance().GetPrefab(hero.Name, hero.getAssetPath());
-                bossObject = GameObjectUtil.InstantiateObject(a.transform);
+                GameObject bossPrefab = GameAssetPool.GetInstance().GetPrefab(hero.Name, hero.getAssetPath());
+                bossObject = GameObjectUtil.InstantiateObject(bossPrefab.transform);
                 bossObject.GetComponent<HeroInfo>().Id = bossId;
                 bossObject.parent = bossNode;
             }
@@ -866,8 +867,8 @@ public class HeroController : MonoBehaviour
                 {
                     Destroy(bossObject.gameObject);
                     HeroModel hero = ConfigContext.GetInstance().GetHeroByID(bossId);
-                    GameObject a = GameAssetPool.GetInstance().GetPrefab(hero.Name, hero.getAssetPath());
-                    bossObject = GameObjectUtil.InstantiateObject(a.transform);
+                    GameObject bossPrefab = GameAssetPool.GetInstance().GetPrefab(hero.Name, hero.getAssetPath());
+                    bossObject = GameObjectUtil.InstantiateObject(bossPrefab.transform);
                     bossObject.GetComponent<HeroInfo>().Id = bossId;
                     bossObject.parent = bossNode;
                 }

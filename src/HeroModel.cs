@@ -279,9 +279,9 @@ public class HeroModel  {
 		return skillIdList;
 	}
 	
-	public void setPassiveSkill (string active)
+	public void setPassiveSkill (string passiveSkill)
 	{
-		this.passiveSkill = active;
+		this.passiveSkill = passiveSkill;
 	}
 	
 	public string getPassiveSkills1()

@@ -16,7 +16,7 @@ public class MoveTest : MonoBehaviour {
 	public MoveType moveType;
 	Vector3 tempPoint;//临时变量用来存储起点
 	Vector3 endPoint;// 终点
-	bool flag = true;
+	bool isGoingToEnd = true;
 
 	
 	/// <summary>
@@ -85,13 +85,13 @@ public class MoveTest : MonoBehaviour {
 			break;
 		case MoveType.pingpong: //物体运动到达终点后反向运动回起点，互换终点和起点的position实现
 			if(Vector3.Distance(transform.position,this.targetPoint)<conditionValue){		
-				if(flag){
+				if(isGoingToEnd){
 					targetPoint=startPoint;
-					flag=false;
+					isGoingToEnd=false;
 				}
 				else {
 					targetPoint=endPoint;
-					flag=true;
+					isGoingToEnd=true;
 				}
 			}
 			break;

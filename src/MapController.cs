@@ -21,7 +21,7 @@ public class MapController : MonoBehaviour
     /// </summary>
     private int tileCountMax = 5;
     private int tileLoopCount;
-    private bool forkFlag = false;
+    private bool isWaitingForkChoice = false;
     private ForkRoadType forkRoadType = ForkRoadType.Tile;
     private ForkRoadModel forkRoadInfo;
     private int tileCount;
@@ -117,7 +117,7 @@ public class MapController : MonoBehaviour
         // The last run's spawner stops; StartTile starts a new one with the fresh tiles.
         StopCoroutine("CreateMapTile");
         tileLoopCount = GameAssetPool.GetInstance().GetCurrentDiffcultModel().getTilesCount();
-        forkFlag = false;
+        isWaitingForkChoice = false;
         // Gives the delayed hides time to run before fresh tiles are laid in CreateMapTileFinish.
         Invoke("CreateMapTileFinish", 0.6f);
     }
@@ -240,23 +240,23 @@ public class MapController : MonoBehaviour
     }
     /// <summary>
     /// A non-Default direction means the player chose a fork branch: it clears the fork lock and
-    /// records the branch type. While forkFlag stays set, no tile is added.
+    /// records the branch type. While isWaitingForkChoice stays set, no tile is added.
     /// </summary>
     public void UpdateTile(RoadDirectionTypeEnum roadDirectionType)
     {
         if (roadDirectionType != RoadDirectionTypeEnum.Default)
         {
-            forkFlag = false;
+            isWaitingForkChoice = false;
             ForkRoadLogic(roadDirectionType);
         }
 
-        if (forkFlag)
+        if (isWaitingForkChoice)
         {
             return;
         }
         MapTile tileInfo;
         Vector3 endPoint = Vector3.zero;
-        Quaternion tempRotation = Quaternion.identity;
+        Quaternion tileRotation = Quaternion.identity;
         // First tile sits at the origin with no rotation; all later tiles snap to the previous
         // tile's end point.
         if (tileList.Count == 0)
@@ -350,7 +350,7 @@ public class MapController : MonoBehaviour
                     if (tileInfo.getTileType() == TileTypeEnum.ForkRoad)
                     {
                         forkRoadInfo = ConfigContext.GetInstance().GetRandomForkRoad();
-                        forkFlag = true;
+                        isWaitingForkChoice = true;
                     }
 
                     if (PlayerSession.getInstance().NowActivityId != 0)
@@ -410,15 +410,15 @@ public class MapController : MonoBehaviour
             {
                 case TileTypeEnum.Line:
                     endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-                    tempRotation = lastTile.endPointCenter.rotation;
+                    tileRotation = lastTile.endPointCenter.rotation;
                     break;
                 case TileTypeEnum.Narrow:
                     endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-                    tempRotation = lastTile.endPointCenter.rotation;
+                    tileRotation = lastTile.endPointCenter.rotation;
                     break;
                 case TileTypeEnum.Ramp:
                     endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-                    tempRotation = lastTile.endPointCenter.rotation;
+                    tileRotation = lastTile.endPointCenter.rotation;
                     break;
                 case TileTypeEnum.ForkRoad:
                     // For Left and Right branches the end point stays at the origin with identity
@@ -430,7 +430,7 @@ public class MapController : MonoBehaviour
                             break;
                         case RoadDirectionTypeEnum.Middle:
                             endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-                            tempRotation = lastTile.endPointCenter.rotation;
+                            tileRotation = lastTile.endPointCenter.rotation;
                             break;
                         case RoadDirectionTypeEnum.Right:
 
@@ -439,17 +439,17 @@ public class MapController : MonoBehaviour
                     break;
                 case TileTypeEnum.Spiral:
                     endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-                    tempRotation = lastTile.endPointCenter.rotation;
+                    tileRotation = lastTile.endPointCenter.rotation;
                     break;
                 default:
                     endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-                    tempRotation = lastTile.endPointCenter.rotation;
+                    tileRotation = lastTile.endPointCenter.rotation;
                     break;
             }
         }
 
         tileInfo.gameObject.transform.position = endPoint;
-        tileInfo.gameObject.transform.rotation = tempRotation;
+        tileInfo.gameObject.transform.rotation = tileRotation;
         tileInfo.setMyActive(true);
         tileList.Add(tileInfo);
         // Tiles laid on a boss-war branch do not use up the difficulty tile budget.
@@ -461,9 +461,9 @@ public class MapController : MonoBehaviour
         // placed.
         if (tileList.Count > tileCountMax)
         {
-            MapTile lastTileInfo = tileList[0];
+            MapTile oldestTile = tileList[0];
             tileList.RemoveAt(0);
-            StartCoroutine(DelayDestroy(lastTileInfo));
+            StartCoroutine(DelayDestroy(oldestTile));
         }
     }
 
@@ -472,7 +472,7 @@ public class MapController : MonoBehaviour
         MapTile tileInfo;
 
         Vector3 endPoint = Vector3.zero;
-        Quaternion tempRotation = Quaternion.identity;
+        Quaternion tileRotation = Quaternion.identity;
         if (tileList.Count == 0)
         {
             // The very first tile of a normal run is always the start tile, with no items.
@@ -527,20 +527,20 @@ public class MapController : MonoBehaviour
 
             MapTile lastTile = tileList[tileList.Count - 1];
             endPoint = new Vector3(lastTile.endPointCenter.position.x, lastTile.endPointCenter.position.y, lastTile.endPointCenter.position.z);
-            tempRotation = lastTile.endPointCenter.rotation;
+            tileRotation = lastTile.endPointCenter.rotation;
         }
 
 
         tileInfo.gameObject.transform.position = endPoint;
-        tileInfo.gameObject.transform.rotation = tempRotation;
+        tileInfo.gameObject.transform.rotation = tileRotation;
         tileInfo.setMyActive(true);
         tileList.Add(tileInfo);
 
         if (tileList.Count > tileCountMax)
         {
-            MapTile lastTileInfo = tileList[0];
+            MapTile oldestTile = tileList[0];
             tileList.RemoveAt(0);
-            StartCoroutine(DelayDestroy(lastTileInfo));
+            StartCoroutine(DelayDestroy(oldestTile));
         }
     }
 

@@ -335,9 +335,9 @@ public class MapTile : MonoBehaviour
             specialSpawnPoints[i] = new Vector3(spawnPoints[i].position.x,11,spawnPoints[i].position.z);
         }
         List<TileItemModel> WingItemList = ConfigContext.GetInstance().GetWingItemList();
-        int num = UnityEngine.Random.Range(0, WingItemList.Count);
+        int wingItemIndex = UnityEngine.Random.Range(0, WingItemList.Count);
 
-        List<int>[] itemsid = WingItemList[num].getItemsId();
+        List<int>[] itemsid = WingItemList[wingItemIndex].getItemsId();
         int loopCount = itemsid.Length;
         // The item groups and the spawn points are paired by index, so the count is clamped to the
         // shorter list, e.g. 6 groups and 4 points spawn only 4 groups.

@@ -875,9 +875,9 @@ public class MainMenuPanel : GameBasePanel
     {
         // Pop-up positions are built by adding the anchor's local position to the button's local
         // position, which places the pop-up at the button.
-        Vector3 vec = Vector3.zero;
-        vec = leftTopAnchor.localPosition + playerInfoMenu.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.RankListPanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = leftTopAnchor.localPosition + playerInfoMenu.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.RankListPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
         NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.UpdateRankListShowInfo, RankListUIType.Main);
     }
@@ -897,12 +897,12 @@ public class MainMenuPanel : GameBasePanel
     private void OpenPlayerInfoMenuHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = board.localPosition
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = board.localPosition
             + leftTopAnchor.localPosition
             + go.transform.localPosition
             + new Vector3(20, 0, 0);
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.PlayerInfoPanel, vec);
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.PlayerInfoPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
         NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.ShowPlayerStatueInfo, null);
     }
@@ -913,11 +913,11 @@ public class MainMenuPanel : GameBasePanel
     private void OpenRechargeMenuHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = goldCoin.localPosition +
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = goldCoin.localPosition +
             rightTopAnchor.localPosition +
             go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.RechargeMenuPanel, vec);
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.RechargeMenuPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
         NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.UpdateAllGoods, null);
     }
@@ -928,9 +928,9 @@ public class MainMenuPanel : GameBasePanel
     public void OpenToolsPopupHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = leftBottomAnchor.localPosition + go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ToolsMenuPanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = leftBottomAnchor.localPosition + go.transform.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ToolsMenuPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
 
         NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.OnSetItemUIType, ItemBuyUIType.Main);
@@ -944,9 +944,9 @@ public class MainMenuPanel : GameBasePanel
     public void OpenAwardPopupHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = rightTopAnchor.localPosition + go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.AwardMenuPanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = rightTopAnchor.localPosition + go.transform.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.AwardMenuPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
         //测试面板
         AwardPopupPanelController.getInstance().ShowPanel(AwardPopupPanelController.UIPanelEnum.AchievePanel);
@@ -973,9 +973,9 @@ public class MainMenuPanel : GameBasePanel
         }
         else
         {
-            Vector3 vec = Vector3.zero;
-            vec = centerAnchor.localPosition + upgardeMenu.localPosition;
-            PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.UpgradeMenuPanel, vec);
+            Vector3 popupPosition = Vector3.zero;
+            popupPosition = centerAnchor.localPosition + upgardeMenu.localPosition;
+            PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.UpgradeMenuPanel, popupPosition);
             PanelController.getInstance().ShowBlackBackGround();
             NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.ShowThisPanel, UpgradeUIEnum.Main);
         }
@@ -995,9 +995,9 @@ public class MainMenuPanel : GameBasePanel
             mainMenuGuide.ResetActivity();
         }
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = rightTopAnchor.localPosition + go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ActivityMenuPanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = rightTopAnchor.localPosition + go.transform.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ActivityMenuPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
     }
 
@@ -1024,9 +1024,9 @@ public class MainMenuPanel : GameBasePanel
             mainMenuGuide.ResetLuckDraw();
         }
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = rightTopAnchor.localPosition + go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.LuckDrawMenuPanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = rightTopAnchor.localPosition + go.transform.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.LuckDrawMenuPanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
     }
 
@@ -1036,12 +1036,12 @@ public class MainMenuPanel : GameBasePanel
     public void OpenBargainGiftPopupHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = rightBottomAnchor.localPosition + go.transform.localPosition;
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = rightBottomAnchor.localPosition + go.transform.localPosition;
         // The black background is shown before the pop-up here, which is the reverse of the other
         // handlers.
         PanelController.getInstance().ShowBlackBackGround();
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.BargainGiftMenuPanel, vec);
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.BargainGiftMenuPanel, popupPosition);
         NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.UpdateAllGiftBag, null);
     }
 
@@ -1052,9 +1052,9 @@ public class MainMenuPanel : GameBasePanel
     public void OpenHelpAndNoticePopupHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = leftTopAnchor.localPosition + go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.HelpAndNoticePanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = leftTopAnchor.localPosition + go.transform.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.HelpAndNoticePanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
     }
 
@@ -1350,9 +1350,9 @@ public class MainMenuPanel : GameBasePanel
         }
         else
         {
-            Vector3 vec = Vector3.zero;
-            vec = centerAnchor.localPosition + upgardeMenu.localPosition;
-            PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.UpgradeMenuPanel, vec);
+            Vector3 popupPosition = Vector3.zero;
+            popupPosition = centerAnchor.localPosition + upgardeMenu.localPosition;
+            PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.UpgradeMenuPanel, popupPosition);
             PanelController.getInstance().ShowBlackBackGround();
             NotifyUtil.SendNotifyToUI(GamePlayPanelEnum.ShowThisPanel, UpgradeUIEnum.Main);
         }
@@ -1421,9 +1421,9 @@ public class MainMenuPanel : GameBasePanel
     void ChallengeHandler(GameObject go)
     {
         MusicManager.GetInstance().PlayUIAudio((int)AudioTypeEnum.UIBotton);
-        Vector3 vec = Vector3.zero;
-        vec = rightTopAnchor.localPosition + go.transform.localPosition;
-        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ChallengePanel, vec);
+        Vector3 popupPosition = Vector3.zero;
+        popupPosition = rightTopAnchor.localPosition + go.transform.localPosition;
+        PanelController.getInstance().DisplayPopup(PanelController.UIPanelEnum.ChallengePanel, popupPosition);
         PanelController.getInstance().ShowBlackBackGround();
     }
 

@@ -583,33 +583,33 @@ public class MainMenuPanel : GameBasePanel
      */
     private void OnInitHeroIcon()
     {
-        List<HeroModel> list = ConfigContext.GetInstance().GetHeroList();
-        // alist is read with the same index i as the config list, so both lists must keep the
-        // heroes in the same order.
-        List<HeroModel> alist = PlayerSession.getInstance().GetAllHeroModel();
-        for (int i = 0; i < list.Count; i++)
+        List<HeroModel> heroList = ConfigContext.GetInstance().GetHeroList();
+        // playerHeroList is read with the same index i as the config list, so both lists must
+        // keep the heroes in the same order.
+        List<HeroModel> playerHeroList = PlayerSession.getInstance().GetAllHeroModel();
+        for (int i = 0; i < heroList.Count; i++)
         {
-            if (list[i].GetHeroType() == MyParameter.HeroUnLockType.Anjin)
+            if (heroList[i].GetHeroType() == MyParameter.HeroUnLockType.Anjin)
             {
                 // 初始化英雄的选择按钮
                 // 根据英雄列表信息实例化英雄选择按钮
-                GameObject obj = GameObject.Instantiate(selectRolePrefab);
-                obj.transform.parent = selectRoleParent;
+                GameObject heroIcon = GameObject.Instantiate(selectRolePrefab);
+                heroIcon.transform.parent = selectRoleParent;
                 // The prefab's children are told apart by order: child 1 is the lock overlay,
                 // child 2 is the hero portrait.
                 int index = 0; // 纪录子控件的顺序
-                foreach (Transform tran in obj.transform)
+                foreach (Transform tran in heroIcon.transform)
                 {
                     index++;
                     if (index == 2)
                     {
-                        tran.gameObject.GetComponent<UISprite>().spriteName = list[i].Name;
+                        tran.gameObject.GetComponent<UISprite>().spriteName = heroList[i].Name;
                     }
                     if (index == 1)
                     {
                         // 锁的处理
-                        tran.name = "" + alist[i].Id;
-                        if (alist[i].IsUnLock == 0)
+                        tran.name = "" + playerHeroList[i].Id;
+                        if (playerHeroList[i].IsUnLock == 0)
                         {
                             tran.gameObject.SetActive(true);
                         }
@@ -623,86 +623,86 @@ public class MainMenuPanel : GameBasePanel
                 // "0"…"5" and the handler index are both the carousel index.
                 if (i == 0)
                 {
-                    obj.transform.localPosition = heroPositionList[0];
-                    obj.transform.gameObject.name = "0";
-                    addRoleSelectButton(obj.gameObject, 0);
+                    heroIcon.transform.localPosition = heroPositionList[0];
+                    heroIcon.transform.gameObject.name = "0";
+                    addRoleSelectButton(heroIcon.gameObject, 0);
                     if (heroIndex == 0)
                     {
-                        obj.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
+                        heroIcon.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
                     }
                     else
                     {
-                        obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                        heroIcon.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
                 }
                 if (i == 1)
                 {
-                    obj.transform.localPosition = heroPositionList[1];
-                    obj.transform.gameObject.name = "1";
-                    addRoleSelectButton(obj.gameObject, 1);
+                    heroIcon.transform.localPosition = heroPositionList[1];
+                    heroIcon.transform.gameObject.name = "1";
+                    addRoleSelectButton(heroIcon.gameObject, 1);
                     if (heroIndex == 1)
                     {
-                        obj.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
+                        heroIcon.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
                     }
                     else
                     {
-                        obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                        heroIcon.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
                 }
                 if (i == 2)
                 {
-                    obj.transform.localPosition = heroPositionList[2];
-                    obj.transform.gameObject.name = "2";
-                    addRoleSelectButton(obj.gameObject, 2);
+                    heroIcon.transform.localPosition = heroPositionList[2];
+                    heroIcon.transform.gameObject.name = "2";
+                    addRoleSelectButton(heroIcon.gameObject, 2);
                     if (heroIndex == 2)
                     {
-                        obj.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
+                        heroIcon.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
                     }
                     else
                     {
-                        obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                        heroIcon.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
                 }
                 if (i == 3)
                 {
-                    obj.transform.localPosition = heroPositionList[3];
-                    obj.transform.gameObject.name = "3";
-                    addRoleSelectButton(obj.gameObject, 3);
+                    heroIcon.transform.localPosition = heroPositionList[3];
+                    heroIcon.transform.gameObject.name = "3";
+                    addRoleSelectButton(heroIcon.gameObject, 3);
                     if (heroIndex == 3)
                     {
-                        obj.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
+                        heroIcon.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
                     }
                     else
                     {
-                        obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                        heroIcon.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
                 }
                 if (i == 4)
                 {
-                    obj.transform.localPosition = heroPositionList[4];
-                    obj.transform.gameObject.name = "4";
-                    addRoleSelectButton(obj.gameObject, 4);
+                    heroIcon.transform.localPosition = heroPositionList[4];
+                    heroIcon.transform.gameObject.name = "4";
+                    addRoleSelectButton(heroIcon.gameObject, 4);
                     if (heroIndex == 4)
                     {
-                        obj.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
+                        heroIcon.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
                     }
                     else
                     {
-                        obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                        heroIcon.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
                 }
                 if (i == 5)
                 {
-                    obj.transform.localPosition = heroPositionList[5];
-                    obj.transform.gameObject.name = "5";
-                    addRoleSelectButton(obj.gameObject, 5);
+                    heroIcon.transform.localPosition = heroPositionList[5];
+                    heroIcon.transform.gameObject.name = "5";
+                    addRoleSelectButton(heroIcon.gameObject, 5);
                     if (heroIndex == 5)
                     {
-                        obj.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
+                        heroIcon.transform.localScale = new Vector3(zoomRatio, zoomRatio, zoomRatio);
                     }
                     else
                     {
-                        obj.transform.localScale = new Vector3(1f, 1f, 1f);
+                        heroIcon.transform.localScale = new Vector3(1f, 1f, 1f);
                     }
                 }
             }
@@ -964,8 +964,8 @@ public class MainMenuPanel : GameBasePanel
         if (heroModel.IsUnLock == 0)
         {
             // 判断是否是这个英雄的礼包
-            GiftBagModel gm = ConfigContext.GetInstance().GetGiftBagModelById(7001);
-            if (heroId == gm.HeroId)
+            GiftBagModel giftBag = ConfigContext.GetInstance().GetGiftBagModelById(7001);
+            if (heroId == giftBag.HeroId)
             {
                 // 开启礼包菜单
                 OpenBargainGiftPopupHandler(awardMenu.gameObject);
@@ -1083,10 +1083,10 @@ public class MainMenuPanel : GameBasePanel
 
     public void OnShowTotalWealth()
     {
-        ItemModel ca = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId);
-        goldCoinLabel.text = ca.getCount().ToString();
-        ItemModel da = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().DiamondItemId);
-        diamondLabel.text = da.getCount().ToString();
+        ItemModel goldCoinModel = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId);
+        goldCoinLabel.text = goldCoinModel.getCount().ToString();
+        ItemModel diamondModel = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().DiamondItemId);
+        diamondLabel.text = diamondModel.getCount().ToString();
         if (StarAndGemInfo.GetInstance() != null)
         {
             StarAndGemInfo.GetInstance().UpdateCount();
@@ -1098,21 +1098,21 @@ public class MainMenuPanel : GameBasePanel
     public void OnShowPlayerLever()
     {
         // 显示称号
-        AchieveModel am = null;
+        AchieveModel titleAchieve = null;
         // NowTitleId 0 means no title yet. The default achievement is then applied as the title,
         // saved as selected, and the new-player achievement is advanced.
         if (PlayerSession.getInstance().PlayerInfo.NowTitleId == 0)
         {
-            am = ConfigContext.GetInstance().GetAchieveById(MyParameter.moRenAchieveModelId);
-            PlayerSession.getInstance().ChangePlayerTitle(am.getShowName());
+            titleAchieve = ConfigContext.GetInstance().GetAchieveById(MyParameter.moRenAchieveModelId);
+            PlayerSession.getInstance().ChangePlayerTitle(titleAchieve.getShowName());
             PlayerSession.getInstance().SaveAchieveModelIsSelect(MyParameter.moRenAchieveModelId);
             AchievementController.getInstance().ChangeNewPlayerGideAchieve(1);
         }
         else
         {
-            am = ConfigContext.GetInstance().GetAchieveById(PlayerSession.getInstance().PlayerInfo.NowTitleId);
+            titleAchieve = ConfigContext.GetInstance().GetAchieveById(PlayerSession.getInstance().PlayerInfo.NowTitleId);
         }
-        n115_playerTitleSprite.spriteName = am.getAchieveIcon();
+        n115_playerTitleSprite.spriteName = titleAchieve.getAchieveIcon();
         n115_playerNickNameLabel.text = PlayerSession.getInstance().PlayerInfo.PlayerName.ToString();
         n115_playerRedBagNumLabel.text = PlayerSession.getInstance().PlayerInfo.CollectionCount.ToString();
     }
@@ -1199,20 +1199,20 @@ public class MainMenuPanel : GameBasePanel
     }
 
     /// <summary>
-    /// Shrinks temp from its current scale back to 1 over 0.3 s, and ends at exactly 1.
+    /// Shrinks icon from its current scale back to 1 over 0.3 s, and ends at exactly 1.
     /// </summary>
-    private IEnumerator RoleSelectScaleToSmall(Transform temp)
+    private IEnumerator RoleSelectScaleToSmall(Transform icon)
     {
         float currentTime = 0;
         float totalTime = 0.3f;
-        Vector3 startVector3 = temp.localScale;
+        Vector3 startVector3 = icon.localScale;
         while (currentTime < totalTime)
         {
-            temp.localScale = Vector3.Lerp(startVector3, new Vector3(1f, 1f, 1f), currentTime / totalTime);
+            icon.localScale = Vector3.Lerp(startVector3, new Vector3(1f, 1f, 1f), currentTime / totalTime);
             currentTime = currentTime + Time.deltaTime;
             yield return null;
         }
-        temp.localScale = new Vector3(1f, 1f, 1f);
+        icon.localScale = new Vector3(1f, 1f, 1f);
     }
 
     /*
@@ -1341,8 +1341,8 @@ public class MainMenuPanel : GameBasePanel
         if (heroModel.IsUnLock == 0)
         {
             // 判断是否是这个英雄的礼包
-            GiftBagModel gm = ConfigContext.GetInstance().GetGiftBagModelById(7001);
-            if (heroId == gm.HeroId)
+            GiftBagModel giftBag = ConfigContext.GetInstance().GetGiftBagModelById(7001);
+            if (heroId == giftBag.HeroId)
             {
                 // 开启礼包菜单
                 OpenBargainGiftPopupHandler(awardMenu.gameObject);
@@ -1438,10 +1438,10 @@ public class MainMenuPanel : GameBasePanel
     public void DontGetAwardTimes()
     {
         PlayerSession.getInstance().TipEverydayDutyTimes = 0;
-        List<DailyQusetModel> list = PlayerSession.getInstance().GetDailyQuest3List();
-        for (int i = 0; i < list.Count; i++)
+        List<DailyQusetModel> dailyQuests = PlayerSession.getInstance().GetDailyQuest3List();
+        for (int i = 0; i < dailyQuests.Count; i++)
         {
-            if (list[i].IsFinish ==1 && list[i].IsGetPrize == 0)
+            if (dailyQuests[i].IsFinish ==1 && dailyQuests[i].IsGetPrize == 0)
             {
                 PlayerSession.getInstance().TipEverydayDutyTimes++;
             }

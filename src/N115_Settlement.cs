@@ -87,12 +87,12 @@ public class N115_Settlement : MonoBehaviour
 		// Adds (ScoreAddition - 1) times the play score to the stored score; an addition of 1.2 on
 		// a score of 1000 sets 200. This runs on every enable, so enabling the panel again applies
 		// it again.
-		PlayerSession.getInstance().setPlayScore(Convert.ToInt32((float)PlayerSession.getInstance().GetPlayScore() * (heroModelById.ScoreAddition - 1f)));
+		PlayerSession.getInstance().setPlayScore(Convert.ToInt32(PlayerSession.getInstance().GetPlayScore() * (heroModelById.ScoreAddition - 1f)));
 		HeroLvModel heroLvByLv = ConfigContext.GetInstance().GetHeroLvByLv(heroModelById.Level);
-		this.tempStarNum = (float)PlayerSession.getInstance().GetPlayGoldCoins();
+		this.tempStarNum = PlayerSession.getInstance().GetPlayGoldCoins();
 		// The level bonus, GoldCoinAddition times the collected coins, is added to them; with 50
 		// collected and an addition of 0.5, 75 are stored.
-		PlayerSession.getInstance().setGoldCoins(Convert.ToInt32((float)PlayerSession.getInstance().GetPlayGoldCoins() * heroLvByLv.GoldCoinAddition));
+		PlayerSession.getInstance().setGoldCoins(Convert.ToInt32(PlayerSession.getInstance().GetPlayGoldCoins() * heroLvByLv.GoldCoinAddition));
 		// The session is reset after the bonuses are applied and before the labels read the score
 		// and coins back.
 		PlayerSession.getInstance().ResetSessionData();
@@ -249,7 +249,7 @@ public class N115_Settlement : MonoBehaviour
 		// are skipped.
 		if (count != 0)
 		{
-			this.UILabelStartCountUp(0f, (float)count, 0.5f, 0f, this.n115_ScoreLabel, new N115_Settlement.DoCountUpFinish(this.Finish));
+			this.UILabelStartCountUp(0f, count, 0.5f, 0f, this.n115_ScoreLabel, new N115_Settlement.DoCountUpFinish(this.Finish));
 		}
 		else
 		{
@@ -301,16 +301,16 @@ public class N115_Settlement : MonoBehaviour
 		// Shifts the label right by 20 units per digit of the coin total, so 75 places it at x =
 		// 85.
 		int length = PlayerSession.getInstance().GetPlayGoldCoins().ToString().Length;
-		this.addLabel.gameObject.transform.localPosition = new Vector3(45f + (float)length * 20f, this.addLabel.gameObject.transform.localPosition.y, this.addLabel.gameObject.transform.localPosition.z);
+		this.addLabel.gameObject.transform.localPosition = new Vector3(45f + length * 20f, this.addLabel.gameObject.transform.localPosition.y, this.addLabel.gameObject.transform.localPosition.z);
 		// Counts up only the bonus coins, 0.7 s after the main count-up ends.
-		this.UILabelStartCountUp(0f, (float)PlayerSession.getInstance().GetPlayGoldCoins() - this.tempStarNum, 0.5f, 0.7f, this.n115_DengJiJiaChengStarLabel);
+		this.UILabelStartCountUp(0f, PlayerSession.getInstance().GetPlayGoldCoins() - this.tempStarNum, 0.5f, 0.7f, this.n115_DengJiJiaChengStarLabel);
 	}
 
 	private void ShowDoubleStarIcon()
 	{
 		int length = PlayerSession.getInstance().GetPlayGoldCoins().ToString().Length;
 		this.doubleStarIcon.SetActive(true);
-		this.doubleStarIcon.gameObject.transform.localPosition = new Vector3(0f + (float)length * 20f, this.doubleStarIcon.gameObject.transform.localPosition.y, this.doubleStarIcon.gameObject.transform.localPosition.z);
+		this.doubleStarIcon.gameObject.transform.localPosition = new Vector3(0f + length * 20f, this.doubleStarIcon.gameObject.transform.localPosition.y, this.doubleStarIcon.gameObject.transform.localPosition.z);
 	}
 
 	private void UILabelStartCountUp(float from, float to, float time, float delayTime, UILabel label, N115_Settlement.DoCountUpFinish doCountFinishFuc)

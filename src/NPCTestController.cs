@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class NPCTestController : ItemSpawn
 {
-    public static float ANIMATORSPEED = (float)1;
+    public static float ANIMATORSPEED = 1;
     private float animatorSpeed = ANIMATORSPEED;
 
     public int moveSpeed = 2;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class OxController : DynamicController
 {
-    public static float ANIMATORSPEED = (float)1;       //牛跑步动画播放倍速
+    public static float ANIMATORSPEED = 1;       //牛跑步动画播放倍速
     private float animatorSpeed = ANIMATORSPEED;        //
 
     public int moveSpeed = 2;                           //牛的移动速度

@@ -51,7 +51,7 @@ public class N115_Settlement : MonoBehaviour
 	/// Coins collected in the round before the level bonus, saved so the bonus part can be shown
 	/// separately.
 	/// </summary>
-	private float tempStarNum;
+	private float starNumBeforeBonus;
 
 	public UILabel n115_UpgradeLabel;
 
@@ -89,7 +89,7 @@ public class N115_Settlement : MonoBehaviour
 		// it again.
 		PlayerSession.getInstance().setPlayScore(Convert.ToInt32(PlayerSession.getInstance().GetPlayScore() * (heroModelById.ScoreAddition - 1f)));
 		HeroLvModel heroLvByLv = ConfigContext.GetInstance().GetHeroLvByLv(heroModelById.Level);
-		this.tempStarNum = PlayerSession.getInstance().GetPlayGoldCoins();
+		this.starNumBeforeBonus = PlayerSession.getInstance().GetPlayGoldCoins();
 		// The level bonus, GoldCoinAddition times the collected coins, is added to them; with 50
 		// collected and an addition of 0.5, 75 are stored.
 		PlayerSession.getInstance().setGoldCoins(Convert.ToInt32(PlayerSession.getInstance().GetPlayGoldCoins() * heroLvByLv.GoldCoinAddition));
@@ -180,10 +180,10 @@ public class N115_Settlement : MonoBehaviour
 		{
 			PlayerSession.getInstance().CurrentHeroIndex = 5;
 		}
-		GameObject gameObject = GameObject.Find("LoadingData");
+		GameObject loadingDataGameObject = GameObject.Find("LoadingData");
 		// Detached from its parent, so it is no longer tied to this panel's hierarchy when the
 		// level switches.
-		gameObject.transform.parent = null;
+		loadingDataGameObject.transform.parent = null;
 		PlayerSession.getInstance().ResetDataInStarNewGame();
 		SpecialSkillController.GetInstance().ChangeActiveSkill(PlayerSession.getInstance().selectHeroId);
 		LoadingController.Instance.SwitchLevel("PlayGame", false);
@@ -272,7 +272,7 @@ public class N115_Settlement : MonoBehaviour
 			this.addLabel.gameObject.SetActive(false);
 			// The count-up animates only the coins before the bonus; the callback then shows the
 			// bonus part.
-			this.UILabelStartCountUp(0f, this.tempStarNum, 0.5f, 0f, this.n115_StarLabel, new N115_Settlement.DoCountUpFinish(this.UpdateCoinGoldLabelOver));
+			this.UILabelStartCountUp(0f, this.starNumBeforeBonus, 0.5f, 0f, this.n115_StarLabel, new N115_Settlement.DoCountUpFinish(this.UpdateCoinGoldLabelOver));
 		}
 		else
 		{
@@ -303,7 +303,7 @@ public class N115_Settlement : MonoBehaviour
 		int length = PlayerSession.getInstance().GetPlayGoldCoins().ToString().Length;
 		this.addLabel.gameObject.transform.localPosition = new Vector3(45f + length * 20f, this.addLabel.gameObject.transform.localPosition.y, this.addLabel.gameObject.transform.localPosition.z);
 		// Counts up only the bonus coins, 0.7 s after the main count-up ends.
-		this.UILabelStartCountUp(0f, PlayerSession.getInstance().GetPlayGoldCoins() - this.tempStarNum, 0.5f, 0.7f, this.n115_DengJiJiaChengStarLabel);
+		this.UILabelStartCountUp(0f, PlayerSession.getInstance().GetPlayGoldCoins() - this.starNumBeforeBonus, 0.5f, 0.7f, this.n115_DengJiJiaChengStarLabel);
 	}
 
 	private void ShowDoubleStarIcon()

@@ -44,7 +44,7 @@ public class OneRankList : MonoBehaviour
         // A blank name shows a configured alert text; a null name throws on Trim.
         if (string.IsNullOrEmpty(nickName.Trim()))
         {
-            AlertTextModel model = ConfigContext.GetInstance().GetAlertTextById(12028);
+            AlertTextModel model = ConfigContext.GetInstance().GetAlertTextById((int)AlertTextIdEnum.MoRenNickName);
             nickNameLabel.text = model.getText();
         }
         else

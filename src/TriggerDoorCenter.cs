@@ -105,7 +105,7 @@ public class TriggerDoorCenter : MonoBehaviour {
 			// later steps by THOUSAND each time it is passed.
 			if(PlayerSession.getInstance().PlayDistance > PlayerSession.getInstance().ShowDistance && PlayerSession.getInstance().ShowDistance == GameConfig.FIVE_HUNDRED)
 	        {
-				GamePlayPanelController.getInstance().ShowDialogueText(32008);
+				GamePlayPanelController.getInstance().ShowDialogueText((int)DialogueEnum.DistanceDialogue);
 				PlayerSession.getInstance().ShowDistance = GameConfig.THOUSAND;
 	        }
 			
@@ -113,7 +113,7 @@ public class TriggerDoorCenter : MonoBehaviour {
 	        // it crosses both.
 	        if(PlayerSession.getInstance().PlayDistance > PlayerSession.getInstance().ShowDistance)
 	        {
-				GamePlayPanelController.getInstance().ShowDialogueText(32008);
+				GamePlayPanelController.getInstance().ShowDialogueText((int)DialogueEnum.DistanceDialogue);
 				PlayerSession.getInstance().ShowDistance += GameConfig.THOUSAND;
 				
 	        }	

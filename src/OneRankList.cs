@@ -10,21 +10,21 @@ public class OneRankList : MonoBehaviour
 	/// Ranks 1–3 show a crown sprite; every other value, zero and negatives included, shows the
 	/// number as text.
 	/// </summary>
-	public  void setRankNum(int num)
+	public  void setRankNum(int rank)
 	{
-        if (num == 1)
+        if (rank == 1)
         {
             iconSprite.gameObject.SetActive(true);
             iconLabel.gameObject.SetActive(false);
             iconSprite.spriteName = "N115_Crown";
         }
-        else if (num == 2)
+        else if (rank == 2)
         {
             iconSprite.gameObject.SetActive(true);
             iconLabel.gameObject.SetActive(false);
             iconSprite.spriteName = "N115_SilverCrown";
         }
-        else if (num == 3)
+        else if (rank == 3)
         {
             iconSprite.gameObject.SetActive(true);
             iconLabel.gameObject.SetActive(false);
@@ -34,7 +34,7 @@ public class OneRankList : MonoBehaviour
         {
             iconLabel.gameObject.SetActive(true);
             iconSprite.gameObject.SetActive(false);
-            iconLabel.text = num.ToString();
+            iconLabel.text = rank.ToString();
         }
 
 	}

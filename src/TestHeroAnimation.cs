@@ -123,29 +123,29 @@ public class TestHeroAnimation : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		Debug.Log("other.transform.position->"+other.transform.position);
-		Bounds bounds = cc.collider.bounds;
-		Debug.Log("bounds->"+bounds);
-		Bounds bounds2 = other.bounds;
-		Debug.Log("bounds2->"+bounds2);
+		Bounds heroBounds = cc.collider.bounds;
+		Debug.Log("bounds->"+heroBounds);
+		Bounds otherBounds = other.bounds;
+		Debug.Log("bounds2->"+otherBounds);
 
-		Debug.Log("bounds.min.x->"+bounds.min.x+" bounds2.min.x->"+bounds2.min.x);
-		float num = Mathf.Max(bounds.min.x, bounds2.min.x);
-		Debug.Log("num->"+num);
+		Debug.Log("bounds.min.x->"+heroBounds.min.x+" bounds2.min.x->"+otherBounds.min.x);
+		float overlapMinX = Mathf.Max(heroBounds.min.x, otherBounds.min.x);
+		Debug.Log("num->"+overlapMinX);
 		Debug.Log(" ");
-		Debug.Log("bounds.max.x->"+bounds.max.x+" bounds2.max.x->"+bounds2.max.x);
-		float num2 = Mathf.Min(bounds.max.x, bounds2.max.x);
-		Debug.Log("num2->"+num2);
-		// Example: hero x [-0.5,0.5] and other [-2,3] give an overlap centre of 0 and num4 = 2.
-		float num3 = (num + num2) * 0.5f;
-		Debug.Log("num3->"+num3);
-		float num4 = num3 - bounds2.min.x;
-		Debug.Log("num4->"+num4);
-		Debug.Log("bounds2.size.x->"+bounds2.size.x);
-		// 0.9 * 1.815 = 1.6335. With size 5 and num4 = 2, neither Right nor Left logs.
-		if (num4 > (bounds2.size.x - 0.9 * 1.815)) {
+		Debug.Log("bounds.max.x->"+heroBounds.max.x+" bounds2.max.x->"+otherBounds.max.x);
+		float overlapMaxX = Mathf.Min(heroBounds.max.x, otherBounds.max.x);
+		Debug.Log("num2->"+overlapMaxX);
+		// Example: hero x [-0.5,0.5] and other [-2,3] give an overlap centre of 0 and offsetInOther = 2.
+		float overlapCentre = (overlapMinX + overlapMaxX) * 0.5f;
+		Debug.Log("num3->"+overlapCentre);
+		float offsetInOther = overlapCentre - otherBounds.min.x;
+		Debug.Log("num4->"+offsetInOther);
+		Debug.Log("bounds2.size.x->"+otherBounds.size.x);
+		// 0.9 * 1.815 = 1.6335. With size 5 and offsetInOther = 2, neither Right nor Left logs.
+		if (offsetInOther > (otherBounds.size.x - 0.9 * 1.815)) {
 			Debug.Log("Right");
 		}
-		if (num4 < 0.9 * 1.815) {
+		if (offsetInOther < 0.9 * 1.815) {
 			Debug.Log("Left");
 		}
 

@@ -110,7 +110,6 @@ public class PausePop : MonoBehaviour {
 	
 	private GameObject CreatePrefab()
 	{
-		GameObject go = Instantiate(this.dailyQuestPrefab) as GameObject;
-		return go;
+		return Instantiate(this.dailyQuestPrefab) as GameObject;
 	}
 }

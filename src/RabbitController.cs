@@ -29,8 +29,7 @@ public class RabbitController : MonoBehaviour {
         rabbitAnimator.SetBool(isMoveToRelaxIdel, false);
         // The upper bound is exclusive, so only 0 or 1 come out and the default branch is never
         // reached.
-        int tmp = Random.Range(0, 2);
-        switch (tmp)
+        switch (Random.Range(0, 2))
         {
             case 0:
                 rabbitAnimator.SetBool(isMove, true);

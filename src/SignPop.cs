@@ -190,8 +190,7 @@ public class SignPop : MonoBehaviour
 
     GameObject CreatePrefab()
     {
-        GameObject go = Instantiate(prefab) as GameObject;
-        return go;
+        return Instantiate(prefab) as GameObject;
     }
 
     /// <summary>

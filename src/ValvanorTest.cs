@@ -70,8 +70,7 @@ public class ValvanorTest : MonoBehaviour {
 	                + Vector3.up * -charContr.height * 0.5F;
     	 Vector3 top = bottom + Vector3.up * charContr.height;
 		// Only the coin layer counts, so the controller's own collider is no hit.
-		bool a=Physics.CheckCapsule(top,bottom, charContr.radius, layerMask);
-		if(a){
+		if(Physics.CheckCapsule(top,bottom, charContr.radius, layerMask)){
 			Debug.Log("GoldCoinLayer");
 		}
 	}

@@ -50,16 +50,16 @@ public class ShowBigGoldCoinController : MonoBehaviour
         go.transform.parent = this.transform;
         go.transform.localScale = Vector3.one;
         go.transform.localPosition = Vector3.zero;
-        ShowGetGoldCoin comp = go.GetComponent<ShowGetGoldCoin>();
-        if (comp != null)
+        ShowGetGoldCoin popup = go.GetComponent<ShowGetGoldCoin>();
+        if (popup != null)
         {
             go.SetActive(true);
-            comp.SetFlyEndPoint(flyStarEndPoint.localPosition);
-            comp.SetBezierP2(beizerP2);
-            comp.SetBezierP3(beizerP3);
-            comp.SetScore(score);
-            comp.SetIcon();
-            comp.Show();
+            popup.SetFlyEndPoint(flyStarEndPoint.localPosition);
+            popup.SetBezierP2(beizerP2);
+            popup.SetBezierP3(beizerP3);
+            popup.SetScore(score);
+            popup.SetIcon();
+            popup.Show();
         }
     }
     /// <summary>
@@ -76,8 +76,8 @@ public class ShowBigGoldCoinController : MonoBehaviour
             }
         }
         GameObject go = Instantiate(showGetColdCoinPrefab) as GameObject;
-        ShowGetGoldCoin comp = go.GetComponent<ShowGetGoldCoin>();
-        showGetGoldCoinList.Add(comp);
+        ShowGetGoldCoin popup = go.GetComponent<ShowGetGoldCoin>();
+        showGetGoldCoinList.Add(popup);
         return go;
     }
 }

@@ -107,13 +107,13 @@ public class ShowGetGoldCoin : MonoBehaviour
 	{	
 		
         // bezierP2 and bezierP3 must not be empty, or the indexing below throws.
-        int index = UnityEngine.Random.Range(0, bezierP2.Length);
-		int index2 = UnityEngine.Random.Range(0, bezierP3.Length);
+        int p2Index = UnityEngine.Random.Range(0, bezierP2.Length);
+		int p3Index = UnityEngine.Random.Range(0, bezierP3.Length);
 		
 		
 		Bezier myBezier = new Bezier(transform.localPosition,
-		                             bezierP2[index].localPosition,
-		                             bezierP3[index2].localPosition,
+		                             bezierP2[p2Index].localPosition,
+		                             bezierP3[p3Index].localPosition,
 		                             flyEndPoint);
         for (int i = 0; i < maxBezierCount; i++)
 		{

@@ -17,13 +17,13 @@ public class ShowSocreController : ShowBigGoldCoinController
         go.transform.parent = this.transform;
         go.transform.localScale = Vector3.one;
         go.transform.position = position;
-        ShowGetGoldCoin comp = go.GetComponent<ShowGetGoldCoin>();
-        comp.flyItemType = flyItemType;
+        ShowGetGoldCoin popup = go.GetComponent<ShowGetGoldCoin>();
+        popup.flyItemType = flyItemType;
         go.SetActive(true);
-        comp.SetFlyEndPoint(flyStarEndPoint.localPosition);
-        comp.SetBezierP2(beizerP2);
-        comp.SetBezierP3(beizerP3);
-        comp.SetScore(score);
-        comp.Show(score);
+        popup.SetFlyEndPoint(flyStarEndPoint.localPosition);
+        popup.SetBezierP2(beizerP2);
+        popup.SetBezierP3(beizerP3);
+        popup.SetScore(score);
+        popup.Show(score);
     }
 }

@@ -38,57 +38,57 @@ public class TileAndItemModel {
 			return;	
 		}
 		
-		string[] tempItemsTypeArray = items.Trim().Split(';');
-		if(tempItemsTypeArray == null || tempItemsTypeArray.Length == 0) 
+		string[] groupArray = items.Trim().Split(';');
+		if(groupArray == null || groupArray.Length == 0) 
 		{
 			Debug.Log("string items '分号;' is null in TileAndItemModel.setItemTypeList");
 			return;
 		}
-		int tempCount = tempItemsTypeArray.Length;
+		int groupCount = groupArray.Length;
 		//防止出现空的情况
-		if(string.IsNullOrEmpty(tempItemsTypeArray[tempCount -1]))
+		if(string.IsNullOrEmpty(groupArray[groupCount -1]))
 		{
-			tempCount -= 1;
+			groupCount -= 1;
 		}
-		itemTypeList = new List<int>[tempCount];
+		itemTypeList = new List<int>[groupCount];
 		
-		for(int i=0; i<tempCount; i++)
+		for(int i=0; i<groupCount; i++)
 		{
-			List<int> tempList = new List<int>();
+			List<int> groupItems = new List<int>();
 			// IndexOf <= 0 also catches a leading comma, so ",5" goes to int.Parse as a whole and
 			// fails.
-			if(tempItemsTypeArray[i].ToString().IndexOf(',') <= 0)
+			if(groupArray[i].ToString().IndexOf(',') <= 0)
 			{
 				try
 				{
-					tempList.Add(int.Parse(tempItemsTypeArray[i]));
+					groupItems.Add(int.Parse(groupArray[i]));
 				}
 				catch (Exception exc)
 				{
 					// A bad number is logged and skipped; its group stays, possibly empty.
 					Debug.Log(exc.StackTrace);
 					Debug.Log("string items -->" + items);
-					Debug.Log("TileItemError id =" + id + "-->" + tempItemsTypeArray[i] + "end");
+					Debug.Log("TileItemError id =" + id + "-->" + groupArray[i] + "end");
 				}
-				itemTypeList[i]= tempList;
+				itemTypeList[i]= groupItems;
 			}
 			else
 			{
-				string [] tempItemList = tempItemsTypeArray[i].ToString().Split(',');
-				for(int j=0; j<tempItemList.Length; j++)
+				string [] itemArray = groupArray[i].ToString().Split(',');
+				for(int j=0; j<itemArray.Length; j++)
 				{
 					try
 					{
-						tempList.Add(int.Parse(tempItemList[j]));
+						groupItems.Add(int.Parse(itemArray[j]));
 					}
 					catch (Exception exc)
 					{
 						Debug.Log(exc.StackTrace);
 						Debug.Log("string items -->" + items);
-						Debug.Log("TileItemError id =" + id + "-->" + tempItemList[j] + "end");
+						Debug.Log("TileItemError id =" + id + "-->" + itemArray[j] + "end");
 					}
 				}
-				itemTypeList[i]= tempList;
+				itemTypeList[i]= groupItems;
 			}
 		}
 	}

@@ -75,7 +75,7 @@ public class SmoothFollowTest : MonoBehaviour {
 	
 	public void StartStepTwo()
 	{
-		// MoveTest and MoveTest2 share this field as their clock, so it must start at zero.
+		// MoveTest and RotateTest share this field as their clock, so it must start at zero.
 		time = 0.0f;
 		StepTwo = true;
 	}
@@ -126,7 +126,7 @@ public class SmoothFollowTest : MonoBehaviour {
 		Debug.Log("1111");
 	}
 
-	IEnumerator MoveTest2()
+	IEnumerator RotateTest()
 	{
 		time = 0.0f;
 

@@ -28,7 +28,7 @@ public class ValvanorTest : MonoBehaviour {
 		sliderValue=GUI.VerticalSlider (new Rect (25, 25, 50, 250), sliderValue, 0.0F, 1.0F);
 	}
 	
-	private void move2(){
+	private void moveAlongArc(){
 		// Arc center sits midway between the points, lowered by 3, so Slerp swings the hero along
 		// a curve.
 		Vector3 center = (startPos + endPos) * 0.5F;
@@ -63,7 +63,7 @@ public class ValvanorTest : MonoBehaviour {
 		}
 	}
 	
-	private void RaycastInspector2(){
+	private void CapsuleInspector(){
 		// Capsule ends from the controller's center and height, e.g. height 2 puts bottom 1 below
 		// center.
 		Vector3 bottom = transform.position + charContr.center

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class TriggerDoorLeft : MonoBehaviour {
 
-    private MapTile pparent;
+    private MapTile mapTile;
 
     public List<Transform> flags;
 
@@ -19,7 +19,7 @@ public class TriggerDoorLeft : MonoBehaviour {
     {
         // Expects the MapTile on the grandparent of this object; Start throws if there is no
         // grandparent.
-        pparent = this.gameObject.transform.parent.gameObject.transform.parent.gameObject.GetComponent<MapTile>();
+        mapTile = this.gameObject.transform.parent.gameObject.transform.parent.gameObject.GetComponent<MapTile>();
     }
 
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// Right fork, matching the left door but turning to +90 on y and calling RightArcFinish.
 /// </summary>
 public class TriggerDoorRight : MonoBehaviour {
-    private MapTile pparent;
+    private MapTile mapTile;
     
 
     public List<Transform> flags;
@@ -14,7 +14,7 @@ public class TriggerDoorRight : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Expects the MapTile on the grandparent of this object.
-        pparent = this.gameObject.transform.parent.gameObject.transform.parent.gameObject.GetComponent<MapTile>();
+        mapTile = this.gameObject.transform.parent.gameObject.transform.parent.gameObject.GetComponent<MapTile>();
 	}
 	
 	

@@ -196,8 +196,8 @@ public class PopViewCloseControl : MonoBehaviour {
 	/// Every case removes its handler before adding it, so a pop-up opened again still runs it once
 	/// a click.
 	/// </summary>
-	public void ShowCloseButton(CloseButtonEnum cb){
-		switch(cb){
+	public void ShowCloseButton(CloseButtonEnum button){
+		switch(button){
 		case CloseButtonEnum.CloseButton:
 			this.topPop.SetActive(true);
 			this.backButton.SetActive(true);
@@ -248,8 +248,8 @@ public class PopViewCloseControl : MonoBehaviour {
 	/// <summary>
 	/// Every visible mask sets IsShowMask. Only CloseAllPop clears it.
 	/// </summary>
-	public void ShowMask(MaskEnum me){
-		switch(me){
+	public void ShowMask(MaskEnum mask){
+		switch(mask){
 		case MaskEnum.Mask_Opaque:
 			this.mask_Opaque.SetActive(true);
 			PlayerSession.getInstance().IsShowMask = true;

@@ -23,9 +23,9 @@ public class StarAndGemInfo : MonoBehaviour
     public void UpdateCount()
     {
         // Stars are read from the gold coin item and gems from the diamond item.
-        ItemModel starNum = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId);
-        starNumLabel.text = starNum.getCount().ToString();
-        ItemModel gemNum = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().DiamondItemId);
-        gemNumLabel.text = gemNum.getCount().ToString();
+        ItemModel starItem = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().GoldCoinItemId);
+        starNumLabel.text = starItem.getCount().ToString();
+        ItemModel gemItem = PlayerSession.getInstance().GetItemModelById(PlayerSession.getInstance().DiamondItemId);
+        gemNumLabel.text = gemItem.getCount().ToString();
     }
 }

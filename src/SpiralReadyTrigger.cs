@@ -2,13 +2,13 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Ramps the runner's move speed toward 22 over t0 seconds after the camera is moved back when any
+/// Ramps the runner's move speed toward 22 over rampTime seconds after the camera is moved back when any
 /// collider enters.
 /// </summary>
 public class SpiralReadyTrigger : MonoBehaviour {
 	
-	private float t0 = 3f;
-	private float t1 = 0;
+	private float rampTime = 3f;
+	private float elapsedTime = 0;
 
 	// Use this for initialization
 	void Start () {
@@ -26,12 +26,12 @@ public class SpiralReadyTrigger : MonoBehaviour {
     private IEnumerator HeroSpeedAdd()
     {
 
-        // t1 is never reset, so a second entry starts no new ramp; each frame lerps from the
+        // elapsedTime is never reset, so a second entry starts no new ramp; each frame lerps from the
         // current speed, so the approach is faster than linear.
-        while (t1 < t0)
+        while (elapsedTime < rampTime)
         {
-            PlayerSession.getInstance().heroMoveController.setMoveSpeed(Mathf.Lerp(PlayerSession.getInstance().heroMoveController.getMoveSpeed(), 22, t1/t0));
-            t1 += Time.deltaTime;
+            PlayerSession.getInstance().heroMoveController.setMoveSpeed(Mathf.Lerp(PlayerSession.getInstance().heroMoveController.getMoveSpeed(), 22, elapsedTime/rampTime));
+            elapsedTime += Time.deltaTime;
             yield return null;
         }
     }

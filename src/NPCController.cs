@@ -45,8 +45,8 @@ public class NPCController : MonoBehaviour
     {
         InitParameter();
         int mapTileCount = PlayerSession.getInstance().MapTileCount;
-        NPCNameModel nName = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
-        NpcName.text = nName.getNpcName();
+        NPCNameModel nameModel = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
+        NpcName.text = nameModel.getNpcName();
         MoveStart();
     }
 
@@ -57,8 +57,8 @@ public class NPCController : MonoBehaviour
     private void OnEnable()
     {
         int mapTileCount = PlayerSession.getInstance().MapTileCount;
-        NPCNameModel nName = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
-        NpcName.text = nName.getNpcName();
+        NPCNameModel nameModel = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
+        NpcName.text = nameModel.getNpcName();
         MoveStart();
     }
 

@@ -68,10 +68,10 @@ public class OxController : DynamicController
     private void InitNPCName()
     {
         int mapTileCount = PlayerSession.getInstance().MapTileCount;
-        NPCNameModel nName = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
+        NPCNameModel nameModel = ConfigContext.GetInstance().GetNPCNameByTileCount(mapTileCount);
         if (NpcName != null)
         {
-            NpcName.text = nName.getNpcName();
+            NpcName.text = nameModel.getNpcName();
         }
     }
     /// <summary>

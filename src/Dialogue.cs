@@ -17,7 +17,7 @@ public class Dialogue : MonoBehaviour
 	/// <summary>
 	/// Shows the line with this id; a new line replaces the one showing and gets the full time.
 	/// </summary>
-	public void GetDialogueId(int id)
+	public void ShowDialogue(int id)
 	{
 		DialogueModel model = ConfigContext.GetInstance().GetDialogueById(id);
 		dialogueLabel.text = model.getDialogueShowText();

@@ -45,7 +45,7 @@ public class GamePlay : MonoBehaviour {
 	}
 	
 	public void StartCountDown(){			
-			gameTime.Elapsed+=new ElapsedEventHandler(myEvent);
+			gameTime.Elapsed+=new ElapsedEventHandler(OnGameTimerElapsed);
 			Invoke("PlayHeroRun", 3f);//倒计时三秒后开跑
 	}
 	
@@ -72,7 +72,7 @@ public class GamePlay : MonoBehaviour {
 
 	private void Swipe(Gesture gesture){}
 	
-	public void myEvent(object source,ElapsedEventArgs e){
+	public void OnGameTimerElapsed(object source,ElapsedEventArgs e){
 		if(PlayerSession.getInstance().IsCanUseItem && !PlayerSession.getInstance().IsGuide 
 			&& PlayerSession.getInstance().heroController.heroLiveStatus != HeroLiveStatus.TryNow && PlayerSession.getInstance().IsShowUIPanel)
 		if(PlayerSession.getInstance().NowActivityId==0){

@@ -161,7 +161,7 @@ public class GamePlayPanel : GameBasePanel {
     //主角对话
     public void ShowDialogueText(int id)
     {
-        dialogue.GetDialogueId(id);
+        dialogue.ShowDialogue(id);
     }
 
 

@@ -135,7 +135,7 @@ public class PanelController : MonoBehaviour
 		GameObject go;
 		if (!this.panelDic.TryGetValue(type, out go))
 		{
-			go = UnityEngine.Object.Instantiate(this.GetPrefab(type)) as GameObject;
+			go = UnityEngine.Object.Instantiate(this.GetPrefab(type));
 			// Kept inactive while it is reparented; the caller places and shows it.
 			go.SetActive(false);
 			go.transform.parent = this.panelParent;

@@ -110,6 +110,6 @@ public class PausePop : MonoBehaviour {
 	
 	private GameObject CreatePrefab()
 	{
-		return Instantiate(this.dailyQuestPrefab) as GameObject;
+		return Instantiate(this.dailyQuestPrefab);
 	}
 }

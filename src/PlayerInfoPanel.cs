@@ -27,7 +27,7 @@ public class PlayerInfoPanel : GameBasePanel
 		{
 			if (PlayerSession.getInstance().GetAchieveModelById(model.Id).IsFinish == 1)
 			{
-				GameObject go = Instantiate(titlesPrefab) as GameObject;
+				GameObject go = Instantiate(titlesPrefab);
 				go.transform.parent = panelParent;
 				go.transform.localScale = Vector3.one;
 				TitlesPrefabUI title = go.GetComponent<TitlesPrefabUI>();

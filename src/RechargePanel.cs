@@ -37,7 +37,7 @@ public class RechargePanel : MonoBehaviour
 		List<RechargeModel> models = ConfigContext.GetInstance().GetRechargeList().OrderBy(r => r.ShowOrder).ToList();
 		foreach (RechargeModel model in models)
 		{
-			GameObject go = Instantiate(rechargePrefab) as GameObject;
+			GameObject go = Instantiate(rechargePrefab);
 			go.transform.parent = grid.transform;
 			go.transform.localScale = Vector3.one;
 			go.GetComponent<RechargeUI>().UpdateUI(model);

@@ -75,7 +75,7 @@ public class ShowBigGoldCoinController : MonoBehaviour
                 return showGetGoldCoinList[i].gameObject;
             }
         }
-        GameObject go = Instantiate(showGetColdCoinPrefab) as GameObject;
+        GameObject go = Instantiate(showGetColdCoinPrefab);
         ShowGetGoldCoin popup = go.GetComponent<ShowGetGoldCoin>();
         showGetGoldCoinList.Add(popup);
         return go;

@@ -190,7 +190,7 @@ public class SignPop : MonoBehaviour
 
     GameObject CreatePrefab()
     {
-        return Instantiate(prefab) as GameObject;
+        return Instantiate(prefab);
     }
 
     /// <summary>
